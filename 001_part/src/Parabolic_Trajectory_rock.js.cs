@@ -1,0 +1,114 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Parabolic_Trajectory_rock : MonoBehaviour
+{
+	public float pi = 3.1415927f;
+
+	public float g = UnityEngine.Physics.gravity.y;
+
+	public float v = 10f;
+
+	public float theta = 65f;
+
+	private float starttime;
+
+	private GameObject tmpPos;
+
+	private GameObject currentPos;
+
+	private GameObject gamePlay;
+
+	private GameObject tmpBlowEffect;
+
+	private GameObject tmpBlowEffect2;
+
+	private bool hitShield;
+
+	public virtual void setV(float tmpV)
+	{
+		v = tmpV;
+	}
+
+	public virtual void setPos(GameObject tmpP)
+	{
+		tmpPos = tmpP;
+		// The rock takes the launcher's facing, so the relative forces below push along the throw
+		// direction.
+		transform.rotation = tmpPos.transform.rotation;
+	}
+
+	public virtual void Start()
+	{
+		currentPos = new GameObject();
+		starttime = Time.time;
+		if (!gamePlay)
+		{
+			gamePlay = GameObject.FindWithTag("GamePlay");
+		}
+	}
+
+	public virtual void Update()
+	{
+		float num = v * Mathf.Sin(theta / 180f * pi);
+		float num2 = v * Mathf.Cos(theta / 180f * pi);
+		float num3 = (0f - num) / g;
+		float num4 = num3 * 2f;
+		// Once the arc time is over, or after a shield hit, scripted motion stops and physics
+		// takes over.
+		if (!(Time.time - starttime < num4 * 1.05f) || hitShield)
+		{
+			if (!hitShield)
+			{
+				// The force is applied every frame after landing time, driving the rock down and
+				// forward until it collides.
+				transform.rigidbody.AddRelativeForce(0f, -100f, 50f);
+				transform.rigidbody.useGravity = true;
+			}
+		}
+		else
+		{
+			float num5 = num2 * (Time.time - starttime);
+			float num6 = num * (Time.time - starttime) + 0.5f * g * Mathf.Pow(Time.time - starttime, 2f);
+			if ((bool)currentPos && (bool)tmpPos)
+			{
+				currentPos.transform.position = tmpPos.transform.position + tmpPos.transform.TransformDirection(0f, num6, num5);
+				transform.position = currentPos.transform.position;
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.tag == "floor" || other.tag == "Enemy" || other.tag == "Enemy_box")
+		{
+			Destroy(currentPos);
+			Destroy(tmpPos);
+		}
+	}
+
+	public virtual void OnCollisionEnter(Collision other)
+	{
+		if (other.gameObject.tag == "floor" || other.gameObject.tag == "Enemy" || other.gameObject.tag == "Enemy_box")
+		{
+			Destroy(currentPos);
+			Destroy(tmpPos);
+		}
+		
+		if (other.gameObject.tag == "shield")
+		{
+			hitShield = true;
+			// After a shield hit the rock becomes a trigger, so it passes through things as it
+			// falls back.
+			collider.isTrigger = true;
+			// The upward and backward force makes the rock bounce off the shield.
+			transform.rigidbody.AddRelativeForce(0f, 150f, -15f);
+			transform.rigidbody.useGravity = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
