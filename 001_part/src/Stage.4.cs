@@ -718,6 +718,8 @@ public partial class Stage : MonoBehaviour
 				_type = Type;
 				_self = self_;
 			}
+
+			public override bool MoveNext() { return false; }
 		}
 	}
 }

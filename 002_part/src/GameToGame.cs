@@ -11,10 +11,10 @@ public class GameToGame : MonoBehaviour {
 		// Picks a loading picture index in 0..5 that differs from the one stored last time, so the
 		// same picture never shows twice in a row.
 		int ran = Random.Range(0,6);
-		while(ran == PlayerPrefs.GetInt("LoadingPic")){
+		while(ran == PreviewLabs.PlayerPrefs.GetInt("LoadingPic")){
 			ran = Random.Range(0,6);
 		}
-		PlayerPrefs.SetInt("LoadingPic",ran);
+		PreviewLabs.PlayerPrefs.SetInt("LoadingPic",ran);
 		Loading_panel_cat.GetComponent<UIStateToggleBtn>().SetToggleState(ran);
 		
 		// The half-second wait lets the loading picture render before the blocking scene load

@@ -10,10 +10,10 @@ public class GameToSelect : MonoBehaviour {
 		// Same rule as the in-game loader: index 0..5, never equal to the stored "LoadingPic"
 		// value.
 		int ran = Random.Range(0,6);
-		while(ran == PlayerPrefs.GetInt("LoadingPic")){
+		while(ran == PreviewLabs.PlayerPrefs.GetInt("LoadingPic")){
 			ran = Random.Range(0,6);
 		}
-		PlayerPrefs.SetInt("LoadingPic",ran);
+		PreviewLabs.PlayerPrefs.SetInt("LoadingPic",ran);
 		Loading_panel_cat.GetComponent<UIStateToggleBtn>().SetToggleState(ran);
 		
 		// Waits half a second so the picture is visible before "StageSelect" loads.
