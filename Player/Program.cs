@@ -119,6 +119,8 @@ public static class Host
 	{
 		string s = g.name + (g.tag != "Untagged" ? " #" + g.tag : "") + (g.activeInHierarchy ? "" : " (inactive)")
 			+ " at " + g.transform.position + " local " + g.transform.localPosition;
+		Vector3 sc = g.transform.localScale;
+		if (sc.x != 1 || sc.y != 1 || sc.z != 1) s += " scale " + sc;
 		UIStateToggleBtn b = g.GetComponent<UIStateToggleBtn>();
 		if (b) s += " state " + b.StateName;
 		GUIText t = g.GetComponent<GUIText>();

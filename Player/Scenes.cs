@@ -15,6 +15,7 @@ public static partial class Scenes
 		switch (scene)
 		{
 		case "Title": Title(); return true;
+		case "Menu": Menu(); return true;
 		case "GameToSelect": Add<GameToSelect>(Obj("GameToSelect")).Loading_panel_cat = Loader(); return true;
 		case "GameToGame": Add<GameToGame>(Obj("GameToGame")).Loading_panel_cat = Loader(); return true;
 		default: return false;
@@ -83,5 +84,53 @@ public static partial class Scenes
 		GameObject duck = Toggle("loading_duck", null, Numbered(4));
 		Add<loading_ani>(duck).duck = duck;
 		return Toggle("Loading_panel_cat", null, Numbered(6));
+	}
+
+	/// <summary>Renderers whose materials take the ENG or CHI pictures (LanguageSwitch).</summary>
+	static void Language(GameObject parent, int mode, params GameObject[] pictures)
+	{
+		LanguageSwitch l = Add<LanguageSwitch>(Obj("LanguageSwitch", parent));
+		l.Mode = mode;
+		l.indexNum = pictures.Length;
+		l.EZGUI_Materials = Array.ConvertAll(pictures, p => p.renderer.material);
+		l.Texture_ENG = Array.ConvertAll(pictures, p => new Texture { name = p.name + "_ENG" });
+		l.Texture_CHI = Array.ConvertAll(pictures, p => new Texture { name = p.name + "_CHI" });
+	}
+
+	/// <summary>The main menu: play, language, credits and links.</summary>
+	static void Menu()
+	{
+		GameObject ui = Obj("ui_menu");
+		ui_menu menu = Add<ui_menu>(ui);
+		GameObject main = Obj("mainPanel");
+		menu.mainPanels = Add<UIPanelManager>(main);
+		menu.Menu_bg_music = Obj("Menu_bg_music");
+		Add<AudioSource>(menu.Menu_bg_music).clip = new AudioClip { name = "menu_bg" };
+		menu.btn = Toggle("PlayBtn", main, "0");
+		menu.ListBtn = Toggle("ListBtn", main, "0");
+		GameObject ofBtn = Toggle("ofBtn", main, "0");
+		GameObject allRight = Obj("allRight", main);
+		menu.languagePic = new[] { Toggle("ENGBtn", allRight, "on", "off"), Toggle("CHIBtn", allRight, "on", "off"), Toggle("LanguageTitle", main, "ENG", "CHI"), Toggle("LanguagePlay", main, "ENG", "CHI") };
+		menu.CreditTip = Toggle("CreditTip", main, "0");
+		menu.CreditTipPos = Obj("CreditTipPos", main);
+		menu.CreditTipPosStart = Obj("CreditTipPosStart", main);
+		menu.CreditPanel = Obj("CreditPanel", main).At(0, 16, 0);
+		menu.CreditScroll = Obj("CreditScroll", menu.CreditPanel);
+		Add<Renderer>(menu.CreditScroll);
+		Add<credit>(menu.CreditScroll).scrollSpeed = -0.05f;
+		GameObject loading = Obj("Loading_panel").At(0, 20, 0);
+		GameObject duck = Toggle("loading_duck", loading, Numbered(4));
+		Add<loading_ani>(duck).duck = duck;
+		menu.Loading_panel = new[] { loading, Toggle("Loading_pic", loading, Numbered(6)) };
+		rotate r = Add<rotate>(Obj("Sun", main));
+		r.tmpSpeed = 10;
+		r.mainPanel = main;
+		r.allRight = allRight;
+		r.CreditTip = menu.CreditTip;
+		r.CreditTipPos = menu.CreditTipPos;
+		r.CreditTipPosStart = menu.CreditTipPosStart;
+		r.ofBtn = ofBtn;
+		Language(main, 0, menu.btn, menu.ListBtn);
+		Buttons(menu, "LoadingIn", "setENG", "setCHI", "Credit_in", "Credit_out", "OpenFBPage", "OpenTWPage");
 	}
 }
