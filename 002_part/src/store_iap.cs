@@ -28,14 +28,14 @@ public class store_iap : MonoBehaviour {
 			storeItem[0].active = false;
 			storeItem_btn[0].active = false;
 			storeItem_purchased[0].active = true;
-			PlayerPrefs.SetInt("anod",1);
+			PreviewLabs.PlayerPrefs.SetInt("anod",1);
 		}
 		else
 		{
 			storeItem[0].active = true;
 			storeItem_btn[0].active = true;
 			storeItem_purchased[0].active = false;
-			PlayerPrefs.SetInt("anod",0);
+			PreviewLabs.PlayerPrefs.SetInt("anod",0);
 		}
 
 		if  ( AndroidPurchases.HasPurchased("store8294landmine" ))
@@ -43,7 +43,7 @@ public class store_iap : MonoBehaviour {
 			storeItem[1].active = false;
 			storeItem_btn[1].active = false;
 			storeItem_purchased[1].active = true;
-			PlayerPrefs.SetInt("LnoM",1);
+			PreviewLabs.PlayerPrefs.SetInt("LnoM",1);
 		}
 		else
 		{
@@ -51,21 +51,21 @@ public class store_iap : MonoBehaviour {
 			storeItem_btn[1].active = true;
 			storeItem_purchased[1].active = false;
 
-			PlayerPrefs.SetInt("LnoM",0);
+			PreviewLabs.PlayerPrefs.SetInt("LnoM",0);
 		}
 		if  ( AndroidPurchases.HasPurchased("store4401machinegun" ))
 		{
 			storeItem[2].active = false;
 			storeItem_btn[2].active = false;
 			storeItem_purchased[2].active = true;
-			PlayerPrefs.SetInt("GnoN",1);
+			PreviewLabs.PlayerPrefs.SetInt("GnoN",1);
 		}
 		else
 		{
 			storeItem[2].active = true;
 			storeItem_btn[2].active = true;
 			storeItem_purchased[2].active = false;
-			PlayerPrefs.SetInt("GnoN",0);
+			PreviewLabs.PlayerPrefs.SetInt("GnoN",0);
 		}
 
 	}
