@@ -121,6 +121,11 @@ public static class Host
 			+ " at " + g.transform.position + " local " + g.transform.localPosition;
 		Vector3 sc = g.transform.localScale;
 		if (sc.x != 1 || sc.y != 1 || sc.z != 1) s += " scale " + sc;
+		if (g.GetComponent<Collider>() && Camera.main != null)
+		{
+			Vector3 p = Camera.main.WorldToScreenPoint(g.transform.position);
+			s += " screen (" + Math.Round(p.x) + ", " + Math.Round(p.y) + ")";
+		}
 		UIStateToggleBtn b = g.GetComponent<UIStateToggleBtn>();
 		if (b) s += " state " + b.StateName;
 		GUIText t = g.GetComponent<GUIText>();

@@ -17,6 +17,7 @@ public static partial class Scenes
 		case "Title": Title(); return true;
 		case "Menu": Menu(); return true;
 		case "StageSelect": StageSelect(); return true;
+		case "Game": Game(); return true;
 		case "GameToSelect": Add<GameToSelect>(Obj("GameToSelect")).Loading_panel_cat = Loader(); return true;
 		case "GameToGame": Add<GameToGame>(Obj("GameToGame")).Loading_panel_cat = Loader(); return true;
 		default: return false;

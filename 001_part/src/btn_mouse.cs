@@ -20,7 +20,7 @@ public class btn_mouse : MonoBehaviour
             ui.SendMessage("FadeOut", btnTag);
             break;
         case "resume":
-            ui.SendMessage("pauseOut", "resume");
+            ui.SendMessage("PauseOut", "resume");
             break;
         case "quit":
             ui.SendMessage("quitSure", "quitSure");
@@ -34,7 +34,7 @@ public class btn_mouse : MonoBehaviour
         case "restart":
             // newStart is sent before the game-over panel is told to leave.
             gamePlay.SendMessage("newStart");
-            ui.SendMessage("gameoverOut", "re");
+            ui.SendMessage("gameover_panel_out", "re");
             break;
         }
     }

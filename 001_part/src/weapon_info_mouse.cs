@@ -15,7 +15,7 @@ public class weapon_info_mouse : MonoBehaviour
     
     public virtual void OnMouseDown()
     {
-        player.SendMessage("closeInfo");
+        player.SendMessage("weaponInfo_panel_out");
     }
     
     public virtual void Main()

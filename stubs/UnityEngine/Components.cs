@@ -115,12 +115,12 @@ namespace UnityEngine
 			states[newName] = new AnimationState { clip = new AnimationClip { name = newName, length = Math.Max(1, lastFrame - firstFrame) / 30f } };
 		}
 
+		/// <summary>Stops the other clips of its layer; a clip that is still playing goes on without rewinding.</summary>
 		public bool Play(string animation)
 		{
 			AnimationState s = this[animation];
 			foreach (AnimationState o in states.Values) if (o.layer == s.layer && o != s) o.playing = false;
-			s.playing = true;
-			s.time = 0;
+			if (!IsPlaying(animation)) { s.playing = true; s.time = 0; }
 			current = animation;
 			return true;
 		}
