@@ -1,0 +1,122 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GameTests : Harness
+{
+	protected void StartLevel(int level, params string[] commands)
+	{
+		PreviewLabs.PlayerPrefs.SetInt("current_Level", level);
+		Play("Game", commands);
+	}
+
+	protected static Stage Stage { get { return Find<Stage>("GamePlay"); } }
+	protected static FlowerLifeControl Flowers { get { return Find<FlowerLifeControl>("GamePlay"); } }
+	protected static int Enemies { get { return GameObject.FindGameObjectsWithTag("Enemy").Length; } }
+
+	[Fact]
+	public void LevelStartsWithFiveFlowersAWaveBannerThePauseButtonAndEnemies()
+	{
+		StartLevel(71, "wait 5");
+		Assert.Equal(5, GameObject.FindGameObjectsWithTag("flower").Length);
+		Assert.Null(GameObject.Find("pause_btn"));
+		Run("wait 4");
+		Assert.True(GameObject.Find("pause_btn"));
+		Assert.Equal(1, Stage.stage_round);
+		Run("wait 10");
+		Assert.True(Enemies > 0);
+	}
+
+	[Fact]
+	public void EnemiesCarryTheFlowersHomeUntilTheGameIsLost()
+	{
+		StartLevel(71, "wait 60");
+		Assert.True(Flowers.player_hp < 5);
+		Run("wait 60");
+		Assert.Equal(0, Flowers.player_hp);
+		Assert.True(Stage.gameover);
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(GameObject.Find("gameover_panel"));
+		Assert.Null(GameObject.Find("score_panel"));
+	}
+
+	[Fact]
+	public void TheLastFlowerLostInSurvivalShowsTheScorePanelAndSavesTheScore()
+	{
+		PreviewLabs.PlayerPrefs.SetInt("SurvivalMode_BestScore", 7);
+		StartLevel(70, "wait 8");
+		Stage.currentScore = 40;
+		GameObject play = GameObject.Find("GamePlay");
+		for (int i = 0; i < 4; i++) play.SendMessage("ApplyAttack");
+		Assert.False(Stage.gameover);
+		play.SendMessage("ApplyAttack");
+		Run("wait 1.2");
+		Assert.True(GameObject.Find("score_panel"));
+		Assert.Equal(40, Int("SurvivalMode_BestScore"));
+		Assert.Contains("text BestScore: 40", Output);
+	}
+
+	[Fact]
+	public void PauseStopsGameTimeAndResumeStartsItAgain()
+	{
+		StartLevel(71, "wait 20", "press FadeOut", "wait 0.1");
+		Assert.Equal(0, Time.timeScale);
+		Vector3[] before = GameObject.FindGameObjectsWithTag("Enemy").Select(e => e.transform.position).ToArray();
+		float time = Time.time;
+		Run("wait 3");
+		Assert.Equal(time, Time.time);
+		Assert.Equal(before, GameObject.FindGameObjectsWithTag("Enemy").Select(e => e.transform.position).ToArray());
+		Run("press FadeIn", "wait 1");
+		Assert.Equal(1, Time.timeScale);
+		Assert.NotEqual(before, GameObject.FindGameObjectsWithTag("Enemy").Select(e => e.transform.position).ToArray());
+	}
+
+	[Fact]
+	public void OptionTogglesFlipMuteAndAreSaved()
+	{
+		StartLevel(71, "wait 5", "press musicChange", "press soundChange", "press wpModeChange");
+		Assert.True(Find<AudioSource>("GamePlay").mute);
+		Assert.True(Find<AudioSource>("SoundFX").mute);
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { Int("music"), Int("soundfx"), Int("wpMode") });
+		Assert.Equal("wp_manual", Find<UIStateToggleBtn>("WpSysBtn").StateName);
+		Run("press musicChange");
+		Assert.False(Find<AudioSource>("GamePlay").mute);
+		Assert.Equal(0, Int("music"));
+	}
+
+	[Fact]
+	public void RestartReloadsAPracticeLevelAndRestartsATutorialInPlace()
+	{
+		PreviewLabs.PlayerPrefs.SetInt("StageRound", 3);
+		StartLevel(71, "wait 8", "press FadeOut", "press level_restart", "wait 0.1");
+		Assert.Equal(2, Output.Count(l => l.StartsWith("load Game")));
+		Assert.Equal(0, Int("StageRound"));
+		Engine.Reset();
+		Output.Clear();
+		StartLevel(101, "wait 8", "press FadeOut", "press level_restart", "wait 4");
+		Assert.Single(Output.Where(l => l.StartsWith("load Game")));
+		Assert.Equal(101, Stage.current_Level);
+		Assert.Equal(5, GameObject.FindGameObjectsWithTag("flower").Length);
+	}
+
+	[Fact]
+	public void BackToStageSelectGoesThroughTheLoaderAndTheBackKeyGoesStraightThere()
+	{
+		StartLevel(71, "wait 8", "press FadeOut", "press menuIn_pause", "wait 1.5");
+		Assert.Equal(new[] { "GameToSelect", "StageSelect" }, Output.Where(l => l.StartsWith("load") && !l.StartsWith("load Game at")).Select(l => l.Split(' ')[1]).ToArray());
+		Engine.Reset();
+		Output.Clear();
+		StartLevel(71, "wait 8", "key Escape");
+		Assert.Contains(Output, l => l.StartsWith("load StageSelect"));
+	}
+
+	[Fact]
+	public void MusicFollowsTheLevelAndTheFrameRateIsShown()
+	{
+		StartLevel(71, "wait 10");
+		Assert.Equal("bg", Find<AudioSource>("GamePlay").played.Last());
+		Assert.Contains("text FPS: 50.00", Output);
+		Run("wait 60");
+		Assert.Contains(Find<AudioSource>("SoundFX").played, c => c.StartsWith("enemy_voice"));
+	}
+}
