@@ -75,9 +75,24 @@ public static partial class Scenes
 		Music_control music = Add<Music_control>(play);
 		music.bg = Clip("bg"); music.final_wave = Clip("final_wave"); music.Stage_Select = Clip("Stage_Select");
 		music.Tutorial_Playing = Clip("Tutorial_Playing"); music.over = Clip("over"); music.win = Clip("win");
-		Add<SurvivalMode_w1w5>(play);
+		// The survival wave tables (inspector data): each name is a schedule key of level_control,
+		// each number the count of spawns that key makes in its wave.
+		SurvivalMode_w1w5 w1 = Add<SurvivalMode_w1w5>(play);
+		w1.EnemyList_name = new[] { "n_1_4", "t_2_5", "n_2_5", "n_3_6", "f_1_10", "f_1_15" };
+		w1.EnemyList_num = new[] { 8, 7, 7, 6, 3, 2 };
+		w1.EnemyList_point = new[] { 8, 14, 14, 18, 3, 2 };
+		w1.wavePoints = new[] { 6, 8, 10, 12, 14 };
+		w1.EnemyList_name_Final = new[] { "n_2_5", "(t_2_5)*2", "n_2_4", "f_1_5", "t_3_11", "f_2_30", "f_1_10" };
+		w1.EnemyList_num_Final = new[] { 7, 14, 8, 7, 2, 1, 3 };
+		w1.EnemyList_point_Final = new[] { 14, 28, 16, 7, 6, 2, 3 };
+		w1.wavePoints_Final = new[] { 10, 14, 16, 20, 24 };
 		Add<SurvivalMode_w6w10>(play);
-		Add<SurvivalMode_w21>(play);
+		SurvivalMode_w21 w21 = Add<SurvivalMode_w21>(play);
+		w21.EnemyList_name = new[] { "d&td_3&2_6", "h_2_5", "hd_4_6", "ht_3_5", "n_3_5", "t_2&3_6", "td_3_5", "f_2_10", "ht_3_12", "st_2_10_b20s", "t_3_10", "f_1_15", "p_1_15", "p_1_20s", "s_2_15s" };
+		w21.EnemyList_num = new[] { 12, 7, 6, 7, 7, 12, 7, 3, 2, 2, 3, 2, 2, 1, 1 };
+		w21.EnemyList_name_Final = new[] { "f&n_1_5", "h_2_5", "h_2_8", "hd&d_2&3_8", "s&n_2_4", "s&p&hd_2_7", "f_1_10", "f_1_15", "h_2_10", "hd_2_10", "n_3_10", "s_1_15", "s_3_18s", "ht_3_13", "n_4_60s", "p_1_15", "p_2_20s", "s_2_20", "t_3_25" };
+		w21.EnemyList_num_Final = new[] { 26, 13, 8, 16, 19, 15, 6, 4, 6, 6, 6, 4, 1, 4, 1, 4, 1, 3, 2 };
+		w21.spawnIndex = new int[6];
 		Add<updateStageSave>(play);
 		string[] paths = { "Path_one", "Path_two", "Path_three", "Path_four", "Path_five" };
 		for (int i = 0; i < paths.Length; i++)
