@@ -145,6 +145,7 @@ public static partial class Scenes
 		cc.passQuadrant = new bool[4];
 		cc.mspos = new Vector3[20];
 		gen.player = player;
+		cc.gamePlay = play;
 
 		// ---- prefabs ----
 		GameObject enemy = Prefab(Soldier("New_Enemy_Prefab"));
@@ -198,7 +199,8 @@ public static partial class Scenes
 		pg.mybox = Visual("box", pg.mybody).At(0, 1.2f, 0);
 		Add<Rigidbody>(pg.mybox).isKinematic = true;
 		GameObject item = Visual("Item", null);
-		Collider<BoxCollider>(item, new Vector3(0.5f, 0.5f, 0.5f), true);
+		item.transform.localScale = new Vector3(0.05f, 0.05f, 0.05f);
+		Collider<BoxCollider>(item, new Vector3(10, 10, 10), true);
 		getItem gi = Add<getItem>(item);
 		gi.items = Textures("item", 3);
 		Add<LookAtCamera_Item>(item);
@@ -448,7 +450,7 @@ public static partial class Scenes
 		GameObject duck = Toggle("loading_duck", loading, Numbered(4));
 		Add<loading_ani>(duck).duck = duck;
 		lv.Loading_panel = new[] { loading, Toggle("Loading_pic", loading, Numbered(6)) };
-		lv.wpInfo_return_btn = Visual("wpInfo_return_btn", ui.weaponInfo_panel);
+		lv.wpInfo_return_btn = Visual("wpInfo_return_btn", Obj("wpInfo_anchor", cam).At(-2.6f, 2.5f, 4));
 		lv.waveIconPos = Obj("waveIconPos", hud);
 		lv.MaterialsToDark = Array.ConvertAll(Numbered(12), i => new Material { name = "scenery" + i });
 		lv.FlashOBJ = new[] { Visual("Flash0", hud), Visual("Flash1", hud), Visual("Flash2", hud) };

@@ -62,7 +62,7 @@ public class Bullet : MonoBehaviour {
 	   }
 			else if (other.gameObject.tag == "floor") {
 			// A bullet touching the floor always resets the chain, even after it has hit.
-			gamePlay.SendMessage ("setChains", 0);
+			gamePlay.SendMessage ("setChains", (object)0);
 			Destroy(this.gameObject);
 	   }
 	}
@@ -72,7 +72,7 @@ public class Bullet : MonoBehaviour {
 
 	public virtual void OnTriggerEnter (Collider other){//感受地到
 		if (other.tag=="wall" || other.tag=="floor") {//碰到牆,台面
-			gamePlay.SendMessage ("setChains", 0);//關閉此功能
+			gamePlay.SendMessage ("setChains", (object)0);//關閉此功能
 			Destroy(this.gameObject);
 		}
 		else if (other.tag==targetTag || other.gameObject.tag == "Enemy_box") {//碰到敵人位置
@@ -81,7 +81,7 @@ public class Bullet : MonoBehaviour {
 	   }
 		else if (other.tag == "shield") {
 			other.gameObject.SendMessage ("push",-0.1F);			
-			gamePlay.SendMessage ("setChains",0);
+			gamePlay.SendMessage ("setChains", (object)0);
 			Destroy (this.gameObject);//子彈消失
 		}
 

@@ -20,7 +20,7 @@ public class HowToAni_1 : MonoBehaviour
     {
         hand = GameObject.Find("hand01");
         playing = false;
-        hand.SendMessage("mySetToggleState", 0);
+        hand.SendMessage("mySetToggleState", (object)0);
     }
 
     public virtual void Update()
@@ -72,7 +72,7 @@ public class HowToAni_1 : MonoBehaviour
         // Toggles state 1 at 2 s, as the third move starts, and state 0 at 3.5 s.
         hand.SendMessage("mySetToggleState", 1);
         yield return new WaitForSeconds(1.5f);
-        hand.SendMessage("mySetToggleState", 0);
+        hand.SendMessage("mySetToggleState", (object)0);
         playing = false;
     }
 

@@ -20,7 +20,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
     {
         hand = GameObject.Find("hand01");
         playing = false;
-        hand.SendMessage("mySetToggleState", 0);
+        hand.SendMessage("mySetToggleState", (object)0);
     }
 
     public virtual void Update()
@@ -90,7 +90,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         yield return new WaitForSeconds(4f);
         hand.SendMessage("mySetToggleState", 1);
         yield return new WaitForSeconds(1.5f);
-        hand.SendMessage("mySetToggleState", 0);
+        hand.SendMessage("mySetToggleState", (object)0);
         playing = false;
     }
 

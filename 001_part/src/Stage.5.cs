@@ -20,7 +20,7 @@ public partial class Stage : MonoBehaviour{
 			winPanel_btns[6].active = false; //ui_winpanel_btn (4 btns)
 			winPanel_btns[10].active = false; //flackers
 			yield return new WaitForSeconds(0.5f);
-			ui_levelcontrol.SendMessage("winPanel_in", 0);
+			ui_levelcontrol.SendMessage("winPanel_in", (object)0);
 		}
 		
 		//else if last level vectory

@@ -82,13 +82,13 @@ public class rock : MonoBehaviour {
 
 	   }else if (other.gameObject.tag == "floor") {
 		   // The chain is reset only if this rock never hit anything.
-		   if (!hit) gamePlay.SendMessage ("setChains", 0);		   
+		   if (!hit) gamePlay.SendMessage ("setChains", (object)0);		   
 		   Destroy(this.gameObject);
 	   }
 	}
 	public virtual void OnTriggerEnter (Collider other)  { //被觸發感應
 		if (other.tag=="wall" || other.tag=="floor") {
-			if (!hit) gamePlay.SendMessage ("setChains", 0);	
+			if (!hit) gamePlay.SendMessage ("setChains", (object)0);	
 			Destroy(this.gameObject);
 		}
 		else if(other.gameObject.tag == targetTag
