@@ -2,7 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class GameTests : Harness
+/// <summary>Starts a level of the Game scene and aims the slingshot.</summary>
+public abstract class GameHarness : Harness
 {
 	protected void StartLevel(int level, params string[] commands)
 	{
@@ -13,7 +14,42 @@ public class GameTests : Harness
 	protected static Stage Stage { get { return Find<Stage>("GamePlay"); } }
 	protected static FlowerLifeControl Flowers { get { return Find<FlowerLifeControl>("GamePlay"); } }
 	protected static int Enemies { get { return GameObject.FindGameObjectsWithTag("Enemy").Length; } }
+	protected static CharacterControl Player { get { return Find<CharacterControl>("Player"); } }
 
+	/// <summary>The nearest object of that tag, once one has walked closer than the distance.</summary>
+	protected GameObject Nearest(string tag, float closer = 7)
+	{
+		for (int i = 0; i < 600; i++)
+		{
+			GameObject g = GameObject.FindGameObjectsWithTag(tag).OrderBy(e => e.transform.position.z).FirstOrDefault();
+			if (g && g.transform.position.z < closer && g.transform.position.y > -1) return g;
+			Run("wait 0.1");
+		}
+		throw new System.Exception("no " + tag + " came near");
+	}
+
+	static string Px(Vector3 p) { return System.Math.Round(p.x).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + System.Math.Round(p.y).ToString(System.Globalization.CultureInfo.InvariantCulture); }
+
+	/// <summary>A mouse click on the object as the main camera sees it.</summary>
+	protected void Click(GameObject g)
+	{
+		string at = Px(Camera.main.WorldToScreenPoint(g.transform.position));
+		Run("mouse down " + at, "mouse up " + at, "wait 0.1");
+	}
+
+	/// <summary>Drags the slingshot back from the target, holds, and lets go.</summary>
+	protected void Shoot(Vector3 target, float hold)
+	{
+		Vector3 me = GameObject.FindWithTag("Player").transform.position, d = target - me;
+		d.y = 0;
+		d = d.normalized;
+		string from = Px(Camera.main.WorldToScreenPoint(me - d * 0.3f)), to = Px(Camera.main.WorldToScreenPoint(me - d * 1.2f));
+		Run("mouse down " + from, "mouse move " + to, "wait " + hold.ToString(System.Globalization.CultureInfo.InvariantCulture), "mouse up " + to);
+	}
+}
+
+public class GameTests : GameHarness
+{
 	[Fact]
 	public void LevelStartsWithFiveFlowersAWaveBannerThePauseButtonAndEnemies()
 	{
@@ -94,7 +130,7 @@ public class GameTests : Harness
 		Engine.Reset();
 		Output.Clear();
 		StartLevel(101, "wait 8", "press FadeOut", "press level_restart", "wait 4");
-		Assert.Single(Output.Where(l => l.StartsWith("load Game")));
+		Assert.Single(Output, l => l.StartsWith("load Game"));
 		Assert.Equal(101, Stage.current_Level);
 		Assert.Equal(5, GameObject.FindGameObjectsWithTag("flower").Length);
 	}

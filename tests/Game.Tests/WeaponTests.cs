@@ -1,0 +1,146 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class WeaponTests : GameHarness
+{
+	[Fact]
+	public void ASmallRockStunsAndASecondOneDefeats()
+	{
+		StartLevel(71, "wait 8");
+		GameObject enemy = Nearest("Enemy");
+		Shoot(enemy.transform.position, 0.1f);
+		Run("wait 1.5");
+		Assert.Equal(1, Stage.hitNum);
+		Assert.True(GameObject.Find("Stars_tpl(Clone)"));
+		Shoot(enemy.transform.position, 0.1f);
+		Run("wait 1.5");
+		Assert.False(enemy);
+		Assert.Equal(1, Stage.enemies);
+	}
+
+	[Fact]
+	public void AFullChargePiercesAndShowsTheFirePanelAndAReleaseWithoutDragDoesNotFire()
+	{
+		StartLevel(71, "wait 8");
+		GameObject enemy = Nearest("Enemy");
+		Run("mouse down 400 200", "mouse up 400 200", "wait 0.1");
+		Assert.Null(GameObject.Find("Bullet(Clone)"));
+		Assert.Null(GameObject.Find("rock(Clone)"));
+		Shoot(enemy.transform.position, 1.6f);
+		Run("wait 0.05");
+		Assert.True(GameObject.Find("rock(Clone)").collider.isTrigger);
+		Assert.True(GameObject.Find("fire_panel"));
+		Run("wait 1.5");
+		Assert.False(enemy);
+		Assert.True(Stage.enemies > 0);
+	}
+
+	[Fact]
+	public void ASecondFingerSwitchesToTheThrownRockWhichFliesAnArc()
+	{
+		StartLevel(71, "wait 8", "mouse down 400 175", "touch 600 300");
+		Assert.Equal(WeaponType.Rock_throw, CharacterControl.currentType);
+		Run("mouse move 400 40", "wait 0.1", "mouse up 400 40", "wait 0.3");
+		GameObject rock = GameObject.Find("Bullet(Clone)");
+		Assert.True(rock.GetComponent<Parabolic_Trajectory_rock>());
+		float rising = rock.transform.position.y;
+		Assert.True(rising > 0.5f);
+		Run("wait 3");
+		Assert.False(rock);
+	}
+
+	[Fact]
+	public void AMineUsesOneAndExplodesOnAnEnemy()
+	{
+		StartLevel(71, "wait 8");
+		GameObject.Find("Player").SendMessage("setMineNum", 4);
+		Run("press weaponInfo_panel_out", "wait 1.2");
+		Assert.Equal(WeaponType.Landmine, CharacterControl.currentType);
+		GameObject enemy = Nearest("Enemy", 3);
+		Shoot(enemy.transform.position, 0.3f);
+		Assert.Equal(3, Player.mine_num);
+		Run("wait 1");
+		GameObject mine = GameObject.FindWithTag("Mine");
+		Assert.True(mine);
+		for (int i = 0; i < 100 && mine; i++) Run("wait 0.1");
+		Assert.False(mine);
+		Assert.True(Stage.enemies > 0);
+	}
+
+	[Fact]
+	public void WithNoMinesTheMinePickDoesNothing()
+	{
+		StartLevel(71, "wait 8", "press showWeaponList", "wait 0.5", "press hideWeaponList_2", "wait 0.6");
+		Assert.Equal(WeaponType.Rock, CharacterControl.currentType);
+		Assert.Equal("mineOff", Find<UIStateToggleBtn>("List_mine").StateName);
+	}
+
+	[Fact]
+	public void AFlagSendsTheSquadItHitsBack()
+	{
+		StartLevel(71, "wait 8");
+		GameObject.Find("Player").SendMessage("setBannerNum", 5);
+		Run("press weaponInfo_panel_out", "wait 1.2");
+		GameObject enemy = null;
+		for (int i = 0; i < 300 && !enemy; i++)
+		{
+			enemy = GameObject.FindGameObjectsWithTag("Enemy").FirstOrDefault(e => Mathf.Abs(e.transform.position.x) < 0.3f && e.transform.position.z < 8);
+			if (!enemy) Run("wait 0.1");
+		}
+		Shoot(enemy.transform.position, 0.1f);
+		Assert.Equal(4, Player.banner_num);
+		Assert.True(GameObject.Find("banner_fake(Clone)"));
+		float z = enemy.transform.position.z;
+		Run("wait 5");
+		Assert.True(enemy.transform.position.z > z);
+	}
+
+	[Fact]
+	public void TheMachineGunFiresTenShotsASecond()
+	{
+		StartLevel(71, "wait 8");
+		GameObject.Find("Player").SendMessage("setGunNum", 50);
+		Run("press weaponInfo_panel_out", "wait 1.2", "mouse down 400 175", "mouse move 400 91", "wait 1", "mouse up 400 91");
+		Assert.InRange(50 - Player.gun_num, 9, 11);
+	}
+
+	[Fact]
+	public void TheWeaponListPicksTheWeaponAndASwipeLeftClosesIt()
+	{
+		StartLevel(71, "wait 8");
+		Vector3 closed = Find<Transform>("weaponList").localPosition;
+		Run("press showWeaponList", "wait 0.6");
+		Assert.True(Find<Transform>("weaponList").localPosition.x > closed.x);
+		Run("press hideWeaponList_1", "wait 0.6");
+		Assert.Equal(WeaponType.Rock_throw, CharacterControl.currentType);
+		Assert.Equal(closed, Find<Transform>("weaponList").localPosition);
+		Run("press wpModeChange", "press showWeaponList", "wait 0.6", "press hideWeaponList_0", "mouse down 200 420", "mouse move 150 420", "wait 0.7");
+		Assert.Equal(WeaponType.Rock, CharacterControl.currentType);
+		Assert.Equal(closed, Find<Transform>("weaponList").localPosition);
+	}
+
+	[Fact]
+	public void ADefeatedGiftCarrierDropsAnItemThatATapPicksUp()
+	{
+		StartLevel(71, "wait 8");
+		GameObject.Find("GamePlay").SendMessage("SpawnEnemy_Gift", new Vector2(1, 0.6f));
+		GameObject carrier = Nearest("Enemy_box");
+		Shoot(carrier.transform.position, 0.5f);
+		Run("wait 2");
+		GameObject item = GameObject.Find("Item(Clone)");
+		Click(item);
+		int[] got = { Player.mine_num, Player.banner_num, Player.gun_num };
+		Assert.Contains(new[] { new[] { 4, 0, 0 }, new[] { 0, 5, 0 }, new[] { 0, 0, 50 } }, g => g.SequenceEqual(got));
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(1, Int("weapon_info_mine") + Int("weapon_info_flag") + Int("weapon_info_gun"));
+	}
+
+	[Fact]
+	public void PickupsCapAtNinetyNine()
+	{
+		StartLevel(71, "wait 8");
+		for (int i = 0; i < 30; i++) GameObject.Find("Player").SendMessage("setMineNum", 4);
+		Assert.Equal(99, Player.mine_num);
+	}
+}
