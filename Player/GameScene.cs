@@ -29,6 +29,7 @@ public static partial class Scenes
 		GameObject e = Obj(name, null, "Enemy");
 		Add<Renderer>(e);
 		Add<Animation>(e);
+		Visual("Bodyguard", e);
 		Collider<CharacterController>(e, new Vector3(0.25f, 1.2f, 0));
 		Add<LeaderArmBandScript>(e).LeaderArmBand = Visual("LeaderArmBand", e);
 		Add<HeadBandScript>(e).HeadBand = Visual("HeadBand", e);
@@ -42,7 +43,7 @@ public static partial class Scenes
 		Visual("Bodyguard", d);
 		GameObject bip = Obj("Bip01", d, "Bomb").At(0, 0.5f, 0);
 		Collider<BoxCollider>(bip, new Vector3(0.5f, 0.8f, 0.5f));
-		Add<Rigidbody>(bip);
+		Add<Rigidbody>(bip).mass = 20;
 		Add<EnemyCount>(bip);
 		return Prefab(d);
 	}
@@ -65,6 +66,7 @@ public static partial class Scenes
 		Add<LookAtCamera_flowerIcon>(Visual("FlowerIcon_tpl", props)).gameObject.tag = "flower_icon";
 		Visual("Banner_tpl", props).tag = "banner";
 		Visual("player_mat", null).tag = "player_mat";
+		Obj("tmpman", null, "tmpman");
 
 		// ---- the object that runs the level ----
 		GameObject play = Obj("GamePlay", null, "GamePlay");
@@ -114,7 +116,7 @@ public static partial class Scenes
 		stage.tmpwaveIcon = new GameObject[0];
 
 		// flowers and spawn points
-		flowers.flowerSpawnPoint = Array.ConvertAll(Numbered(5), i => { float a = (int.Parse(i) - 2) * 10 * Mathf.Deg2Rad; return Obj("flowerPoint" + i).At(1.2f * Mathf.Sin(a), 0, 1.2f * Mathf.Cos(a)).transform; });
+		flowers.flowerSpawnPoint = Array.ConvertAll(Numbered(5), i => { float a = (int.Parse(i) - 2) * 10 * Mathf.Deg2Rad; return Obj("flowerPoint" + i).At(0.75f * Mathf.Sin(a), 0, 0.75f * Mathf.Cos(a)).transform; });
 		GameObject flower = Obj("Flower", null, "flower");
 		Add<Renderer>(flower);
 		Add<Animation>(flower);
@@ -127,6 +129,7 @@ public static partial class Scenes
 		GameObject player = Obj("Player", null, "Player");
 		Add<Animation>(player);
 		Add<Renderer>(player);
+		Collider<BoxCollider>(player, new Vector3(0.5f, 1, 0.5f), true).center = new Vector3(0, 0.5f, 0);
 		CharacterControl cc = Add<CharacterControl>(player);
 		cc.ispc = true;
 		cc.turnspeed = 8;
@@ -386,7 +389,8 @@ public static partial class Scenes
 		GameObject comboCtl = Obj("ComboScript", hud);
 		Add<comboControl>(comboCtl).comboScore_obj = Prefab(popup);
 		stage.ComboScript = comboCtl;
-		stage.currentScore_obj = Text("currentScore", hud);
+		stage.currentScore_obj = Visual("currentScore", hud);
+		Add<BitmapFontText>(stage.currentScore_obj);
 		stage.smallFlack = Prefab(Visual("smallFlack", null));
 		stage.time_display = Text("time_display", hud);
 

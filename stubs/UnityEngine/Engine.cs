@@ -397,6 +397,7 @@ namespace UnityEngine
 
 		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
+			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject src = original is GameObject g ? g : ((Component)original).gameObject;
 			Dictionary<object, object> map = new Dictionary<object, object>();
 			GameObject copy = CloneTree(src, null, map);
