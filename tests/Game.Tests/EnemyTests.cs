@@ -1,0 +1,138 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests : GameHarness
+{
+	static bool Poisoned { get { return GameObject.Find("star_poison(Clone)"); } }
+
+	GameObject[] Spawn(string spawner, string script, float count = 1, float speed = 0.4f)
+	{
+		GameObject.Find("GamePlay").SendMessage(spawner, new Vector2(count, speed));
+		Run("wait 0.5");
+		return Engine.Objects.Where(o => o.GetComponent(script) != null).ToArray();
+	}
+
+	[Fact]
+	public void AFootSoldierTakesAFlowerHome()
+	{
+		StartLevel(101, "wait 8");
+		GameObject soldier = Spawn("SpawnEnemy_Single", "EnemyParameter")[0];
+		for (int i = 0; i < 400 && soldier.transform.Find("FlowerIcon_tpl(Clone)") == null; i++) Run("wait 0.1");
+		Assert.Equal(4, Flowers.flower_num);
+		Assert.Equal(5, Flowers.player_hp);
+		for (int i = 0; i < 600 && soldier; i++) Run("wait 0.1");
+		Assert.Equal(4, Flowers.player_hp);
+	}
+
+	[Fact]
+	public void WhenTheLeaderIsStunnedHisSquadLooksAround()
+	{
+		StartLevel(71, "wait 8");
+		GameObject.Find("GamePlay").SendMessage("setEnemySpawnPos", 5);
+		GameObject[] squad = Spawn("SpawnEnemy_Team_fix", "EnemyParameter", 3);
+		GameObject leader = squad.First(s => s.layer >= 8 && s.transform.Find("LeaderArmBand").gameObject.activeInHierarchy);
+		Run("wait 6");
+		Shoot(leader.transform.position, 0.1f);
+		Run("wait 1.5");
+		Assert.True(leader.animation.IsPlaying("stun"));
+		Assert.All(squad.Where(s => s != leader && s.layer == leader.layer), s => Assert.True(s.animation.IsPlaying("lookAround")));
+	}
+
+	[Fact]
+	public void AWeakPushOnlyKnocksTheHelmetOff()
+	{
+		StartLevel(71, "wait 8");
+		GameObject soldier = Spawn("SpawnEnemy_Single_helmet", "EnemyParameter_helmet")[0];
+		GameObject helmet = soldier.transform.Find("Helmet").gameObject;
+		soldier.SendMessage("ApplyPush", 2);
+		Run("wait 0.1");
+		Assert.True(soldier);
+		Assert.Null(helmet.transform.parent);
+		soldier.SendMessage("ApplyPush", 2);
+		Run("wait 0.1");
+		Assert.False(soldier);
+	}
+
+	[Fact]
+	public void AShieldTurnsStraightRocksButNotLobbedOnes()
+	{
+		StartLevel(71, "wait 8");
+		GameObject soldier = Spawn("SpawnEnemy_Single_shield", "EnemyParameter_shield")[0];
+		Run("wait 8");
+		Shoot(soldier.transform.position, 0.1f);
+		Run("wait 2");
+		Assert.True(soldier);
+		Assert.Equal(0, Stage.hitNum);
+		GameObject.Find("Shield").SendMessage("throwApplyDamage", 60f);
+		Run("wait 0.1");
+		Assert.False(soldier);
+	}
+
+	[Fact]
+	public void APoisonThrowerStopsTheSlingshotForSixSecondsAndTapsShortenIt()
+	{
+		StartLevel(71, "wait 8");
+		Spawn("SpawnEnemy_Single_weapon", "EnemyParameter_weapon");
+		for (int i = 0; i < 300 && !Poisoned; i++) Run("wait 0.1");
+		Assert.True(Poisoned);
+		Assert.False(Player.allowFire);
+		Assert.True(GameObject.Find("poison_panel"));
+		Run("mouse down 400 200", "mouse up 400 200", "mouse down 400 200", "mouse up 400 200", "wait 5.2");
+		Assert.False(Poisoned);
+		Assert.True(Player.allowFire);
+	}
+
+	[Fact]
+	public void ACrowFliesInAndDives()
+	{
+		StartLevel(71, "wait 8");
+		GameObject crow = Spawn("SpawnEnemy_Crow", "EnemyParameter_crow")[0];
+		float high = crow.transform.position.y, far = Vector3.Distance(crow.transform.position, Vector3.zero);
+		Run("wait 6");
+		Assert.True(Vector3.Distance(crow.transform.position, Vector3.zero) < far);
+		Assert.True(crow.transform.position.y < high);
+	}
+
+	[Fact]
+	public void PathFollowersWalkTheirPath()
+	{
+		StartLevel(71, "wait 8");
+		GameObject walker = Spawn("SpawnEnemy_Follow", "EnemyParameter_follow")[0];
+		Run("wait 5");
+		Vector3[][] paths = new[] { "Path_one", "Path_two", "Path_three", "Path_four", "Path_five" }.Select(iTweenPath.GetPath).ToArray();
+		Assert.Contains(paths, p => Enumerable.Range(0, 101).Any(i => Vector3.Distance(iTween.PointOnPath(p, i / 100f), walker.transform.position) < 0.05f));
+		Assert.True(walker.transform.position.z < 9.5f);
+	}
+
+	[Fact]
+	public void AKnockedDownBodyKnocksOthersDownForACombo()
+	{
+		PreviewLabs.PlayerPrefs.SetInt("SurvivalMode", 1);
+		StartLevel(70, "wait 8");
+		GameObject[] squad = Spawn("SpawnEnemy_Team", "EnemyParameter", 5);
+		Run("wait 6");
+		Shoot(squad.OrderBy(s => s.transform.position.z).First().transform.position, 1.6f);
+		Run("wait 3");
+		Assert.True(Stage.maxCombos >= 2);
+		Assert.Contains(Output, l => l.StartsWith("text comboScore: + "));
+	}
+
+	[Fact]
+	public void KillsBuildAChainAndScoreAndAMissResetsIt()
+	{
+		PreviewLabs.PlayerPrefs.SetInt("SurvivalMode", 1);
+		StartLevel(70, "wait 12");
+		Shoot(Nearest("Enemy").transform.position, 0.5f);
+		Run("wait 2");
+		Shoot(Nearest("Enemy").transform.position, 0.5f);
+		Run("wait 2");
+		Assert.Equal(2, Stage.chains);
+		Assert.Equal(8, Stage.currentScore);
+		Assert.Equal("8", Find<GUIText>("currentScore").text);
+		Assert.Contains("text chainNum: CHAIN 2", Output);
+		Run("mouse down 400 175", "mouse move 200 120", "wait 0.5", "mouse up 200 120", "wait 3");
+		Assert.Equal(0, Stage.chains);
+		Assert.Contains("text chainScore: MISS  ", Output);
+	}
+}
