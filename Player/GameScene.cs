@@ -51,8 +51,8 @@ public static partial class Scenes
 	static void Game()
 	{
 		// ---- the garden ----
-		GameObject cam = MainCamera("MainCamera_Prefab", 0, 4, -2.5f);
-		cam.transform.LookAt(new Vector3(0, 0, 0.6f));
+		GameObject cam = MainCamera("MainCamera_Prefab", 0, 5, -3.5f);
+		cam.transform.LookAt(new Vector3(0, 0, 1));
 		Obj("LookCamera", cam, "lookCamera");
 		Collider<BoxCollider>(Obj("floor", null, "floor").At(0, -0.15f, 5), new Vector3(30, 0.2f, 30));
 		Collider<BoxCollider>(Obj("wall_back", null, "wall").At(0, 1, 14), new Vector3(30, 4, 0.5f), true);

@@ -57,6 +57,8 @@ namespace UnityEngine
 		}
 
 		internal virtual bool IsSphere { get { return false; } }
+		/// <summary>An upright capsule: round seen from above.</summary>
+		internal virtual bool IsUpright { get { return false; } }
 
 		internal static Vector3 Abs(Vector3 v) { return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z)); }
 
@@ -102,6 +104,9 @@ namespace UnityEngine
 	public class CapsuleCollider : Collider
 	{
 		public float radius = 0.5f, height = 2;
+
+		internal override bool IsUpright { get { return true; } }
+		internal float Radius { get { Vector3 s = Abs(transform.lossyScale); return radius * Math.Max(s.x, s.z); } }
 
 		internal override void Bounds(out Vector3 c, out Vector3 half)
 		{
@@ -201,6 +206,16 @@ namespace UnityEngine
 			a.Bounds(out Vector3 ca, out Vector3 ha);
 			b.Bounds(out Vector3 cb, out Vector3 hb);
 			normal = Vector3.up; depth = 0;
+			if (a.IsUpright && b.IsUpright)
+			{
+				Vector3 d = ca - cb;
+				d.y = 0;
+				float r = ((CapsuleCollider)a).Radius + ((CapsuleCollider)b).Radius;
+				if (d.magnitude >= r || Math.Abs(ca.y - cb.y) >= ha.y + hb.y) return false;
+				depth = r - d.magnitude;
+				if (d.magnitude > 1e-5f) normal = d.normalized;
+				return true;
+			}
 			if (a.IsSphere && b.IsSphere)
 			{
 				Vector3 d = ca - cb;

@@ -16,7 +16,7 @@ public class iTween : MonoBehaviour
 
 	Kind kind;
 	Hashtable args;
-	bool local, begun;
+	bool local, begun, stopped;
 	Vector3 from, to, amount;
 	Vector3[] path;
 	float time = 1, delay, elapsed;
@@ -33,6 +33,15 @@ public class iTween : MonoBehaviour
 
 	static iTween Launch(GameObject target, Kind kind, Hashtable args)
 	{
+		// A new shake or punch replaces the one still running, which first puts the object back.
+		if (kind == Kind.Shake || kind == Kind.Punch)
+			foreach (Component c in target.Live())
+				if (c is iTween old && old.kind == kind && !old.stopped)
+				{
+					if (old.begun) old.Position = old.from;
+					old.stopped = true;
+					Destroy(old);
+				}
 		iTween t = (iTween)target.AddComponent(typeof(iTween));
 		t.kind = kind;
 		t.args = args;
@@ -108,6 +117,7 @@ public class iTween : MonoBehaviour
 
 	void Update()
 	{
+		if (stopped) return;
 		elapsed += Time.deltaTime;
 		if (elapsed < delay) return;
 		if (!begun) { begun = true; Begin(); }

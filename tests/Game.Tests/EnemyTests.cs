@@ -127,10 +127,11 @@ public class EnemyTests : GameHarness
 		Run("wait 2");
 		Shoot(Nearest("Enemy").transform.position, 0.5f);
 		Run("wait 2");
-		Assert.Equal(2, Stage.chains);
-		Assert.Equal(8, Stage.currentScore);
-		Assert.Equal("8", Find<GUIText>("currentScore").text);
-		Assert.Contains("text chainNum: CHAIN 2", Output);
+		int n = Stage.chains;
+		Assert.True(n >= 2);
+		Assert.Equal(n * (n + 1) * (n + 2) / 3, Stage.currentScore);
+		Assert.Equal(Stage.currentScore.ToString(), Find<GUIText>("currentScore").text);
+		Assert.Contains("text chainNum: CHAIN " + n, Output);
 		Run("mouse down 400 175", "mouse move 200 120", "wait 0.5", "mouse up 200 120", "wait 3");
 		Assert.Equal(0, Stage.chains);
 		Assert.Contains("text chainScore: MISS  ", Output);

@@ -30,6 +30,27 @@ public abstract class GameHarness : Harness
 
 	static string Px(Vector3 p) { return System.Math.Round(p.x).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + System.Math.Round(p.y).ToString(System.Globalization.CultureInfo.InvariantCulture); }
 
+	/// <summary>
+	/// Drags back as far as a lob at that angle needs to land on the target (the launch speed is
+	/// the pointer's distance from the screen centre over 50), then lets go.
+	/// </summary>
+	protected void Lob(Vector3 target, float theta, bool secondFinger)
+	{
+		Vector3 me = GameObject.FindWithTag("Player").transform.position, d = target - me;
+		d.y = 0;
+		float speed = Mathf.Pow(d.magnitude * 9.81f / Mathf.Sin(2 * theta * Mathf.Deg2Rad), 0.5f);
+		d = d.normalized;
+		Vector3 to = Vector3.zero;
+		for (float k = 0.3f; k < 8; k += 0.01f)
+		{
+			to = Camera.main.WorldToScreenPoint(me - d * k);
+			if (Vector3.Distance(new Vector3(to.x, to.y, 0), new Vector3(Screen.width / 2, Screen.height / 2, 0)) >= speed * 50) break;
+		}
+		Run("mouse down " + Px(Camera.main.WorldToScreenPoint(me - d * 0.3f)));
+		if (secondFinger) Run("touch 600 300");
+		Run("mouse move " + Px(to), "wait 0.6", "mouse up " + Px(to));
+	}
+
 	/// <summary>A mouse click on the object as the main camera sees it.</summary>
 	protected void Click(GameObject g)
 	{

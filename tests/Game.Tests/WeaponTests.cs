@@ -57,14 +57,14 @@ public class WeaponTests : GameHarness
 		GameObject.Find("Player").SendMessage("setMineNum", 4);
 		Run("press weaponInfo_panel_out", "wait 1.2");
 		Assert.Equal(WeaponType.Landmine, CharacterControl.currentType);
-		GameObject enemy = Nearest("Enemy", 3);
-		Shoot(enemy.transform.position, 0.3f);
+		GameObject enemy = Nearest("Enemy", 4);
+		Lob(enemy.transform.position + new Vector3(0, 0, -1.5f), 45, false);
 		Assert.Equal(3, Player.mine_num);
-		Run("wait 1");
-		GameObject mine = GameObject.FindWithTag("Mine");
-		Assert.True(mine);
-		for (int i = 0; i < 100 && mine; i++) Run("wait 0.1");
-		Assert.False(mine);
+		Assert.True(GameObject.FindWithTag("Mine"));
+		for (int i = 0; i < 200 && !GameObject.Find("blowAni(Clone)"); i++) Run("wait 0.05");
+		Assert.True(GameObject.Find("blowAni(Clone)"));
+		Assert.Null(GameObject.FindWithTag("Mine"));
+		Run("wait 0.5");
 		Assert.True(Stage.enemies > 0);
 	}
 
