@@ -208,12 +208,11 @@ public static partial class Scenes
 		gi.items = Textures("item", 3);
 		Add<LookAtCamera_Item>(item);
 		pg.myitem = Prefab(item);
-		GameObject target = Obj("Target");
-		Add<HowToAni_3_mineTarget>(Visual("mineTarget", target));
-		pg.Target = Prefab(target);
+		pg.Target = gen.Target;
 		GameObject mineCollider = Obj("mine_collider_ Prefab");
 		Collider<BoxCollider>(mineCollider, new Vector3(3, 1, 3), true);
 		Add<mine_collider>(mineCollider);
+		Add<HowToAni_3_mineTarget>(Toggle("mineTarget", mineCollider, "t1", "t2", "t3", "t4"));
 		pg.mine_collider = Prefab(mineCollider);
 		gen.enemyGiftPrefab = Prefab(gift);
 
@@ -329,8 +328,6 @@ public static partial class Scenes
 		ui.weaponList = Obj("weaponList", hud);
 		cc.ui_weaponList = ui.weaponList;
 		cc.ui_pauseBtn = pauseBtn;
-		ui.TapLT = Visual("TapLT", hud);
-		Add<HowToAni_3>(ui.TapLT);
 		ui.WpSysIcon = Visual("WpSysIcon", hud);
 		ui.WpSysBtn = Toggle("WpSysBtn", hud, "wp_auto", "wp_manual");
 		ui.musicBtn = Toggle("musicBtn", ui.pause_panel, "music_on", "music_off");
@@ -439,7 +436,7 @@ public static partial class Scenes
 		en.chatPic2 = zh.chatPic2 = Toggle("chatPic2", lv.tutorials_panel, pics);
 		en.chatPic3 = zh.chatPic3 = Toggle("chatPic3", lv.tutorials_panel, pics);
 		lv.tutorials_image = new[] { Toggle("barkley", lv.tutorials_panel, "hi", "how", "ohno", "nice"), chat, Obj("chatPos", lv.tutorials_panel), Obj("chatPos2", lv.tutorials_panel), chatChi };
-		lv.Tap = new[] { Visual("tap", hud), Visual("tap_weapon", hud) };
+		lv.Tap = new[] { Visual("tap", hud), ui.TapLT = Visual("TapLT", hud) };
 		Add<HowToAni_3>(lv.Tap[0]);
 		Add<HowToAni_3>(lv.Tap[1]);
 		GameObject hand1 = lv.hand01_panel = stage.hand_line = Obj("hand_line", hud);
@@ -447,14 +444,14 @@ public static partial class Scenes
 		Add<HowToAni_1>(hand1);
 		GameObject hand2 = lv.hand02_panel = Obj("hand2_panel", hud);
 		stage.hand2_line = new[] { Obj("hand2_line0", hand2), Obj("hand2_line1", hand2) };
-		foreach (GameObject h in stage.hand2_line) Add<HowToAni_2>(h).hand = Toggle(h.name + "_hand", h, "0", "1");
+		foreach (GameObject h in stage.hand2_line) Add<HowToAni_2>(h).hand = Toggle(h.name + "_hand", h, "t1", "t2", "t3");
 
 		// loading panel, scenery and the night
 		GameObject loading = Obj("loading_panel", hud).At(1, -0.032f, -1.165f);
 		GameObject duck = Toggle("loading_duck", loading, Numbered(4));
 		Add<loading_ani>(duck).duck = duck;
 		lv.Loading_panel = new[] { loading, Toggle("Loading_pic", loading, Numbered(6)) };
-		lv.wpInfo_return_btn = Visual("wpInfo_return_btn", Obj("wpInfo_anchor", cam).At(-2.6f, 2.5f, 4));
+		lv.wpInfo_return_btn = Visual("wpInfo_return_btn", Obj("wpInfo_anchor", cam).At(-3, -0.9f, 4));
 		lv.waveIconPos = Obj("waveIconPos", hud);
 		lv.MaterialsToDark = Array.ConvertAll(Numbered(12), i => new Material { name = "scenery" + i });
 		lv.FlashOBJ = new[] { Visual("Flash0", hud), Visual("Flash1", hud), Visual("Flash2", hud) };
@@ -473,10 +470,10 @@ public static partial class Scenes
 		ns.spin = Visual("spin", hud);
 		lv.Night = cc.Night = night;
 
-		// collider buttons (btn_mouse) on the pause panel, and the weapon-info close
+		// collider buttons (btn_mouse) along the bottom right, and the weapon-info close at the bottom left
 		foreach (string b in new[] { "pause", "resume", "quit", "restart" })
 		{
-			GameObject g = Obj("btn_" + b, hud).At(b == "pause" ? 1.4f : 0.6f * Array.IndexOf(new[] { "resume", "quit", "restart" }, b) - 0.6f, 1.2f, 0);
+			GameObject g = Obj("btn_" + b, cam).At(2.6f - 0.7f * Array.IndexOf(new[] { "pause", "resume", "quit", "restart" }, b), -1.4f, 3);
 			Collider<BoxCollider>(g, new Vector3(0.3f, 0.3f, 0.1f));
 			btn_mouse bm = Add<btn_mouse>(g);
 			bm.btnTag = b;
