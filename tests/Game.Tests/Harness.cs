@@ -18,6 +18,9 @@ public abstract class Harness : IDisposable
 		Engine.Reset();
 		PreviewLabs.PlayerPrefs.Reload();
 		AndroidPurchases.Clear();
+		FacebookUnityPlugin.response = "";
+		Stage.current_Level = Stage.shotNum = Stage.EnemyInScene = 0;
+		CharacterControl.currentType = WeaponType.Rock;
 		UnityEngine.Random.seed = 1;
 		Engine.Out = s => Output.Add(s);
 		Engine.ErrOut = s => Output.Add(s);
