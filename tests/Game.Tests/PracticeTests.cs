@@ -88,4 +88,18 @@ public class PracticeTests : GameHarness
 		Assert.Equal(4, Int("practice_State_3"));
 		Assert.Equal(0, Int("practice_State_4"));
 	}
+
+	[Theory]
+	[InlineData(71, 1, 1, 1, false)]
+	[InlineData(81, 0.58f, 0.313f, 0, false)]
+	[InlineData(84, 0.58f, 0.313f, 0, false)]
+	[InlineData(86, 0.372f, 0.686f, 1, true)]
+	[InlineData(89, 0.372f, 0.686f, 1, true)]
+	public void TheSkyFollowsTheStage(int level, float r, float g, float b, bool night)
+	{
+		StartLevel(level, "wait 8");
+		Material sky = Find<ui_LevelControl>("ui_LevelControl").MaterialsToDark[0];
+		Assert.Equal(new Color(r, g, b), sky.color);
+		Assert.Equal(night, (bool)GameObject.Find("Night"));
+	}
 }
