@@ -460,6 +460,7 @@ public static partial class Scenes
 		NightScript ns = Add<NightScript>(night);
 		ns.NightMaxSize = 10;
 		ns.NightMinSize = 3;
+		ns.dis = 0.5f;
 		ns.Rpoint = Obj("Rpoint").At(3, 0, 2);
 		ns.Lpoint = Obj("Lpoint").At(-3, 0, 2);
 		ns.Cpoint = Obj("Cpoint").At(0, 0, 2);

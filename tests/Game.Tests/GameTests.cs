@@ -51,6 +51,20 @@ public abstract class GameHarness : Harness
 		Run("mouse move " + Px(to), "wait 0.6", "mouse up " + Px(to));
 	}
 
+	/// <summary>Shoots the nearest enemy again and again, as a player defending the garden.</summary>
+	protected void AutoPlay(float seconds, System.Func<bool> done)
+	{
+		float until = Time.time + seconds;
+		while (Time.time < until && !done() && !Stage.gameover)
+		{
+			GameObject e = GameObject.FindGameObjectsWithTag("Enemy").Concat(GameObject.FindGameObjectsWithTag("Enemy_box"))
+				.Where(x => x.transform.position.y > -1 && x.transform.position.z < 8.5f).OrderBy(x => x.transform.position.magnitude).FirstOrDefault();
+			if (Time.timeScale < 0.5f || !e) { Run("wait 0.5"); continue; }
+			Shoot(e.transform.position, 0.5f);
+			Run("wait 0.6");
+		}
+	}
+
 	/// <summary>A mouse click on the object as the main camera sees it.</summary>
 	protected void Click(GameObject g)
 	{
