@@ -66,13 +66,7 @@ namespace UnityEngine
 		/// <summary>Destroys everything and builds the named scene, as a level load does.</summary>
 		public static void LoadScene(string name)
 		{
-			foreach (GameObject g in Objects.ToArray()) Kill(g);
-			Objects.Clear();
-			coroutines.Clear();
-			doomed.Clear();
-			Tweens.Clear();
-			Physics.Clear();
-			pendingLevel = null;
+			ClearScene();
 			Scene = name;
 			Out("load " + name + " at " + Time.time.ToString("F2", CultureInfo.InvariantCulture) + " s");
 			building = true;
@@ -109,8 +103,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		/// <summary>Clears every object, clock and input, as a fresh start of the player does.</summary>
-		public static void Reset()
+		static void ClearScene()
 		{
 			foreach (GameObject g in Objects.ToArray()) Kill(g);
 			Objects.Clear();
@@ -118,8 +111,14 @@ namespace UnityEngine
 			doomed.Clear();
 			Tweens.Clear();
 			Physics.Clear();
-			Errors.Clear();
 			pendingLevel = null;
+		}
+
+		/// <summary>Clears every object, clock and input, as a fresh start of the player does.</summary>
+		public static void Reset()
+		{
+			ClearScene();
+			Errors.Clear();
 			QuitRequested = false;
 			Scene = "";
 			fixedAccum = 0;

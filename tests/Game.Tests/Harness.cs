@@ -45,6 +45,9 @@ public abstract class Harness : IDisposable
 		return g.GetComponent<T>();
 	}
 
+	/// <summary>A command list kept in data/.</summary>
+	protected static string[] Script(string name) { return File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "data", name + ".txt")); }
+
 	protected static int Int(string key) { return PreviewLabs.PlayerPrefs.GetInt(key); }
 
 	public void Dispose()

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,8 +5,6 @@ using Xunit;
 /// <summary>Practice stages played to their end by the command lists in data/.</summary>
 public class PracticeTests : GameHarness
 {
-	static string[] Script(string name) { return File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "data", name + ".txt")); }
-
 	static int StarsShown { get { return Enumerable.Range(1, 3).Count(i => Find<Transform>("winPanel_btn" + i).localScale.x > 0.3f); } }
 
 	[Fact]

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,8 +5,6 @@ using Xunit;
 /// <summary>The tutorials played to their end by the command lists in data/, as a player would.</summary>
 public class TutorialTests : GameHarness
 {
-	static string[] Script(string name) { return File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "data", name + ".txt")); }
-
 	void AssertWon(int tutorial)
 	{
 		Assert.Equal(new Vector3(-6.95f, 2, -1.42f), Find<Transform>("win_panel").localPosition);
