@@ -27,7 +27,7 @@ public class SurvivalTests : GameHarness
 		StartRun(70, 5, "wait 13");
 		Assert.Equal(6, Stage.stage_round);
 		AutoPlay(60, () => Engine.Objects.Any(o => o.GetComponent<EnemyParameter_crow>() && o.transform.position.y > -1));
-		Assert.True(Engine.Objects.Any(o => o.GetComponent<EnemyParameter_crow>()));
+		Assert.Contains(Engine.Objects, o => o.GetComponent<EnemyParameter_crow>());
 		Engine.Reset();
 		StartRun(70, 20, "wait 13");
 		Assert.Equal(21, Stage.stage_round);

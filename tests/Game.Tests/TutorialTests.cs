@@ -66,6 +66,18 @@ public class TutorialTests : GameHarness
 	}
 
 	[Fact]
+	public void TheHintHandShowsWhereToDrag()
+	{
+		string[] script = Script("tutorial101");
+		Play("Title", script.Take(System.Array.FindIndex(script, l => l.StartsWith("mouse down"))).ToArray());
+		Transform hand = Find<Transform>("hand01");
+		Vector3 from = hand.localPosition;
+		Run("wait 1");
+		Assert.True(GameObject.Find("hand_line").GetComponent<HowToAni_1>());
+		Assert.NotEqual(from, hand.localPosition);
+	}
+
+	[Fact]
 	public void InChineseTheDialogueComesFromTheChineseTextWithItsColours()
 	{
 		PreviewLabs.PlayerPrefs.SetString("Language", "CHI");

@@ -60,6 +60,7 @@ public class WeaponTests : GameHarness
 		GameObject enemy = Nearest("Enemy", 4);
 		Lob(enemy.transform.position + new Vector3(0, 0, -1.5f), 45, false);
 		Assert.Equal(3, Player.mine_num);
+		Assert.Equal("3", Find<UIStateToggleBtn>("List_mine_num1").StateName);
 		Assert.True(GameObject.FindWithTag("Mine"));
 		for (int i = 0; i < 200 && !GameObject.Find("blowAni(Clone)"); i++) Run("wait 0.05");
 		Assert.True(GameObject.Find("blowAni(Clone)"));
