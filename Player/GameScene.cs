@@ -54,7 +54,7 @@ public static partial class Scenes
 		GameObject cam = MainCamera("MainCamera_Prefab", 0, 5, -3.5f);
 		cam.transform.LookAt(new Vector3(0, 0, 1));
 		Obj("LookCamera", cam, "lookCamera");
-		Collider<BoxCollider>(Obj("floor", null, "floor").At(0, -0.15f, 5), new Vector3(30, 0.2f, 30));
+		Collider<BoxCollider>(Obj("floor", null, "floor").At(0, -1.05f, 5), new Vector3(30, 2, 30));
 		Collider<BoxCollider>(Obj("wall_back", null, "wall").At(0, 1, 14), new Vector3(30, 4, 0.5f), true);
 		Collider<BoxCollider>(Obj("wall_left", null, "wall").At(-9, 1, 5), new Vector3(0.5f, 4, 30), true);
 		Collider<BoxCollider>(Obj("wall_right", null, "wall").At(9, 1, 5), new Vector3(0.5f, 4, 30), true);

@@ -205,6 +205,7 @@ namespace UnityEngine
 				if (r is IEnumerator e) StartCoroutine(mb, e);
 			}
 			catch (TargetInvocationException e) { LogException(mb.GetType().Name, m.Name, e.InnerException); }
+			catch (ArgumentException e) { LogException(mb.GetType().Name, m.Name, e); }
 		}
 
 		static void LogException(string cls, string method, Exception e)
