@@ -33,7 +33,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
-		static readonly Dictionary<string, MethodInfo> callbacks = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
 		static string pendingLevel;
 		static bool building;
 		static float fixedAccum;
@@ -179,13 +179,7 @@ namespace UnityEngine
 
 		static MethodInfo Callback(Type t, string name)
 		{
-			string key = t.FullName + ":" + name;
-			if (!callbacks.TryGetValue(key, out MethodInfo m))
-			{
-				m = FindMethods(t, name).FirstOrDefault(x => x.GetParameters().Length == 0);
-				callbacks[key] = m;
-			}
-			return m;
+			return FindMethods(t, name).FirstOrDefault(x => x.GetParameters().Length == 0);
 		}
 
 		/// <summary>Calls a lifecycle message; Update, FixedUpdate and LateUpdate run only when they return void.</summary>
@@ -214,11 +208,15 @@ namespace UnityEngine
 			Error(cls + "." + method + ": " + e.GetType().Name + ": " + e.Message + (where.Length > 0 ? " (" + where + ")" : ""));
 		}
 
-		internal static IEnumerable<MethodInfo> FindMethods(Type t, string name)
+		/// <summary>The script's methods of that name, its own and inherited, looked up once per type.</summary>
+		internal static MethodInfo[] FindMethods(Type t, string name)
 		{
-			for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (m.Name == name && !m.IsGenericMethod) yield return m;
+			if (methods.TryGetValue((t, name), out MethodInfo[] found)) return found;
+			List<MethodInfo> all = new List<MethodInfo>();
+			for (Type b = t; b != null && b != typeof(MonoBehaviour); b = b.BaseType)
+				foreach (MethodInfo m in b.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (m.Name == name && !m.IsGenericMethod) all.Add(m);
+			return methods[(t, name)] = all.ToArray();
 		}
 
 		static void AwakeAll(GameObject g)

@@ -153,13 +153,14 @@ namespace UnityEngine
 			foreach (GameObject g in Engine.Objects.ToArray())
 				if (g.activeInHierarchy && g.GetComponent<Rigidbody>() is Rigidbody r && r) r.Integrate(dt);
 			List<Collider> all = Colliders();
+			Rigidbody[] bodies = all.ConvertAll(c => c.Body).ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			List<Action> events = new List<Action>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					Rigidbody ra = a.Body, rb = b.Body;
+					Rigidbody ra = bodies[i], rb = bodies[j];
 					bool moverA = ra || a is CharacterController, moverB = rb || b is CharacterController;
 					if (!moverA && !moverB || ra && ra == rb) continue;
 					if (!Overlap(a, b, out Vector3 normal, out float depth)) continue;
