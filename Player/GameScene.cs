@@ -281,7 +281,10 @@ public static partial class Scenes
 
 	static void GameUI(GameObject cam, GameObject play, Stage stage, GameObject player, CharacterControl cc, EnemyGenerator gen)
 	{
-		GameObject hud = Obj("HUD", cam).At(0, 0, 3);
+		// The HUD overlays the view, as a UI camera would draw it: the panels' on-screen spot
+		// (x -6.95, y 2) sits 1 unit in front of the main camera, at a scale that fits the view.
+		GameObject hud = Obj("HUD", cam).At(2.502f, -0.72f, 1.511f);
+		hud.transform.localScale = new Vector3(0.36f, 0.36f, 0.36f);
 		// sounds
 		GameObject fx = Obj("SoundFX", null, "SoundFX");
 		Add<AudioSource>(fx);
@@ -320,7 +323,7 @@ public static partial class Scenes
 		ui.FB_Btn = Toggle("FB_Btn", ui.score_panel, "0");
 		Add<FbBtnScale>(ui.FB_Btn);
 		ui.weaponInfo_panel = Obj("weaponInfo_panel", hud).At(0, 2, -1.42f);
-		cc.weapon_infoPic = Array.ConvertAll(new[] { "info_mine", "info_flag", "info_gun", "info_frame", "info_close" }, n => Visual(n, ui.weaponInfo_panel));
+		cc.weapon_infoPic = Array.ConvertAll(new[] { "info_mine", "info_flag", "info_gun", "info_frame", "wpInfo_return_btn" }, n => Visual(n, ui.weaponInfo_panel));
 		ui.poison_panel = Visual("poison_panel", hud).At(-7, -20, -2);
 		ui.fire_panel = Visual("fire_panel", hud);
 		ui.currentWeapon = Toggle("currentWeapon", hud, "rockOn", "rock_throw_On", "mineOn", "mineOff", "flagOn", "flagOff", "gunOn", "gunOff");
@@ -451,7 +454,7 @@ public static partial class Scenes
 		GameObject duck = Toggle("loading_duck", loading, Numbered(4));
 		Add<loading_ani>(duck).duck = duck;
 		lv.Loading_panel = new[] { loading, Toggle("Loading_pic", loading, Numbered(6)) };
-		lv.wpInfo_return_btn = Visual("wpInfo_return_btn", Obj("wpInfo_anchor", cam).At(-3, -0.9f, 4));
+		lv.wpInfo_return_btn = cc.weapon_infoPic[4];
 		lv.waveIconPos = Obj("waveIconPos", hud);
 		lv.MaterialsToDark = Array.ConvertAll(Numbered(12), i => new Material { name = "scenery" + i });
 		lv.FlashOBJ = new[] { Visual("Flash0", hud), Visual("Flash1", hud), Visual("Flash2", hud) };
@@ -471,7 +474,7 @@ public static partial class Scenes
 		ns.spin = Visual("spin", hud);
 		lv.Night = cc.Night = night;
 
-		// collider buttons (btn_mouse) along the bottom right, and the weapon-info close at the bottom left
+		// collider buttons (btn_mouse) along the bottom right, and the weapon-info return button on its panel
 		foreach (string b in new[] { "pause", "resume", "quit", "restart" })
 		{
 			GameObject g = Obj("btn_" + b, cam).At(2.6f - 0.7f * Array.IndexOf(new[] { "pause", "resume", "quit", "restart" }, b), -1.4f, 3);

@@ -117,7 +117,7 @@ public static class Host
 
 	public static string Describe(GameObject g)
 	{
-		string s = g.name + (g.tag != "Untagged" ? " #" + g.tag : "") + (g.activeInHierarchy ? "" : " (inactive)")
+		string s = g.name + (g.tag != "Untagged" ? " #" + g.tag : "") + (g.activeInScene ? "" : " (inactive)")
 			+ " at " + g.transform.position + " local " + g.transform.localPosition;
 		Vector3 sc = g.transform.localScale;
 		if (sc.x != 1 || sc.y != 1 || sc.z != 1) s += " scale " + sc;

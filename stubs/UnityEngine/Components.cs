@@ -185,7 +185,7 @@ namespace UnityEngine
 			get
 			{
 				foreach (GameObject g in Engine.Objects)
-					if (g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera>() is Camera c && c.enabled) return c;
+					if (g.tag == "MainCamera" && g.activeInScene && g.GetComponent<Camera>() is Camera c && c.enabled) return c;
 				return null;
 			}
 		}

@@ -74,7 +74,7 @@ namespace UnityEngine
 			try { built = Builder(name); }
 			finally { building = false; }
 			if (!built) Out("scene " + name + " is not built yet");
-			foreach (GameObject g in Objects.ToArray()) if (g.activeInHierarchy) AwakeAll(g);
+			foreach (GameObject g in Objects.ToArray()) if (g.activeInScene) AwakeAll(g);
 		}
 
 		internal static void RequestLoad(string name) { pendingLevel = name; }
@@ -154,7 +154,7 @@ namespace UnityEngine
 			ForEachBehaviour(mb => Call(mb, "Update", false), true);
 			foreach (Coroutine c in coroutines.ToArray())
 			{
-				if (c.done || !c.owner || !c.owner.gameObject.activeInHierarchy) { c.done = true; coroutines.Remove(c); }
+				if (c.done || !c.owner || !c.owner.gameObject.activeInScene) { c.done = true; coroutines.Remove(c); }
 				else if (c.Ready()) Step(c);
 			}
 			foreach (Func<float, bool> t in Tweens.ToArray()) if (!t(Time.unscaledDeltaTime)) Tweens.Remove(t);
@@ -171,9 +171,9 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in Objects.ToArray())
 			{
-				if (!g.activeInHierarchy) continue;
+				if (!g.activeInScene) continue;
 				foreach (Component c in g.Live())
-					if (c is MonoBehaviour mb && mb.enabled && !mb.destroyed && g.activeInHierarchy && (mb.started || !startedOnly)) a(mb);
+					if (c is MonoBehaviour mb && mb.enabled && !mb.destroyed && g.activeInScene && (mb.started || !startedOnly)) a(mb);
 			}
 		}
 
@@ -223,18 +223,18 @@ namespace UnityEngine
 		{
 			Walk(g, x =>
 			{
-				if (!x.activeInHierarchy) return;
+				if (!x.activeInScene) return;
 				foreach (Component c in x.Live())
 					if (c is MonoBehaviour mb && !mb.awoken) { mb.awoken = true; Call(mb, "Awake", false); }
 			});
 		}
 
-		internal static void ActiveChanged(GameObject g, bool wasActive)
+		/// <summary>Wakes what a flag switched on, stops the coroutines of what it switched off.</summary>
+		internal static void ActiveChanged(GameObject g)
 		{
 			if (building) return;
-			if (!wasActive && g.activeInHierarchy) AwakeAll(g);
-			else if (wasActive && !g.activeInHierarchy)
-				foreach (Coroutine c in coroutines) if (c.owner && !c.owner.gameObject.activeInHierarchy) c.done = true;
+			AwakeAll(g);
+			foreach (Coroutine c in coroutines) if (c.owner && !c.owner.gameObject.activeInScene) c.done = true;
 		}
 
 		public static Type FindType(string name)
@@ -258,7 +258,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(t, true);
 			c.go = g;
 			g.components.Add(c);
-			if (c is MonoBehaviour mb && g.activeInHierarchy && !building) { mb.awoken = true; Call(mb, "Awake", false); }
+			if (c is MonoBehaviour mb && g.activeInScene && !building) { mb.awoken = true; Call(mb, "Awake", false); }
 			return c;
 		}
 
@@ -322,7 +322,7 @@ namespace UnityEngine
 		/// <summary>Raises a physics or input message (OnCollisionEnter, OnMouseDown…) on every script of the object.</summary>
 		internal static void Raise(GameObject g, string name, object arg)
 		{
-			if (!g || !g.activeInHierarchy) return;
+			if (!g || !g.activeInScene) return;
 			foreach (Component c in g.Live())
 			{
 				if (!(c is MonoBehaviour mb) || !mb.enabled) continue;
@@ -336,7 +336,7 @@ namespace UnityEngine
 		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null) return null;
-			if (!mb.gameObject.activeInHierarchy)
+			if (!mb.gameObject.activeInScene)
 			{
 				Error("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!");
 				return null;
@@ -404,7 +404,7 @@ namespace UnityEngine
 			copy.transform.rotation = rotation;
 			foreach (KeyValuePair<object, object> p in map.ToArray())
 				if (p.Key is Component from && !(from is Transform)) CopyFields(from, (Component)p.Value, map);
-			if (copy.activeInHierarchy && !building) AwakeAll(copy);
+			if (!building) AwakeAll(copy);
 			return original is GameObject ? copy : (Object)map[original];
 		}
 

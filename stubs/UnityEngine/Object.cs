@@ -61,23 +61,25 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return tf; } }
 
-		/// <summary>The object's own active flag.</summary>
+		/// <summary>The object's own active flag: as in Unity 3, a parent's flag does not switch its children.</summary>
 		public bool active
 		{
 			get { return selfActive; }
-			set { bool was = activeInHierarchy; selfActive = value; Engine.ActiveChanged(this, was); }
+			set { selfActive = value; Engine.ActiveChanged(this); }
 		}
 
-		public bool activeInHierarchy
+		/// <summary>Its own flag is on, and it is in the scene: not destroyed, not part of a prefab template.</summary>
+		public bool activeInScene
 		{
-			get { return selfActive && !prefab && !destroyed && (tf.parent == null || tf.parent.gameObject.activeInHierarchy); }
+			get { return selfActive && !destroyed && !InPrefab; }
 		}
+
+		bool InPrefab { get { return prefab || tf.parent != null && tf.parent.gameObject.InPrefab; } }
 
 		public void SetActiveRecursively(bool state)
 		{
-			bool was = activeInHierarchy;
 			SetAll(this, state);
-			Engine.ActiveChanged(this, was);
+			Engine.ActiveChanged(this);
 		}
 
 		static void SetAll(GameObject g, bool state)
@@ -132,19 +134,19 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject g in Engine.Objects) if (g.name == name && g.activeInHierarchy) return g;
+			foreach (GameObject g in Engine.Objects) if (g.name == name && g.activeInScene) return g;
 			return null;
 		}
 
 		public static GameObject FindWithTag(string tag)
 		{
-			foreach (GameObject g in Engine.Objects) if (g.tag == tag && g.activeInHierarchy) return g;
+			foreach (GameObject g in Engine.Objects) if (g.tag == tag && g.activeInScene) return g;
 			return null;
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
-			return Engine.Objects.FindAll(g => g.tag == tag && g.activeInHierarchy).ToArray();
+			return Engine.Objects.FindAll(g => g.tag == tag && g.activeInScene).ToArray();
 		}
 	}
 

@@ -143,7 +143,7 @@ namespace UnityEngine
 		{
 			List<Collider> all = new List<Collider>();
 			foreach (GameObject g in Engine.Objects)
-				if (g.activeInHierarchy)
+				if (g.activeInScene)
 					foreach (Component c in g.components) if (c is Collider col && !col.destroyed && col.enabled) all.Add(col);
 			return all;
 		}
@@ -151,7 +151,7 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			foreach (GameObject g in Engine.Objects.ToArray())
-				if (g.activeInHierarchy && g.GetComponent<Rigidbody>() is Rigidbody r && r) r.Integrate(dt);
+				if (g.activeInScene && g.GetComponent<Rigidbody>() is Rigidbody r && r) r.Integrate(dt);
 			List<Collider> all = Colliders();
 			Rigidbody[] bodies = all.ConvertAll(c => c.Body).ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();

@@ -31,7 +31,7 @@ public class EnemyTests : GameHarness
 		StartLevel(71, "wait 8");
 		GameObject.Find("GamePlay").SendMessage("setEnemySpawnPos", 5);
 		GameObject[] squad = Spawn("SpawnEnemy_Team_fix", "EnemyParameter", 3);
-		GameObject leader = squad.First(s => s.layer >= 8 && s.transform.Find("LeaderArmBand").gameObject.activeInHierarchy);
+		GameObject leader = squad.First(s => s.layer >= 8 && s.transform.Find("LeaderArmBand").gameObject.activeInScene);
 		Run("wait 6");
 		Shoot(leader.transform.position, 0.1f);
 		Run("wait 1.5");

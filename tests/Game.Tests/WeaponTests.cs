@@ -125,6 +125,7 @@ public class WeaponTests : GameHarness
 	public void ADefeatedGiftCarrierDropsAnItemThatATapPicksUp()
 	{
 		StartLevel(71, "wait 8");
+		Assert.Null(GameObject.Find("wpInfo_return_btn"));
 		GameObject.Find("GamePlay").SendMessage("SpawnEnemy_Gift", new Vector2(1, 0.6f));
 		GameObject carrier = Nearest("Enemy_box");
 		Shoot(carrier.transform.position, 0.5f);
@@ -135,6 +136,13 @@ public class WeaponTests : GameHarness
 		Assert.Contains(new[] { new[] { 4, 0, 0 }, new[] { 0, 5, 0 }, new[] { 0, 0, 50 } }, g => g.SequenceEqual(got));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1, Int("weapon_info_mine") + Int("weapon_info_flag") + Int("weapon_info_gun"));
+		Run("wait 1");
+		Assert.Equal(got.Select(n => n > 0).ToArray(), new[] { "info_mine", "info_flag", "info_gun" }.Select(n => (bool)GameObject.Find(n)).ToArray());
+		Click(GameObject.Find("wpInfo_return_btn"));
+		Run("wait 1.2");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Null(GameObject.Find("wpInfo_return_btn"));
+		Assert.Null(GameObject.Find("info_mine") ?? GameObject.Find("info_flag") ?? GameObject.Find("info_gun"));
 	}
 
 	[Fact]
