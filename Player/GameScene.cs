@@ -23,6 +23,16 @@ public static partial class Scenes
 
 	static GameObject Visual(string name, GameObject parent) { GameObject g = Obj(name, parent); Add<Renderer>(g); return g; }
 
+	/// <summary>A collider button (btn_mouse) that sends its tag's message to the ui object.</summary>
+	static btn_mouse MouseButton(GameObject g, Vector3 size, string tag, GameObject ui)
+	{
+		Collider<BoxCollider>(g, size);
+		btn_mouse bm = Add<btn_mouse>(g);
+		bm.btnTag = tag;
+		bm.ui = ui;
+		return bm;
+	}
+
 	/// <summary>A soldier's body: controller, animation, leader armband and head band.</summary>
 	static GameObject Soldier(string name)
 	{
@@ -478,12 +488,11 @@ public static partial class Scenes
 		foreach (string b in new[] { "pause", "resume", "quit", "restart" })
 		{
 			GameObject g = Obj("btn_" + b, cam).At(2.6f - 0.7f * Array.IndexOf(new[] { "pause", "resume", "quit", "restart" }, b), -1.4f, 3);
-			Collider<BoxCollider>(g, new Vector3(0.3f, 0.3f, 0.1f));
-			btn_mouse bm = Add<btn_mouse>(g);
-			bm.btnTag = b;
-			bm.ui = uiObj;
-			bm.gamePlay = play;
+			MouseButton(g, new Vector3(0.3f, 0.3f, 0.1f), b, uiObj).gamePlay = play;
 		}
+		ui.quitSure_panel = Visual("quitSure_panel", hud).At(0, 2, -1.6f);
+		foreach (string b in new[] { "quitSure_no", "quitSure_yes" })
+			MouseButton(Visual("btn_" + b, ui.quitSure_panel).At(b == "quitSure_no" ? -0.6f : 0.6f, -0.5f, 0), new Vector3(0.8f, 0.5f, 0.1f), b, uiObj);
 		GameObject close = lv.wpInfo_return_btn;
 		Collider<BoxCollider>(close, new Vector3(0.3f, 0.3f, 0.1f));
 		Add<weapon_info_mouse>(close).player = uiObj;

@@ -20,7 +20,7 @@ public class btn_mouse : MonoBehaviour
             ui.SendMessage("FadeOut", btnTag);
             break;
         case "resume":
-            ui.SendMessage("PauseOut", "resume");
+            ui.SendMessage("FadeIn", "resume");
             break;
         case "quit":
             ui.SendMessage("quitSure", "quitSure");

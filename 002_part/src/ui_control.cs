@@ -16,6 +16,7 @@ public class ui_control : MonoBehaviour
 	public GameObject gameover_panel;
 	public GameObject score_panel;
 	public GameObject weaponInfo_panel;
+	public GameObject quitSure_panel;
 	public GameObject gameoverBodyGuard;
 	public GameObject gamePlay;
 	public GameObject Player;
@@ -388,6 +389,23 @@ public class ui_control : MonoBehaviour
 	}
 	void PauseOut(){
 		AnimatePosition.Do(pause_panel.gameObject, EZAnimation.ANIM_MODE.To, pause_panel.transform.localPosition,new Vector3(-6.95f,3.42f,1.3f), EZAnimation.elasticOut, 0.5f, 0);
+	}
+	/// <summary>
+	/// The quit question of the collider buttons: "quitSure" brings it in, "quitSure_no" takes it
+	/// out again, "quitSure_yes" leaves the level as the pause panel's menu button does.
+	/// </summary>
+	void quitSure(string answer){
+		switch(answer){
+		case "quitSure":
+			AnimatePosition.Do(quitSure_panel.gameObject, EZAnimation.ANIM_MODE.To, quitSure_panel.transform.localPosition, new Vector3(-6.95f,2f,-1.6f), EZAnimation.elasticOut, 0.5f, 0);
+			break;
+		case "quitSure_no":
+			AnimatePosition.Do(quitSure_panel.gameObject, EZAnimation.ANIM_MODE.To, quitSure_panel.transform.localPosition, new Vector3(0,2f,-1.6f), EZAnimation.elasticOut, 0.5f, 0);
+			break;
+		case "quitSure_yes":
+			ui_levelcontrol.SendMessage("menuIn_pause");
+			break;
+		}
 	}
 	void FadeIn(){
 		AnimatePosition.Do(pause_panel.gameObject, EZAnimation.ANIM_MODE.To, pause_panel.transform.localPosition,new Vector3(-6.95f,3.42f,1.3f), EZAnimation.elasticOut, 0.5f, 0);

@@ -143,6 +143,30 @@ public class GameTests : GameHarness
 	}
 
 	[Fact]
+	public void TheColliderButtonsPauseResumeAndAskBeforeQuitting()
+	{
+		StartLevel(71, "wait 12");
+		Click(GameObject.Find("btn_pause"));
+		Assert.Equal(0, Time.timeScale);
+		Click(GameObject.Find("btn_resume"));
+		Assert.Equal(1, Time.timeScale);
+		Click(GameObject.Find("btn_pause"));
+		Click(GameObject.Find("btn_quit"));
+		Run("wait 1");
+		Assert.Equal(new Vector3(-6.95f, 2, -1.6f), Find<Transform>("quitSure_panel").localPosition);
+		Click(GameObject.Find("btn_quitSure_no"));
+		Run("wait 1");
+		Assert.NotEqual(new Vector3(-6.95f, 2, -1.6f), Find<Transform>("quitSure_panel").localPosition);
+		Assert.Equal(0, Time.timeScale);
+		Click(GameObject.Find("btn_quit"));
+		Run("wait 1");
+		Click(GameObject.Find("btn_quitSure_yes"));
+		Run("wait 1.5");
+		Assert.Equal(new[] { "GameToSelect", "StageSelect" }, Output.Where(l => l.StartsWith("load") && !l.StartsWith("load Game at")).Select(l => l.Split(' ')[1]).ToArray());
+		Assert.DoesNotContain(Output, l => l.Contains("has no receiver"));
+	}
+
+	[Fact]
 	public void OptionTogglesFlipMuteAndAreSaved()
 	{
 		StartLevel(71, "wait 5", "press musicChange", "press soundChange", "press wpModeChange");
