@@ -173,9 +173,13 @@ public static partial class Scenes
 		gen.Target = Prefab(Add<LookAtCamera_target>(Visual("Target", null)).gameObject);
 			GameObject shield = Soldier("New_Enemy_Shield_Prefab");
 		EnemyParameter_shield ps = Add<EnemyParameter_shield>(shield);
+		// Bip01 has the biped's rest rotation (its z up, its x backwards); the board stands on it in
+		// ShieldScript.setParent's pose: in front of the soldier, at a straight rock's height.
 		GameObject bip = Obj("Bip01", shield).At(0, 0.6f, 0);
-		GameObject board = Obj("Shield", shield, "shield").At(0, 0.6f, 0.35f);
-		Collider<BoxCollider>(board, new Vector3(0.6f, 1, 0.1f));
+		bip.transform.localRotation = Quaternion.Euler(270, 90, 0);
+		GameObject board = Obj("Shield", bip, "shield").At(-0.4f, 0, -0.3f);
+		board.transform.localRotation = Quaternion.Euler(0, 0, 270);
+		Collider<BoxCollider>(board, new Vector3(0.6f, 0.1f, 0.5f));
 		Add<Rigidbody>(board).isKinematic = true;
 		board.rigidbody.useGravity = false;
 		Add<Shield_to_Enemy>(board).Enemy = shield;
@@ -444,7 +448,7 @@ public static partial class Scenes
 		aj en = Add<aj>(chat);
 		GameObject chatChi = Text("chat_CHI", lv.tutorials_panel);
 		setChat_chi zh = Add<setChat_chi>(chatChi);
-		string[] pics = { "drag", "stun", "leader", "heavy", "twoBirds", "hold", "parabola", "gift", "mine", "switch", "0" };
+		string[] pics = { "drag", "stun", "leader", "combo", "hold", "shield", "2fingers", "carrier", "mine", "switch" };
 		en.chatPic = zh.chatPic = Toggle("chatPic", lv.tutorials_panel, pics);
 		en.chatPic2 = zh.chatPic2 = Toggle("chatPic2", lv.tutorials_panel, pics);
 		en.chatPic3 = zh.chatPic3 = Toggle("chatPic3", lv.tutorials_panel, pics);

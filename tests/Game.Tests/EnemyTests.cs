@@ -57,16 +57,19 @@ public class EnemyTests : GameHarness
 	[Fact]
 	public void AShieldTurnsStraightRocksButNotLobbedOnes()
 	{
-		StartLevel(71, "wait 8");
-		GameObject soldier = Spawn("SpawnEnemy_Single_shield", "EnemyParameter_shield")[0];
-		Run("wait 8");
-		Shoot(soldier.transform.position, 0.1f);
-		Run("wait 2");
+		PreviewLabs.PlayerPrefs.SetInt("tutorial_State_1", 2);
+		PreviewLabs.PlayerPrefs.SetString("Language", "ENG");
+		string[] script = Script("tutorial102");
+		Play("StageSelect", script.Take(55).ToArray());
+		Assert.Equal("2fingers", Engine.Objects.First(g => g.name == "chatPic3").GetComponent<UIStateToggleBtn>().StateName);
+		GameObject soldier = GameObject.Find("New_Enemy_Shield_Prefab(Clone)");
+		Shoot(soldier.transform.position, 0.5f);
+		Run("wait 3");
 		Assert.True(soldier);
-		Assert.Equal(0, Stage.hitNum);
-		GameObject.Find("Shield").SendMessage("throwApplyDamage", 60f);
-		Run("wait 0.1");
+		Assert.Equal("shielddong", Find<AudioSource>("SoundFX").played.Last());
+		Run(script.Skip(55).ToArray());
 		Assert.False(soldier);
+		Assert.Equal(1, Int("tutorial_State_1"));
 	}
 
 	[Fact]
