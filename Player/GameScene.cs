@@ -88,12 +88,13 @@ public static partial class Scenes
 		music.bg = Clip("bg"); music.final_wave = Clip("final_wave"); music.Stage_Select = Clip("Stage_Select");
 		music.Tutorial_Playing = Clip("Tutorial_Playing"); music.over = Clip("over"); music.win = Clip("win");
 		// The survival wave tables (inspector data): each name is a schedule key of level_control,
-		// each number the count of spawns that key makes in its wave.
+		// each number the count of spawns that key makes in its wave. No first-column group meets
+		// a round's budget alone, so rounds 1-5 always draw the second group that RandomGift reads.
 		SurvivalMode_w1w5 w1 = Add<SurvivalMode_w1w5>(play);
 		w1.EnemyList_name = new[] { "n_1_4", "t_2_5", "n_2_5", "n_3_6", "f_1_10", "f_1_15" };
 		w1.EnemyList_num = new[] { 8, 7, 7, 6, 3, 2 };
 		w1.EnemyList_point = new[] { 8, 14, 14, 18, 3, 2 };
-		w1.wavePoints = new[] { 6, 8, 10, 12, 14 };
+		w1.wavePoints = new[] { 20, 22, 24, 26, 28 };
 		w1.EnemyList_name_Final = new[] { "n_2_5", "(t_2_5)*2", "n_2_4", "f_1_5", "t_3_11", "f_2_30", "f_1_10" };
 		w1.EnemyList_num_Final = new[] { 7, 14, 8, 7, 2, 1, 3 };
 		w1.EnemyList_point_Final = new[] { 14, 28, 16, 7, 6, 2, 3 };
@@ -117,6 +118,8 @@ public static partial class Scenes
 		iTweenPath tuto = Add<iTweenPath>(play);
 		tuto.pathName = "Path_tuto";
 		tuto.nodes = new[] { new Vector3(-2, 0, 8), new Vector3(1, 0, 5), new Vector3(-0.5f, 0, 2.5f), new Vector3(0, 0, 0.8f) };
+		stage.bonusEnemyNumSet = 10;
+		stage.bonusPercent = 3;
 		stage.enemySpeed = new float[5];
 		stage.enemyNum = new float[5];
 		stage.setEnemyPos = new int[5];

@@ -72,14 +72,14 @@ public abstract class GameHarness : Harness
 		Run("mouse down " + at, "mouse up " + at, "wait 0.1");
 	}
 
-	/// <summary>Drags the slingshot back from the target, holds, and lets go.</summary>
+	/// <summary>Presses behind the cat until it faces the target, drags the slingshot back, holds, and lets go.</summary>
 	protected void Shoot(Vector3 target, float hold)
 	{
 		Vector3 me = GameObject.FindWithTag("Player").transform.position, d = target - me;
 		d.y = 0;
 		d = d.normalized;
 		string from = Px(Camera.main.WorldToScreenPoint(me - d * 0.3f)), to = Px(Camera.main.WorldToScreenPoint(me - d * 1.2f));
-		Run("mouse down " + from, "mouse move " + to, "wait " + hold.ToString(System.Globalization.CultureInfo.InvariantCulture), "mouse up " + to);
+		Run("mouse down " + from, "wait 0.3", "mouse move " + to, "wait " + hold.ToString(System.Globalization.CultureInfo.InvariantCulture), "mouse up " + to);
 	}
 }
 

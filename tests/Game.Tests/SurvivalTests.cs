@@ -21,8 +21,6 @@ public class SurvivalTests : GameHarness
 		StartRun(70, 0, "wait 9");
 		Assert.Equal(1, Stage.stage_round);
 		Assert.Contains(Stage.EnemyListName[0], Names<SurvivalMode_w1w5>("EnemyList_name").Take(4));
-		AutoPlay(300, () => Stage.stage_round == 2);
-		Assert.Equal(2, Stage.stage_round);
 		Engine.Reset();
 		StartRun(70, 5, "wait 13");
 		Assert.Equal(6, Stage.stage_round);
@@ -36,6 +34,21 @@ public class SurvivalTests : GameHarness
 		StartRun(91, 0, "wait 9");
 		Assert.Equal(1, Stage.stage_round);
 		Assert.Contains(Stage.EnemyListName_Final[0], Names<SurvivalMode_w21>("EnemyList_name_Final").Take(6));
+	}
+
+	[Fact]
+	public void FromTheStageSelectRoundsOneToFiveEndAndBringGiftCarriers()
+	{
+		PreviewLabs.PlayerPrefs.SetInt("SurvivalMode", 1);
+		Play("StageSelect", "wait 1.5", "press Survival", "wait 9");
+		bool gift = false;
+		while (Stage.stage_round < 6 && Time.time < 600 && !Stage.gameover)
+		{
+			gift |= GameObject.FindWithTag("Enemy_box");
+			AutoPlay(1, () => false);
+		}
+		Assert.Equal(6, Stage.stage_round);
+		Assert.True(gift);
 	}
 
 	[Fact]

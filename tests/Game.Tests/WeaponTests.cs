@@ -86,7 +86,8 @@ public class WeaponTests : GameHarness
 		GameObject enemy = null;
 		for (int i = 0; i < 300 && !enemy; i++)
 		{
-			enemy = GameObject.FindGameObjectsWithTag("Enemy").FirstOrDefault(e => Mathf.Abs(e.transform.position.x) < 0.3f && e.transform.position.z < 8);
+			GameObject[] inPath = GameObject.FindGameObjectsWithTag("Enemy").Where(e => Mathf.Abs(e.transform.position.x) < 0.6f).OrderBy(e => e.transform.position.z).ToArray();
+			enemy = inPath.FirstOrDefault(e => Mathf.Abs(e.transform.position.x) < 0.3f && e.transform.position.z < 8 && e == inPath[0]);
 			if (!enemy) Run("wait 0.1");
 		}
 		Shoot(enemy.transform.position, 0.1f);
