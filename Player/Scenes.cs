@@ -181,8 +181,14 @@ public static partial class Scenes
 		sel.fb_unlock_survival = Obj("fb_unlock_survival").At(-22.12f, 3.4f, -0.06f);
 		sel.fb_unlock_darkness = Obj("fb_unlock_darkness").At(-22.12f, 3.4f, -0.06f);
 		GameObject scroll = Obj("StageList", main);
+		// The stage list: pages side by side, each about half the screen wide; Start scrolls to
+		// item 1, the main page.
+		scroll.transform.localScale = new Vector3(4, 4, 4);
 		sel.list = Add<UIScrollList>(scroll);
-		Obj("Mover", scroll);
+		sel.list.itemSpacing = 2;
+		sel.list.viewableArea = new Vector2(4, 2);
+		GameObject mover = Obj("Mover", scroll);
+		for (int i = 0; i < 3; i++) Obj("page" + i, mover);
 		pagePoint dots = Add<pagePoint>(scroll);
 		dots.point1 = Toggle("point1", main, "on", "off");
 		dots.point2 = Toggle("point2", main, "on", "off");

@@ -1,5 +1,5 @@
 // Replacement for the EZ GUI plug-in's parts that the game calls: state toggle buttons, panel and
-// scroll-list managers, and the AnimatePosition/AnimateScale/PunchScale/FadeMaterial tweens. A
+// scroll-list managers (a list scrolls by item and by a drag), and the AnimatePosition/AnimateScale/PunchScale/FadeMaterial tweens. A
 // tween runs after its delay over its duration, with the named easing, on unscaled time (menus
 // move while the game is paused), and ends exactly on its end value.
 using System;
@@ -174,8 +174,68 @@ public class UIPanelManager : MonoBehaviour
 	public void BringIn(string panelName) { current = panelName; }
 }
 
+/// <summary>
+/// A horizontal scroll list: its items are the children of its Mover, side by side at itemSpacing.
+/// A drag on its viewable area (centred on the list) moves Mover with the pointer, between the first
+/// and the last item; on release the list settles on the nearest item.
+/// </summary>
 public class UIScrollList : MonoBehaviour
 {
-	public int item;
-	public void ScrollToItem(int index, float scrollTime) { item = index; }
+	public float itemSpacing = 1;
+	public Vector2 viewableArea = new Vector2(1, 1);
+	Transform mover;
+	bool dragging;
+	float grabX, grabMover, from, to, elapsed, duration = -1;
+
+	void Start()
+	{
+		mover = transform.Find("Mover");
+		for (int i = 0; i < mover.children.Count; i++) mover.children[i].localPosition = new Vector3(i * itemSpacing, 0, 0);
+	}
+
+	float MoverX
+	{
+		get { return mover.localPosition.x; }
+		set { Vector3 p = mover.localPosition; p.x = Mathf.Clamp(value, -(mover.children.Count - 1) * itemSpacing, 0); mover.localPosition = p; }
+	}
+
+	/// <summary>Scrolls so that the item is in view, over scrollTime seconds.</summary>
+	public void ScrollToItem(int index, float scrollTime)
+	{
+		from = MoverX;
+		to = -Mathf.Clamp(index, 0, mover.children.Count - 1) * itemSpacing;
+		elapsed = 0;
+		duration = scrollTime;
+	}
+
+	/// <summary>Where the pointer meets the list's plane, in the list's own units.</summary>
+	bool Pointer(out Vector3 local)
+	{
+		local = Vector3.zero;
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		if (!new Plane(transform.rotation * Vector3.forward, transform.position).Raycast(ray, out float d)) return false;
+		local = transform.InverseTransformPoint(ray.GetPoint(d));
+		return true;
+	}
+
+	void Update()
+	{
+		if (Input.GetMouseButtonDown(0) && Pointer(out Vector3 p) && Mathf.Abs(p.x) <= viewableArea.x / 2 && Mathf.Abs(p.y) <= viewableArea.y / 2)
+		{
+			dragging = true;
+			duration = -1;
+			grabX = p.x;
+			grabMover = MoverX;
+		}
+		if (dragging && Pointer(out p)) MoverX = grabMover + p.x - grabX;
+		if (dragging && !Input.GetMouseButton(0))
+		{
+			dragging = false;
+			ScrollToItem((int)Math.Round(-MoverX / itemSpacing), 0.3f);
+		}
+		if (duration < 0) return;
+		elapsed += Time.unscaledDeltaTime;
+		MoverX = elapsed >= duration ? to : EZAnimation.quarticOut(elapsed, from, to - from, duration);
+		if (elapsed >= duration) duration = -1;
+	}
 }

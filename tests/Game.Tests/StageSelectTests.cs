@@ -25,6 +25,25 @@ public class StageSelectTests : Harness
 	}
 
 	[Fact]
+	public void TheStageListSwipesBetweenItsPagesAndTheDotsAndTintFollow()
+	{
+		Play("StageSelect", "wait 1");
+		string[] dots() { return new[] { "point1", "point2" }.Select(n => Find<UIStateToggleBtn>(n).StateName).ToArray(); }
+		Color tint() { return Find<Renderer>("bg").material.color; }
+		Assert.Equal(new[] { "on", "off" }, dots());
+		Assert.Equal(new Color(1, 1, 1), tint());
+		Run("mouse down 600 200", "mouse move 450 200", "mouse move 350 200", "mouse up 350 200", "wait 0.5");
+		Assert.Equal(-4, At("Mover").x, 3);
+		Assert.Equal(new[] { "off", "on" }, dots());
+		Assert.Equal(new Color(1, 0.88f, 0.81f), tint());
+		Run("mouse down 300 200", "mouse move 550 200", "mouse up 550 200", "wait 0.5");
+		Assert.Equal(-2, At("Mover").x, 3);
+		Assert.Equal(new[] { "on", "off" }, dots());
+		Run("mouse down 400 200", "mouse move 330 200", "mouse up 330 200", "wait 0.5");
+		Assert.Equal(-2, At("Mover").x, 3);
+	}
+
+	[Fact]
 	public void StarTotalsAndBestScoresComeFromTheSavedProgress()
 	{
 		PreviewLabs.PlayerPrefs.SetInt("tutorial_State_0", 1);
