@@ -34,8 +34,11 @@ public static class Program
 /// <summary>Reads one command at a time and drives the engine.</summary>
 public static class Host
 {
+	/// <summary>Starts the player in a scene; the game's file server is the Files folder of stubs/ unless WWW_ROOT names another.</summary>
 	public static void Start(string scene)
 	{
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("WWW_ROOT")))
+			Environment.SetEnvironmentVariable("WWW_ROOT", Path.Combine(AppContext.BaseDirectory, "Files"));
 		Engine.Builder = Scenes.Build;
 		Engine.OnText = (g, t) => Engine.Out("text " + g.name + ": " + t.Replace("\n", " / "));
 		Engine.LoadScene(scene);

@@ -218,7 +218,11 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
-	/// <summary>A download in the background; text is empty until it is done, and stays empty when it fails.</summary>
+	/// <summary>
+	/// A download in the background; text is empty until it is done, and stays empty when it fails.
+	/// Where the environment variable WWW_ROOT names a folder, http://HOST/PATH is answered from that
+	/// folder's HOST/PATH, a stand-in for the game's file server on this machine.
+	/// </summary>
 	public sealed class WWW
 	{
 		volatile bool done;
@@ -226,6 +230,15 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
+			string root = Environment.GetEnvironmentVariable("WWW_ROOT");
+			if (!string.IsNullOrEmpty(root))
+			{
+				Uri u = new Uri(url);
+				string file = System.IO.Path.Combine(root, u.Host, u.AbsolutePath.TrimStart('/'));
+				if (System.IO.File.Exists(file)) body = System.IO.File.ReadAllText(file);
+				done = true;
+				return;
+			}
 			System.Threading.Tasks.Task.Run(async () =>
 			{
 				try

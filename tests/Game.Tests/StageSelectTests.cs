@@ -103,10 +103,24 @@ public class StageSelectTests : Harness
 		Assert.Equal(-0.9f, At("fb_unlock_darkness").y, 2);
 		Assert.Equal(0, Int("EXMode"));
 		Run("press FBUnlockDarknessOk");
-		Assert.Contains(Output, l => l.StartsWith("OpenURL"));
+		Assert.Contains("OpenURL http://rate.example/slingshot-garden", Output);
 		Assert.Equal(1, Int("EXMode"));
 		Run("wait 1.5", "press Darkness", "wait 1");
 		Assert.Equal(91, Int("current_Level"));
+	}
+
+	[Fact]
+	public void WithoutTheRateLinkFileTheUnlockOpensAnEmptyLink()
+	{
+		string www = System.Environment.GetEnvironmentVariable("WWW_ROOT");
+		System.Environment.SetEnvironmentVariable("WWW_ROOT", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "www-" + System.Guid.NewGuid().ToString("N"))).FullName);
+		try
+		{
+			Play("StageSelect", "wait 1.5", "press Darkness", "wait 1.5", "press FBUnlockDarknessOk");
+			Assert.Contains("OpenURL ", Output);
+			Assert.Equal(1, Int("EXMode"));
+		}
+		finally { System.Environment.SetEnvironmentVariable("WWW_ROOT", www); }
 	}
 
 	[Fact]
