@@ -504,8 +504,26 @@ public static partial class Scenes
 		Collider<BoxCollider>(close, new Vector3(0.3f, 0.3f, 0.1f));
 		Add<weapon_info_mouse>(close).player = uiObj;
 
-		Buttons(ui, "FadeOut", "FadeIn", "musicChange", "soundChange", "wpModeChange", "showWeaponList", "hideWeaponList_0", "hideWeaponList_1",
-			"hideWeaponList_2", "hideWeaponList_3", "hideWeaponList_4", "weaponInfo_panel_out");
-		Buttons(lv, "tuto_next", "nextLevel", "level_restart", "level_gameover_restart", "level_win_restart", "menuIn_pause", "menuIn_win", "menuIn_over", "fbShare");
+		Button(ui, "FadeOut", pauseBtn);
+		Button(ui, "FadeIn", Visual("resume_btn", ui.pause_panel));
+		Button(ui, "musicChange", ui.musicBtn);
+		Button(ui, "soundChange", ui.fxBtn);
+		Button(ui, "wpModeChange", ui.WpSysBtn);
+		Button(ui, "showWeaponList", ui.currentWeapon);
+		GameObject[] slots = { wn.List_rock, wn.List_rock_throw, wn.List_mine, wn.List_flag, wn.List_gun };
+		for (int i = 0; i < slots.Length; i++) Button(ui, "hideWeaponList_" + i, slots[i]);
+		Button(ui, "weaponInfo_panel_out", lv.wpInfo_return_btn);
+		Button(lv, "tuto_next", Visual("tuto_next_btn", lv.tutorials_panel));
+		Button(lv, "level_restart", Visual("restart_btn", ui.pause_panel));
+		Button(lv, "menuIn_pause", Visual("menu_btn", ui.pause_panel));
+		Button(lv, "level_gameover_restart", ui.gameOverBtn[0], Visual("score_restart_btn", ui.score_panel));
+		Button(lv, "menuIn_over", ui.gameOverBtn[1], Visual("score_menu_btn", ui.score_panel));
+		// winPanel_btn6 holds the win panel's buttons; winPanel_btn0 is the tutorials' home button.
+		Button(lv, "nextLevel", wb[6]);
+		Button(lv, "level_win_restart", wb[6]);
+		Button(lv, "menuIn_win", wb[0], wb[6]);
+		Button(lv, "fbShare", ui.FB_Btn);
+		// The panels the code brings in with SetActiveRecursively(true) are off until then.
+		foreach (GameObject panel in new[] { ui.gameover_panel, ui.score_panel, wb[0], wb[1], wb[2], wb[3], wb[4], wb[6], wb[7], wb[9] }) panel.SetActiveRecursively(false);
 	}
 }

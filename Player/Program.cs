@@ -63,7 +63,7 @@ public static class Host
 			Wait(F(p[1]));
 			break;
 		case "press":
-			if (!Scenes.Press(p[1])) Engine.Error("no button " + p[1] + " in scene " + Engine.Scene);
+			if (!Scenes.Press(p[1])) Engine.Error("no button " + p[1] + " on screen in scene " + Engine.Scene);
 			break;
 		case "mouse":
 			if (p[1] == "down") Input.MouseDown(F(p[2]), F(p[3]));
@@ -107,7 +107,7 @@ public static class Host
 		return f != 0 ? f.ToString(CultureInfo.InvariantCulture) : PreviewLabs.PlayerPrefs.GetInt(key).ToString();
 	}
 
-	/// <summary>Prints the objects of the scene (or those of that name): active, position, toggle state, text.</summary>
+	/// <summary>Prints the objects of the scene (or those of that name): active, position, toggle state, sound, text.</summary>
 	public static void Show(string name)
 	{
 		Engine.Out("scene " + Engine.Scene + " at " + Time.time.ToString("F2", CultureInfo.InvariantCulture) + " s");
@@ -131,6 +131,8 @@ public static class Host
 		}
 		UIStateToggleBtn b = g.GetComponent<UIStateToggleBtn>();
 		if (b) s += " state " + b.StateName;
+		AudioSource a = g.GetComponent<AudioSource>();
+		if (a && a.isPlaying && a.clip != null) s += " playing " + a.clip.name + (a.mute ? " (muted)" : "");
 		GUIText t = g.GetComponent<GUIText>();
 		if (t) s += " text \"" + t.text.Replace("\n", " / ") + "\"";
 		return s;

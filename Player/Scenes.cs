@@ -7,7 +7,9 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	static readonly Dictionary<string, KeyValuePair<MonoBehaviour, string>> buttons = new Dictionary<string, KeyValuePair<MonoBehaviour, string>>();
+	/// <summary>A button's method on its script, and the button objects the scene holds for it.</summary>
+	struct Btn { public MonoBehaviour script; public GameObject[] on; }
+	static readonly Dictionary<string, Btn> buttons = new Dictionary<string, Btn>();
 
 	public static bool Build(string scene)
 	{
@@ -24,15 +26,15 @@ public static partial class Scenes
 		}
 	}
 
-	/// <summary>Presses an EZ GUI button: calls its method on its script.</summary>
+	/// <summary>Presses an EZ GUI button that is on screen (one of its objects is active): calls its method on its script.</summary>
 	public static bool Press(string button)
 	{
-		if (!buttons.TryGetValue(button, out KeyValuePair<MonoBehaviour, string> b) || !b.Key) return false;
-		return Engine.Call(b.Key, b.Value);
+		if (!buttons.TryGetValue(button, out Btn b) || !b.script || !Array.Exists(b.on, g => g && g.activeInScene)) return false;
+		return Engine.Call(b.script, button);
 	}
 
-	static void Button(string name, MonoBehaviour script, string method) { buttons[name] = new KeyValuePair<MonoBehaviour, string>(script, method); }
-	static void Buttons(MonoBehaviour script, params string[] methods) { foreach (string m in methods) Button(m, script, m); }
+	/// <summary>The EZ GUI buttons that call this method on the script.</summary>
+	static void Button(MonoBehaviour script, string method, params GameObject[] on) { buttons[method] = new Btn { script = script, on = on }; }
 
 	// ---- helpers ----
 
@@ -131,7 +133,9 @@ public static partial class Scenes
 		GameObject main = Obj("mainPanel");
 		menu.mainPanels = Add<UIPanelManager>(main);
 		menu.Menu_bg_music = Obj("Menu_bg_music");
-		Add<AudioSource>(menu.Menu_bg_music).clip = new AudioClip { name = "menu_bg" };
+		AudioSource music = Add<AudioSource>(menu.Menu_bg_music);
+		music.clip = new AudioClip { name = "menu_bg" };
+		music.loop = music.playOnAwake = true;
 		menu.btn = Toggle("PlayBtn", main, "0");
 		menu.ListBtn = Toggle("ListBtn", main, "0");
 		GameObject ofBtn = Toggle("ofBtn", main, "0");
@@ -157,7 +161,13 @@ public static partial class Scenes
 		r.CreditTipPosStart = menu.CreditTipPosStart;
 		r.ofBtn = ofBtn;
 		Language(main, 0, menu.btn, menu.ListBtn);
-		Buttons(menu, "LoadingIn", "setENG", "setCHI", "Credit_in", "Credit_out", "OpenFBPage", "OpenTWPage");
+		Button(menu, "LoadingIn", menu.btn);
+		Button(menu, "setENG", menu.languagePic[0]);
+		Button(menu, "setCHI", menu.languagePic[1]);
+		Button(menu, "Credit_in", menu.ListBtn);
+		Button(menu, "Credit_out", Visual("CreditBackBtn", menu.CreditPanel));
+		Button(menu, "OpenFBPage", ofBtn);
+		Button(menu, "OpenTWPage", Visual("twBtn", main));
 	}
 
 	/// <summary>The stage select: pages, stage buttons with locks, modes, film page, store.</summary>
@@ -218,11 +228,20 @@ public static partial class Scenes
 		stars.EXbestNum = Label("EXbestNum", sel.EXModeIcon[2]);
 		Add<FB_Init>(Obj("FB_Init"));
 		Language(main, 0, sel.tutoBtns[0], sel.pracBtns[0]);
-		Buttons(sel, "gotoMenu", "tutorial_menu_in", "Practice_menu_in", "Film_in", "Store_menu_in", "stageSelect_main_in",
-			"Survival", "Darkness", "FBUnlockSurvivalOk", "FBUnlockSurvivalBack", "FBUnlockDarknessOk", "FBUnlockDarknessBack",
-			"OpenFBPage", "OpenBarkleyTheCatFB", "link_film01", "link_film02", "link_weldetec", "link_symefen",
-			"tutorial_01", "tutorial_02", "tutorial_03", "Buy_Ad", "Buy_Mine", "Buy_Gun");
-		for (int i = 1; i <= 20; i++) Buttons(sel, "level_p" + i.ToString("00"));
+		Button(sel, "gotoMenu", sel.return_btn[0], sel.return_btn[1]);
+		Button(sel, "stageSelect_main_in", sel.return_btn[2], sel.return_btn[3], sel.return_btn[4], sel.return_btn[5], sel.return_btn[6]);
+		foreach (string m in new[] { "tutorial_menu_in", "Practice_menu_in", "Film_in", "Store_menu_in", "OpenFBPage", "OpenBarkleyTheCatFB" })
+			Button(sel, m, Visual(m + "_btn", main));
+		Button(sel, "Survival", sel.SurvivalModeIcon[2]);
+		Button(sel, "Darkness", sel.EXModeIcon[2]);
+		foreach (string m in new[] { "FBUnlockSurvivalOk", "FBUnlockSurvivalBack" }) Button(sel, m, Visual(m + "_btn", sel.fb_unlock_survival));
+		foreach (string m in new[] { "FBUnlockDarknessOk", "FBUnlockDarknessBack" }) Button(sel, m, Visual(m + "_btn", sel.fb_unlock_darkness));
+		foreach (string m in new[] { "link_film01", "link_film02", "link_weldetec", "link_symefen" }) Button(sel, m, Visual(m + "_btn", sel.film_panel));
+		for (int i = 0; i < 3; i++) Button(sel, sel.tutoBtns[i].name, sel.tutoBtns[i]);
+		for (int i = 0; i < 20; i++) Button(sel, sel.pracBtns[i].name, sel.pracBtns[i]);
+		for (int i = 0; i < 3; i++) Button(sel, "Buy_" + new[] { "Ad", "Mine", "Gun" }[i], sel.storeItem_btn[i]);
+		// The stage panels are off until their page brings them in.
+		foreach (GameObject panel in new[] { sel.stage_tutorial_panel, sel.stage_prac_panel, sel.film_panel }) panel.SetActiveRecursively(false);
 	}
 
 	/// <summary>A mode's icons: box, lock, open/lock button, tip arrow, tip dialogue position.</summary>

@@ -100,12 +100,12 @@ public class AnimateScale : EZVectorAnimation
 	}
 }
 
-/// <summary>Swells the scale by the magnitude and brings it back to where it was.</summary>
+/// <summary>Swells the scale by the magnitude and brings it back to the scale it had when the punch was made.</summary>
 public class PunchScale : EZVectorAnimation
 {
 	Vector3 mag;
 	protected override Vector3 Value { get { return sub.transform.localScale; } set { sub.transform.localScale = value; } }
-	protected override void Begin() { from = to = Value; }
+	protected override void Begin() { }
 
 	protected override void Set(float t, bool end)
 	{
@@ -115,7 +115,7 @@ public class PunchScale : EZVectorAnimation
 
 	public static PunchScale Do(GameObject sub, Vector3 mag, float dur, float delay = 0, CompletionDelegate startDel = null, CompletionDelegate del = null)
 	{
-		PunchScale a = new PunchScale { sub = sub, mag = mag };
+		PunchScale a = new PunchScale { sub = sub, mag = mag, from = sub.transform.localScale };
 		a.Run(linear, dur, delay, startDel, del);
 		return a;
 	}

@@ -2,13 +2,13 @@
 // and in-app billing (Android purchases). Nothing is reached over the network.
 using System.Collections.Generic;
 
-/// <summary>Ad stand-in: records whether ads show.</summary>
+/// <summary>Ad stand-in: records whether ads show, and prints a line when they show or hide.</summary>
 public class AdMobUnityPlugin
 {
 	public static bool Started, Showing;
-	public static void StartAds() { Started = true; Showing = true; }
-	public static void ShowAds() { Showing = true; }
-	public static void HideAds() { Showing = false; }
+	public static void StartAds() { Started = true; ShowAds(); }
+	public static void ShowAds() { Showing = true; UnityEngine.Engine.Out("ads shown"); }
+	public static void HideAds() { Showing = false; UnityEngine.Engine.Out("ads hidden"); }
 }
 
 /// <summary>Sign-in stand-in: a login succeeds, and a request is answered with a JSON object whose id is made from the request.</summary>

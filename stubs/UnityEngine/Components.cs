@@ -60,6 +60,9 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public bool mute { get; set; }
 		public bool loop { get; set; }
+		/// <summary>Plays by itself when its object first wakes, as Play On Awake does.</summary>
+		public bool playOnAwake { get; set; }
+		internal bool awoken;
 		public float volume { get; set; } = 1;
 		public float pitch { get; set; } = 1;
 		public bool isPlaying { get { return playing && (loop || clip != null && Time.time - startedAt < clip.length); } }

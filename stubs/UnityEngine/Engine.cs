@@ -226,6 +226,7 @@ namespace UnityEngine
 				if (!x.activeInScene) return;
 				foreach (Component c in x.Live())
 					if (c is MonoBehaviour mb && !mb.awoken) { mb.awoken = true; Call(mb, "Awake", false); }
+					else if (c is AudioSource a && a.playOnAwake && !a.awoken) { a.awoken = true; a.Play(); }
 			});
 		}
 

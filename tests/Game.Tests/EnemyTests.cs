@@ -60,14 +60,14 @@ public class EnemyTests : GameHarness
 		PreviewLabs.PlayerPrefs.SetInt("tutorial_State_1", 2);
 		PreviewLabs.PlayerPrefs.SetString("Language", "ENG");
 		string[] script = Script("tutorial102");
-		Play("StageSelect", script.Take(55).ToArray());
+		Play("StageSelect", script.Take(57).ToArray());
 		Assert.Equal("2fingers", Engine.Objects.First(g => g.name == "chatPic3").GetComponent<UIStateToggleBtn>().StateName);
 		GameObject soldier = GameObject.Find("New_Enemy_Shield_Prefab(Clone)");
 		Shoot(soldier.transform.position, 0.5f);
 		Run("wait 3");
 		Assert.True(soldier);
 		Assert.Equal("shielddong", Find<AudioSource>("SoundFX").played.Last());
-		Run(script.Skip(55).ToArray());
+		Run(script.Skip(57).ToArray());
 		Assert.False(soldier);
 		Assert.Equal(1, Int("tutorial_State_1"));
 	}

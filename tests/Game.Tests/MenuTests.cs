@@ -12,7 +12,8 @@ public class MenuTests : Harness
 		Play("Menu", "wait 0.1");
 		Assert.Equal("ENG", PreviewLabs.PlayerPrefs.GetString("Language"));
 		Assert.Equal("PlayBtn_ENG", Find<Renderer>("PlayBtn").material.mainTexture.name);
-		Run("press setCHI");
+		Run("press setCHI", "wait 0.1", "press setCHI", "wait 1");
+		Assert.Equal(Vector3.one, Find<Transform>("PlayBtn").localScale);
 		Assert.Equal("CHI", PreviewLabs.PlayerPrefs.GetString("Language"));
 		Assert.Equal(new[] { "off", "on", "CHI", "CHI" }, new[] { State("ENGBtn"), State("CHIBtn"), State("LanguageTitle"), State("LanguagePlay") });
 		Run("quit");
@@ -48,7 +49,10 @@ public class MenuTests : Harness
 	[Fact]
 	public void PlayShowsALoadingPictureAndLoadsStageSelect()
 	{
-		Play("Menu", "wait 1.1", "press LoadingIn");
+		Play("Menu", "wait 1.1");
+		Assert.True(Find<AudioSource>("Menu_bg_music").isPlaying);
+		Assert.False(Find<AudioSource>("Menu_bg_music").mute);
+		Run("press LoadingIn");
 		Assert.True(Find<AudioSource>("Menu_bg_music").mute);
 		Assert.Equal(Int("LoadingPic"), Find<UIStateToggleBtn>("Loading_pic").StateNum);
 		Run("wait 0.7");

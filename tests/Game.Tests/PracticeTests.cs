@@ -20,7 +20,7 @@ public class PracticeTests : GameHarness
 		Assert.Equal(4, Int("practice_State_2"));
 		Run("press menuIn_win", "wait 1.5");
 		Assert.Contains("text starNumText: 3 / 60", Output);
-		Run("wait 1", "press level_p02", "wait 1");
+		Run("wait 1", "press Practice_menu_in", "press level_p02", "wait 1");
 		Assert.Equal(72, Int("current_Level"));
 	}
 

@@ -52,7 +52,7 @@ public class StageSelectTests : Harness
 		PreviewLabs.PlayerPrefs.SetInt("practice_State_2", 2);
 		PreviewLabs.PlayerPrefs.SetInt("practice_State_3", 4);
 		PreviewLabs.PlayerPrefs.SetInt("SurvivalMode_BestScore", 1234);
-		Play("StageSelect", "wait 0.1");
+		Play("StageSelect", "wait 0.1", "press Practice_menu_in");
 		Assert.Contains("text starNumText_tuto: 3 / 9", Output);
 		Assert.Contains("text starNumText: 5 / 60", Output);
 		Assert.Contains("text bestNum: 1234", Output);
@@ -63,7 +63,7 @@ public class StageSelectTests : Harness
 	[Fact]
 	public void LockedStagesDoNothingAndAnOpenOneSavesItsLevelAndLoadsTheGame()
 	{
-		Play("StageSelect", "wait 1.5", "press tutorial_02", "wait 1.5", "press level_p05", "wait 1.5");
+		Play("StageSelect", "wait 1.5", "press tutorial_menu_in", "wait 1.5", "press tutorial_02", "wait 1.5", "press stageSelect_main_in", "wait 1.5", "press Practice_menu_in", "wait 1.5", "press level_p05", "wait 1.5");
 		Assert.Equal(0, Int("current_Level"));
 		Assert.DoesNotContain(Output, l => l.StartsWith("load Game"));
 		PreviewLabs.PlayerPrefs.SetInt("practice_State_5", 4);
@@ -77,7 +77,10 @@ public class StageSelectTests : Harness
 	public void TutorialsOpenOneAfterAnother()
 	{
 		PreviewLabs.PlayerPrefs.SetInt("tutorial_State_1", 1);
-		Play("StageSelect", "wait 1.5", "press tutorial_03", "wait 1.5", "press tutorial_02", "wait 1");
+		Play("StageSelect", "wait 1.5", "press tutorial_02");
+		Assert.Contains("error: no button tutorial_02 on screen in scene StageSelect", Output);
+		Assert.Equal(0, Int("current_Level"));
+		Run("press tutorial_menu_in", "wait 1.5", "press tutorial_03", "wait 1.5", "press tutorial_02", "wait 1");
 		Assert.Equal(102, Int("current_Level"));
 	}
 
@@ -126,7 +129,7 @@ public class StageSelectTests : Harness
 	[Fact]
 	public void LinksOpenTheirPages()
 	{
-		Play("StageSelect", "wait 1.5", "press OpenFBPage", "wait 1.5", "press OpenBarkleyTheCatFB", "wait 1.5", "press link_film01", "wait 1.5",
+		Play("StageSelect", "wait 1.5", "press OpenFBPage", "wait 1.5", "press OpenBarkleyTheCatFB", "wait 1.5", "press Film_in", "press link_film01", "wait 1.5",
 			"press link_film02", "wait 1.5", "press link_weldetec", "wait 1.5", "press link_symefen", "press link_symefen");
 		Assert.Equal(6, Output.Count(l => l.StartsWith("OpenURL http")));
 		Assert.Contains("OpenURL http://studio-b.example/", Output);

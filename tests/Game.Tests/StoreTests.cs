@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -43,13 +44,16 @@ public class StoreTests : GameHarness
 	}
 
 	[Fact]
-	public void NoAdsHidesTheAdsInGame()
+	public void AdsShowInGameAndHideOnTheStageSelectAndNoAdsHidesThem()
 	{
 		StartLevel(71, "wait 1");
-		Assert.True(AdMobUnityPlugin.Showing);
+		Assert.Equal("ads shown", Output.Last(l => l.StartsWith("ads")));
+		Play("StageSelect", "wait 1");
+		Assert.Equal("ads hidden", Output.Last(l => l.StartsWith("ads")));
 		Engine.Reset();
+		Output.Clear();
 		PreviewLabs.PlayerPrefs.SetInt("anod", 1);
 		StartLevel(71, "wait 1");
-		Assert.False(AdMobUnityPlugin.Showing);
+		Assert.Equal(new[] { "ads hidden" }, Output.Where(l => l.StartsWith("ads")).ToArray());
 	}
 }

@@ -22,7 +22,7 @@ public class TutorialTests : GameHarness
 		Assert.Contains("text chat_ENG: Now shoot again to defeat him. / Hurry! Beat him before he wakes up.", Output);
 		Run("press menuIn_win", "wait 1.5");
 		Assert.Contains("text starNumText_tuto: 3 / 9", Output);
-		Run("wait 1", "press tutorial_02", "wait 1");
+		Run("wait 1", "press tutorial_menu_in", "press tutorial_02", "wait 1");
 		Assert.Equal(102, Int("current_Level"));
 	}
 
