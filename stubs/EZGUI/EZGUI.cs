@@ -1,7 +1,7 @@
 // Replacement for the EZ GUI plug-in's parts that the game calls: state toggle buttons, panel and
-// scroll-list managers (a list scrolls by item and by a drag), and the AnimatePosition/AnimateScale/PunchScale/FadeMaterial tweens. A
-// tween runs after its delay over its duration, with the named easing, on unscaled time (menus
-// move while the game is paused), and ends exactly on its end value.
+// scroll-list managers (a list scrolls by item and by a drag), and the AnimatePosition/AnimateScale/
+// PunchScale/FadeMaterial tweens. A tween runs after its delay over its duration, with the named
+// easing, on unscaled time (menus move while the game is paused), and ends exactly on its end value.
 using System;
 using UnityEngine;
 
