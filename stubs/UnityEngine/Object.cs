@@ -65,7 +65,7 @@ namespace UnityEngine
 		public bool active
 		{
 			get { return selfActive; }
-			set { selfActive = value; Engine.ActiveChanged(this); }
+			set { if (selfActive == value) return; selfActive = value; Engine.ActiveChanged(this); }
 		}
 
 		/// <summary>Its own flag is on, and it is in the scene: not destroyed, not part of a prefab template.</summary>
