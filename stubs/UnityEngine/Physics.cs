@@ -135,7 +135,7 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
-		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static HashSet<(Collider, Collider, bool)> touching = new HashSet<(Collider, Collider, bool)>();
 
 		internal static void Clear() { touching.Clear(); }
 
@@ -154,7 +154,7 @@ namespace UnityEngine
 				if (g.activeInScene && g.GetComponent<Rigidbody>() is Rigidbody r && r) r.Integrate(dt);
 			List<Collider> all = Colliders();
 			Rigidbody[] bodies = all.ConvertAll(c => c.Body).ToArray();
-			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+			HashSet<(Collider, Collider, bool)> now = new HashSet<(Collider, Collider, bool)>();
 			List<Action> events = new List<Action>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
@@ -164,7 +164,8 @@ namespace UnityEngine
 					bool moverA = ra || a is CharacterController, moverB = rb || b is CharacterController;
 					if (!moverA && !moverB || ra && ra == rb) continue;
 					if (!Overlap(a, b, out Vector3 normal, out float depth)) continue;
-					var key = (a, b);
+					// A contact that turns from solid to trigger (or back) is new, as Unity re-adds a collider whose isTrigger changes.
+					var key = (a, b, a.isTrigger || b.isTrigger);
 					now.Add(key);
 					bool isNew = !touching.Contains(key);
 					if (a.isTrigger || b.isTrigger)

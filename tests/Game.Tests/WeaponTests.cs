@@ -67,6 +67,16 @@ public class WeaponTests : GameHarness
 		Assert.Null(GameObject.FindWithTag("Mine"));
 		Run("wait 0.5");
 		Assert.True(Stage.enemies > 0);
+		// A mine that lands under a soldier who stands there, stunned, goes off when it arms.
+		Run("press showWeaponList", "wait 0.6", "press hideWeaponList_0", "wait 0.6");
+		GameObject stunned = Nearest("Enemy", 4);
+		Shoot(stunned.transform.position, 0.1f);
+		Run("wait 0.5", "press showWeaponList", "wait 0.6", "press hideWeaponList_2", "wait 0.6");
+		Assert.True(stunned);
+		Assert.True(GameObject.Find("Stars_tpl(Clone)"));
+		Lob(stunned.transform.position, 45, false);
+		for (int i = 0; i < 40 && stunned; i++) Run("wait 0.05");
+		Assert.False(stunned);
 	}
 
 	[Fact]
