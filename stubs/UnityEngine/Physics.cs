@@ -165,10 +165,11 @@ namespace UnityEngine
 					if (!moverA && !moverB || ra && ra == rb) continue;
 					if (!Overlap(a, b, out Vector3 normal, out float depth)) continue;
 					// A contact that turns from solid to trigger (or back) is new, as Unity re-adds a collider whose isTrigger changes.
-					var key = (a, b, a.isTrigger || b.isTrigger);
+					bool trigger = a.isTrigger || b.isTrigger;
+					var key = (a, b, trigger);
 					now.Add(key);
 					bool isNew = !touching.Contains(key);
-					if (a.isTrigger || b.isTrigger)
+					if (trigger)
 					{
 						if (isNew) events.Add(() => { Send(a, "OnTriggerEnter", b); Send(b, "OnTriggerEnter", a); });
 						continue;
