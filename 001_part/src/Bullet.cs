@@ -52,9 +52,9 @@ public class Bullet : MonoBehaviour {
 		       if (rockspeed !=0 ){ 
 			   Vector3 normal = other.contacts[0].normal; //取出爆炸半徑				
 			   other.gameObject.SendMessage ("push",-0.1F);
-			   Vector3 tmp_v = transform.InverseTransformDirection(StartPosition - normal);
+			   Vector3 tmp_v = transform.InverseTransformPoint(StartPosition - normal);
  		       tmp_v.x *= -1 ;		       
- 		       transform.LookAt(transform.TransformDirection(tmp_v));
+ 		       transform.LookAt(transform.TransformPoint(tmp_v));
 			   }else{
 			   other.gameObject.SendMessage ("throwApplyDamage", damage);
 			   gamePlay.SendMessage ("addHitNum", 1);

@@ -293,7 +293,7 @@ public class CharacterControl : MonoBehaviour
 		uiControl.SendMessage("set_flag_num", banner_num);
 		uiControl.SendMessage("set_gun_num", gun_num);
 		if (GameObject.Find("MinesBox")) {
-			GameObject minesbox = new GameObject("MinesBox");
+			GameObject minesbox = GameObject.Find("MinesBox");
 			UnityEngine.Object.Destroy(minesbox);
 		}
 		if (PreviewLabs.PlayerPrefs.GetInt("weapon_info_mine") == 0) {
@@ -1242,6 +1242,7 @@ public class CharacterControl : MonoBehaviour
 	public virtual IEnumerator gunFire() {
 		gunSpace = true;
 		GameObject bulletPrefab = (GameObject) UnityEngine.Object.Instantiate(bullet, firePoint.transform.position, firePoint.transform.rotation);
+		bulletPrefab.transform.parent = bullets.transform;
 		bulletPrefab.collider.isTrigger = true;
 		bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2((float)100, (float)1));
 		if (currentLevelMode == LevelMode.tutorials_03) {

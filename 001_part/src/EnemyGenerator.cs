@@ -278,9 +278,8 @@ public class EnemyGenerator : MonoBehaviour {
 			if(shotArray[j] == 0){
 				clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[j].transform.localPosition, spawnPoint[j].transform.localRotation);
 				
-				// GameObject.Find returns the first active object with this name and turns it off.
-				// It needs at least one such object to be active, or g is null.
-				GameObject g = GameObject.Find("LeaderArmBand");
+				// The clone's own armband child is turned off, not another enemy's.
+				GameObject g = clone.transform.Find("LeaderArmBand").gameObject;
 				g.SetActiveRecursively(false);
 				
 				// Enemies 1 and 2 are moved to fixed world positions, replacing the spawn point.
@@ -326,7 +325,7 @@ public class EnemyGenerator : MonoBehaviour {
 			if(shotArray[j] == 0){
 				clone = (GameObject)Object.Instantiate(enemyShieldPrefab, spawnPoint[j].transform.localPosition, spawnPoint[j].transform.localRotation);
 				
-				GameObject g = GameObject.Find("LeaderArmBand");
+				GameObject g = clone.transform.Find("LeaderArmBand").gameObject;
 				g.SetActiveRecursively(false);
 				
 				if(i == 1){
@@ -368,7 +367,7 @@ public class EnemyGenerator : MonoBehaviour {
 			if(shotArray[j] == 0){
 				clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[j].transform.localPosition, spawnPoint[j].transform.localRotation);
 				
-				GameObject g = GameObject.Find("LeaderArmBand");
+				GameObject g = clone.transform.Find("LeaderArmBand").gameObject;
 				g.SetActiveRecursively(false);
 				
 				if(i == 1){
@@ -418,7 +417,7 @@ public class EnemyGenerator : MonoBehaviour {
 			if(shotArray[j] == 0){
 				clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[j].transform.localPosition, spawnPoint[j].transform.localRotation);
 				
-				GameObject g = GameObject.Find("LeaderArmBand");
+				GameObject g = clone.transform.Find("LeaderArmBand").gameObject;
 				g.SetActiveRecursively(false);
 				
 				if(i == 1){

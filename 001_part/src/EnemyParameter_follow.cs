@@ -253,7 +253,6 @@ public class EnemyParameter_follow : MonoBehaviour
                               if (j.layer == gameObject.layer ) j.SendMessage("setTreeGoback",enemy_treenum,SendMessageOptions.DontRequireReceiver );
                         goback_flag = true;
                         }      
-                Uturn();      
             }
             
             else if (!stunned && !goback &&!lookaround && !treegoback){ 
@@ -337,7 +336,7 @@ public class EnemyParameter_follow : MonoBehaviour
 			else
 			{
                 backFlower();
-                if (dead_check == true)
+                if (dead_check == true && !dead)
                 {
     				gamePlay.SendMessage ("EnemyDownSmallBullet",gameObject,SendMessageOptions.DontRequireReceiver);
     				gamePlay.SendMessage ("EnemyDown",gameObject);

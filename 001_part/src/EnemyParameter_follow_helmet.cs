@@ -359,7 +359,6 @@ public class EnemyParameter_follow_helmet : MonoBehaviour
 				
 						goback_flag = true;
 			}
-			Uturn();
 		}
 		//=====tree enemy===
 		else if(!stunned && !goback && !lookaround && !treegoback)
@@ -461,8 +460,8 @@ public class EnemyParameter_follow_helmet : MonoBehaviour
 	//被拳打腳踢
 	public void ApplyDamage(float damage)
 	{
-			// Hits that leave hp above 0 only hurt the enemy. Dropping to 20 or below knocks off
-			// the helmet and fixes hp at 20.
+			// Hits that leave hp above 0 only hurt the enemy. The first drop to 20 or below knocks
+			// off the helmet and fixes hp at 20; later hits wear hp down from there.
 			if(enemyHp - damage > 0) //not yet dizy
 			{	
 				
@@ -470,7 +469,7 @@ public class EnemyParameter_follow_helmet : MonoBehaviour
 				
 				animation.CrossFade("underAttack");
 				
-				if(enemyHp <= 20)
+				if(enemyHp <= 20 && keepHelmet)
 				{
 					//easy
 					this.SendMessage("HelmetFly",BombPosition*-1,SendMessageOptions.DontRequireReceiver);
@@ -513,7 +512,7 @@ public class EnemyParameter_follow_helmet : MonoBehaviour
 							{
 							backFlower();
 								//back flower	
-									if(dead_check)
+									if(dead_check && !dead)
 									{
 									this.SendMessage("HelmetFly",BombPosition*0.1f,SendMessageOptions.DontRequireReceiver);
 									

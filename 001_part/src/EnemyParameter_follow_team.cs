@@ -433,7 +433,7 @@ void ApplyDamage(float damage){
 			
 				 backFlower();
 				 
-					if(dead_check){
+					if(dead_check && !dead){
 					gamePlay.SendMessage("EnemyDownSmallBullet", gameObject, SendMessageOptions.DontRequireReceiver);
 				   	gamePlay.SendMessage("EnemyDown", gameObject);
 					dead = true;

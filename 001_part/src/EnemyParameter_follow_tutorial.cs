@@ -248,6 +248,19 @@ public class EnemyParameter_follow_tutorial : MonoBehaviour {
 		if(!stunned && goback || treegoback)
 			Uturn();
 		
+		// After dizyTimeSet seconds of stun or looking around, the enemy recovers with both hit
+		// pools refilled.
+		if(dizyTime > dizyTimeSet){
+			dizyTime = 0;
+			stunned = false;
+			stunned_flag = false;
+			lookaround = false;
+			enemyHp = enemyHpSet;
+			enemyExtraHp = enemyExtraHpSet;
+			if(dizyPrefabTmp)
+				Destroy(dizyPrefabTmp);
+		}
+		
 		if(stunned){
 			dizyTime += Time.deltaTime;
 			animation.Play("stun");
@@ -280,7 +293,6 @@ public class EnemyParameter_follow_tutorial : MonoBehaviour {
 				
 				goback_flag = true;
 			}
-			Uturn();
 		}
 		
 		else if(!stunned && !goback && !lookaround && !treegoback){
@@ -353,7 +365,7 @@ public class EnemyParameter_follow_tutorial : MonoBehaviour {
 				enemyExtraHp -= damage;
 			else{
 				backFlower();
-				if(dead_check){
+				if(dead_check && !dead){
 					gamePlay.SendMessage("EnemyDownSmallBullet", gameObject, SendMessageOptions.DontRequireReceiver);
 					gamePlay.SendMessage("EnemyDown", gameObject);
 					dead = true;

@@ -83,12 +83,12 @@ public class EnemyParameter_gift : MonoBehaviour {
 	}
 	
 	public void Update() {
-		if(animation.IsPlaying("box_run")){
+		if(!dead && animation.IsPlaying("box_run")){
 			// The box follows the body while running and the finger while idle, so it stays in the
-			// hand for each pose.
+			// hand for each pose. Once dead, the box is left detached to fall.
 			mybox.transform.parent = mybody.transform;
 		}
-		else if(animation.IsPlaying("box_idle")){
+		else if(!dead && animation.IsPlaying("box_idle")){
 			mybox.transform.parent = myfinger.transform;
 		}
 		

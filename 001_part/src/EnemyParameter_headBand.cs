@@ -334,7 +334,7 @@ public class EnemyParameter_headBand : MonoBehaviour
             else
             {
                 backFlower();
-                if (dead_check)
+                if (dead_check && !dead)
                 {
                     gamePlay.SendMessage("EnemyDownSmallBullet", gameObject, SendMessageOptions.DontRequireReceiver);
                     gamePlay.SendMessage("EnemyDown", gameObject);

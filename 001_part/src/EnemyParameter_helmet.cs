@@ -331,9 +331,9 @@ public class EnemyParameter_helmet : MonoBehaviour {
 			enemyHp -= damage;
 			animation.CrossFade("underAttack");
 
-			// Dropping to 20 or below loses the helmet; the clamp to 20 means one more hit always
-			// stuns.
-			if (enemyHp<=20) {
+			// The first drop to 20 or below loses the helmet and clamps hp to 20; without the
+			// helmet, hits wear hp down until one stuns.
+			if (enemyHp<=20 && keepHelmet) {
 				SendMessage("HelmetFly", BombPosition * -1, SendMessageOptions.DontRequireReceiver);
 			
 				enemyHpSet = 20;
@@ -369,7 +369,7 @@ public class EnemyParameter_helmet : MonoBehaviour {
 			else {
 				backFlower();
 
-				if (dead_check) {
+				if (dead_check && !dead) {
 					SendMessage("HelmetFly", BombPosition * .1f, SendMessageOptions.DontRequireReceiver);
 
 					gamePlay.SendMessage("EnemyDownSmallBullet", gameObject, SendMessageOptions.DontRequireReceiver);

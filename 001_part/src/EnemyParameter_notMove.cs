@@ -81,6 +81,8 @@ public class EnemyParameter_notMove : MonoBehaviour {
 		if (!player) player=GameObject.FindWithTag("Player");
 
 		dizyPrefab = GameObject.FindWithTag("star");
+		flowerIcon = GameObject.FindWithTag("flower_icon");
+		FlowerEffect = GameObject.FindWithTag("FlowerEffect");
 
 		enemyHp = enemyHpSet;
 		enemyExtraHp = enemyExtraHpSet;
@@ -106,8 +108,15 @@ public class EnemyParameter_notMove : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		// dizyTime grows here but is never compared against dizyTimeSet, so once stunned this
-		// enemy stays stunned.
+		// After dizyTimeSet seconds of stun the enemy wakes with both health pools refilled.
+		if (dizyTime > dizyTimeSet) {
+			dizyTime = 0;
+			stunned = false;
+			enemyHp = enemyHpSet;
+			enemyExtraHp = enemyExtraHpSet;
+			if (dizyPrefabTmp) Destroy(dizyPrefabTmp);
+		}
+
 		if (stunned) {
 			dizyTime += Time.deltaTime;
 			animation.CrossFade("stun");
@@ -169,7 +178,7 @@ public class EnemyParameter_notMove : MonoBehaviour {
 			else {
 				backFlower();
 
-				if (dead_check) {
+				if (dead_check && !dead) {
 					gamePlay.SendMessage("EnemyDownSmallBullet", gameObject, SendMessageOptions.DontRequireReceiver);
 					gamePlay.SendMessage("EnemyDown", gameObject);
 					dead = true;

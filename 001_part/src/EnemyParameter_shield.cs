@@ -373,7 +373,7 @@ public class EnemyParameter_shield : MonoBehaviour
             else
             {
                 backFlower();
-                if (dead_check)
+                if (dead_check && !dead)
                 {
                     SendMessage("delShield", new Vector3(0.1f, 0.1f, 0.1f), SendMessageOptions.DontRequireReceiver);
                     gamePlay.SendMessage("EnemyDownSmallBullet", gameObject, SendMessageOptions.DontRequireReceiver);

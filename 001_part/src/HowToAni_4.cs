@@ -16,6 +16,10 @@ public class HowToAni_4 : MonoBehaviour
     public virtual IEnumerator restart()
     {
         // Resets position and scale first, so calling restart again replays the whole entrance.
+        // The pulse of an earlier restart is stopped, so it neither runs during the entrance nor
+        // adds a second loop.
+        StopCoroutine("scale");
+        scale_start = false;
         transform.localPosition = new Vector3(-0.49f, -0.085f, 0.55f);
         transform.localScale = new Vector3(0, 0, 0);
         yield return new WaitForSeconds(0.5f);
@@ -29,7 +33,7 @@ public class HowToAni_4 : MonoBehaviour
     public virtual void Update()
     {
         if (scale_start)
-            StartCoroutine(scale());
+            StartCoroutine("scale");
         // move clears its flag, so the tween is started only once per restart.
         if (move_start)
             move();

@@ -79,9 +79,9 @@ public class Parabolic_Trajectory_drawline : MonoBehaviour
 		Vector3 target = transform.position + transform.TransformDirection(b);
 		Vector3 b2 = new Vector3(0f, 0f, Mathf.Abs(num6));
 		Vector3 target2 = transform.position + transform.TransformDirection(b2);
-		// A quadratic Bezier peaks at half its control height, so doubling the apex y makes the
-		// curve reach the true apex.
-		bezier.Plot(transform.position, new Vector3(target.x, target.y * 2f, target.z), target2);
+		// A quadratic Bezier peaks at half its control point's rise, so the rise above the
+		// launcher is doubled to make the curve reach the true apex.
+		bezier.Plot(transform.position, new Vector3(target.x, target.y * 2f - transform.position.y, target.z), target2);
 	}
 
 	public virtual void Main()

@@ -91,9 +91,9 @@ public class Parabolic_Trajectory_drawline_rock : MonoBehaviour
 		Vector3 target = transform.position + transform.TransformDirection(b);
 		Vector3 b2 = new Vector3(0f, 0f, Mathf.Abs(num6));
 		Vector3 target2 = transform.position + transform.TransformDirection(b2);
-		// Doubling the apex y compensates for a quadratic Bezier reaching only half its control
-		// height.
-		bezier.Plot(transform.position, new Vector3(target.x, target.y * 2f, target.z), target2);
+		// Doubling the apex rise above the launcher compensates for a quadratic Bezier reaching
+		// only half its control point's rise.
+		bezier.Plot(transform.position, new Vector3(target.x, target.y * 2f - transform.position.y, target.z), target2);
 	}
 
 	public virtual void Main()

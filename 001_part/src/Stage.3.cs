@@ -98,9 +98,8 @@ public partial class Stage : MonoBehaviour
                     
                         // This if is separate from the branch above and is tested whatever that
                         // branch did. Written as "not less than 1", it passes one second or more
-                        // after oneShotTime. Before the stamp, it measures from oneShotTime's
-                        // earlier value.
-                        if (enemies >= 1 && !(Time.time - oneShotTime < 1)) {
+                        // after oneShotTime, once the branch above has stamped it.
+                        if (enemies >= 1 && oneShotTime_flag && !(Time.time - oneShotTime < 1)) {
                             // SetActiveRecursively is the legacy call that switches hand_line and
                             // its children off.
                             hand_line.SetActiveRecursively(false);

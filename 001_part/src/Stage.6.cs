@@ -92,10 +92,10 @@ public partial class Stage : MonoBehaviour
 						}else if(enemies==1 && oneShotTime_flag==false){
 							oneShotTime_flag = true;
 							oneShotTime = Time.time;}
-						// oneShotTime stays at its old value until the branch above stores it. The
-						// one-second window therefore counts from the kill, which keeps a stray
-						// tap from skipping the next prompt.
-						if(enemies>=1 && Time.time-oneShotTime>=1.0f){//wait for 1.0f sec to avoid user misclick
+						// This waits for the branch above to store oneShotTime, so the one-second
+						// window counts from the kill, which keeps a stray tap from skipping the
+						// next prompt.
+						if(enemies>=1 && oneShotTime_flag && Time.time-oneShotTime>=1.0f){//wait for 1.0f sec to avoid user misclick
 							hand_line.SetActiveRecursively(false);
 							tuto_chat=9;
 							ui_levelcontrol.SendMessage("FadeOut");

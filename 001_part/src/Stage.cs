@@ -495,18 +495,19 @@ public partial class Stage : MonoBehaviour {
 				bonusPercent = 6;
 				bonusEnemyNum = 19;
 			} else {
-				// For level 70 the gift threshold and chance rise with the resumed round. Round 0
-				// matches no branch and keeps the previous values.
-				if (stage_round > 0 && stage_round < 6) {
+				// For level 70 the gift threshold and chance rise with the resumed round, at rounds
+				// 5, 10 and 20 as gotoNextWave raises them. Round 0 matches no branch and keeps the
+				// previous values.
+				if (stage_round > 0 && stage_round < 5) {
 					bonusEnemyNumSet = 10 ;
 					bonusPercent = 3 ;
-				} else if (stage_round > 5 && stage_round < 11) {
+				} else if (stage_round > 4 && stage_round < 10) {
 					bonusEnemyNumSet = 12 ;
 					bonusPercent = 4 ;
-				} else if (stage_round > 10 && stage_round < 21) {
+				} else if (stage_round > 9 && stage_round < 20) {
 					bonusEnemyNumSet = 15 ;
 					bonusPercent = 5 ;
-				} else if (stage_round > 20 ) {
+				} else if (stage_round > 19 ) {
 					bonusEnemyNumSet = 20 ;
 					bonusPercent = 5.5f ;
 				}

@@ -39,6 +39,7 @@ public class SurvivalMode_w1w5 : MonoBehaviour {
             	// The second group is added without checking that the two together reach the
             	// budget.
             	if (currentPoint1 >= wavePoints[StageRound-1])	{
+ 			   	spawnIndex2=0;	// this wave has no second group
  			   	StageScript.setEnemyListName(EnemyList_name[spawnIndex1],"none","none","none"); //用index去對應EnemyList_name的名字
                 StageScript.setEnemyListNum(EnemyList_num[spawnIndex1],0,0,0);	//用index去對應數量
 		       	}else{
@@ -58,17 +59,17 @@ public class SurvivalMode_w1w5 : MonoBehaviour {
 	    	int randomNum=UnityEngine.Random.Range(1, 11); //1~10
 	
 	        // Only index 4 or 6 can carry a gift; index 5 gets none. With randomNum in 1..10, ">=
-	        // 4" gives a 70% chance.
+	        // 4" gives a 70% chance. spawnIndex2 is 0 when the wave has no second group.
 	        if (spawnIndex4 == 4){
 		       	if (randomNum >= 4){ 
-		        	StageScript.setEnemyListName(EnemyList_name[spawnIndex1],EnemyList_name[spawnIndex2],"gift_mine","none"); 
-		        	StageScript.setEnemyListNum(EnemyList_num[spawnIndex1],EnemyList_num[spawnIndex2],0,0);
+		        	StageScript.setEnemyListName(EnemyList_name[spawnIndex1],spawnIndex2==0 ? "none" : EnemyList_name[spawnIndex2],"gift_mine","none"); 
+		        	StageScript.setEnemyListNum(EnemyList_num[spawnIndex1],spawnIndex2==0 ? 0 : EnemyList_num[spawnIndex2],0,0);
 		        	}											
            	}
         	else if (spawnIndex4 == 6){
         		if (randomNum >= 4){
-		        	StageScript.setEnemyListName(EnemyList_name[spawnIndex1],EnemyList_name[spawnIndex2],"gift_gun","none"); 
-		        	StageScript.setEnemyListNum(EnemyList_num[spawnIndex1],EnemyList_num[spawnIndex2],0,0);
+		        	StageScript.setEnemyListName(EnemyList_name[spawnIndex1],spawnIndex2==0 ? "none" : EnemyList_name[spawnIndex2],"gift_gun","none"); 
+		        	StageScript.setEnemyListNum(EnemyList_num[spawnIndex1],spawnIndex2==0 ? 0 : EnemyList_num[spawnIndex2],0,0);
 		        } 
 		    }
 		    // The one-second wait delays setting the final counts until after the gift lists are

@@ -27,6 +27,7 @@ public class SurvivalMode_w6w10 : MonoBehaviour {
     public  virtual void RandomWave_w6w10 (int StageRound){
         		UnityEngine.Random.seed=UnityEngine.Random.Range(1, 100); //好像C++的random seed
             	spawnIndex[0]=UnityEngine.Random.Range(0, 5);	//0~4隨機數
+            	spawnIndex[1]=spawnIndex[2]=0;	// 0 marks a group this wave does not have
             	currentPoint[0]=EnemyList_point[spawnIndex[0]];
             	if (currentPoint[0] >= wavePoints[StageRound-6])	{
  			   	    StageScript.setEnemyListName(EnemyList_name[spawnIndex[0]],"none","none","none"); //用index去對應EnemyList_name的名字
@@ -62,11 +63,11 @@ public class SurvivalMode_w6w10 : MonoBehaviour {
 	
 	        if ((spawnIndex[5] == 10)||(spawnIndex[5] == 13)){
 		       	if (randomNum >= 3){ 
-		       	  // spawnIndex[2] can only be 9 or 10 when set here, so this test is true only if
-		       	  // the array entry still holds 0.
+		       	  // spawnIndex[2] is 9 or 10 when this wave has a third group and 0 when it has not;
+		       	  // spawnIndex[1] is 0 likewise when it has only one group.
 		       	  if(spawnIndex[2] == 0){
-						StageScript.setEnemyListName(EnemyList_name[spawnIndex[0]],EnemyList_name[spawnIndex[1]],"none","gift_flag"); 
-		        	    StageScript.setEnemyListNum(EnemyList_num[spawnIndex[0]],EnemyList_num[spawnIndex[1]],0,1);    
+						StageScript.setEnemyListName(EnemyList_name[spawnIndex[0]],spawnIndex[1]==0 ? "none" : EnemyList_name[spawnIndex[1]],"none","gift_flag"); 
+		        	    StageScript.setEnemyListNum(EnemyList_num[spawnIndex[0]],spawnIndex[1]==0 ? 0 : EnemyList_num[spawnIndex[1]],0,1);    
 		              }else{
 		        		StageScript.setEnemyListName(EnemyList_name[spawnIndex[0]],EnemyList_name[spawnIndex[1]],EnemyList_name[spawnIndex[2]],"gift_flag"); 
 		        		StageScript.setEnemyListNum(EnemyList_num[spawnIndex[0]],EnemyList_num[spawnIndex[1]],EnemyList_num[spawnIndex[2]],1);
@@ -76,8 +77,8 @@ public class SurvivalMode_w6w10 : MonoBehaviour {
         	else if (spawnIndex[5] == 11){
         		if (randomNum >= 3){
 		       	  if(spawnIndex[2] == 0){
-						StageScript.setEnemyListName(EnemyList_name[spawnIndex[0]],EnemyList_name[spawnIndex[1]],"none","gift_gun"); 
-		        	    StageScript.setEnemyListNum(EnemyList_num[spawnIndex[0]],EnemyList_num[spawnIndex[1]],0,1);    
+						StageScript.setEnemyListName(EnemyList_name[spawnIndex[0]],spawnIndex[1]==0 ? "none" : EnemyList_name[spawnIndex[1]],"none","gift_gun"); 
+		        	    StageScript.setEnemyListNum(EnemyList_num[spawnIndex[0]],spawnIndex[1]==0 ? 0 : EnemyList_num[spawnIndex[1]],0,1);    
 		              }else{
 		        		StageScript.setEnemyListName(EnemyList_name[spawnIndex[0]],EnemyList_name[spawnIndex[1]],EnemyList_name[spawnIndex[2]],"gift_gun"); 
 		        		StageScript.setEnemyListNum(EnemyList_num[spawnIndex[0]],EnemyList_num[spawnIndex[1]],EnemyList_num[spawnIndex[2]],1);

@@ -176,6 +176,7 @@ public class getItem : MonoBehaviour
                         // Set before the rewards are sent so a later tap or click in the 0.6 s
                         // before destruction gives nothing twice.
                         got = true;
+                        scale_start = false;
                         var itemType = currentItemType;
                         if (itemType == ItemType.Landmine)
                             if (Stage.current_Level == 103)

@@ -68,10 +68,11 @@ public class rock : MonoBehaviour {
 		       if (rockspeed !=0 ){ 			
 			   Vector3 normal = other.contacts[0].normal;	 //碰撞盾牌把波球彈開			
 			   other.gameObject.SendMessage ("push",-0.3F);		
-			   // Reflects the heading by mirroring its local x component.
-			   Vector3 tmp_v = transform.InverseTransformDirection(StartPosition - normal);
+			   // Heads for the start point, set off by the normal and mirrored across the rock's own
+			   // path, so it glances off.
+			   Vector3 tmp_v = transform.InverseTransformPoint(StartPosition - normal);
  		       tmp_v.x *= -1 ;		       
- 		       transform.LookAt(transform.TransformDirection(tmp_v));
+ 		       transform.LookAt(transform.TransformPoint(tmp_v));
 			   }else{
 			   Vector3 normal = other.contacts[0].normal;	 //取出爆炸半徑				
 			   other.gameObject.SendMessage ("throwsetBombPosition",normal);

@@ -172,6 +172,7 @@ namespace UnityEngine
 	{
 		public bool emit { get; set; } = true;
 		public float minEnergy { get; set; } = 1;
+		public float maxEnergy { get; set; } = 1;
 		public Particle[] particles { get; set; } = new Particle[0];
 		public void ClearParticles() { particles = new Particle[0]; }
 	}

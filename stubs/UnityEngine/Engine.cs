@@ -348,6 +348,11 @@ namespace UnityEngine
 			return c;
 		}
 
+		internal static void StopCoroutines(MonoBehaviour mb, string name)
+		{
+			foreach (Coroutine c in coroutines) if (c.owner == mb && c.name == name) c.done = true;
+		}
+
 		static void Step(Coroutine c)
 		{
 			try
@@ -485,6 +490,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal string name;
 		internal bool done;
 		object waitOn;
 		float resumeAt;

@@ -188,6 +188,16 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
+
+		/// <summary>Starts the method of that name as a coroutine that StopCoroutine(name) can stop.</summary>
+		public Coroutine StartCoroutine(string methodName)
+		{
+			Coroutine c = StartCoroutine((IEnumerator)Engine.FindMethods(GetType(), methodName)[0].Invoke(this, null));
+			if (c != null) c.name = methodName;
+			return c;
+		}
+
+		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
 		public static void print(object message) { Engine.Log(message == null ? "Null" : message.ToString()); }
 	}
 

@@ -40,6 +40,65 @@ public class EnemyTests : GameHarness
 	}
 
 	[Fact]
+	public void StandingSoldiersHideTheirOwnArmbandsAndNoLeaders()
+	{
+		StartLevel(71, "wait 8");
+		GameObject.Find("GamePlay").SendMessage("setEnemySpawnPos", 5);
+		Spawn("SpawnEnemy_Team_fix", "EnemyParameter", 3);
+		GameObject[] bands = Engine.Objects.Where(o => o.name == "LeaderArmBand" && o.activeInScene).ToArray();
+		Assert.NotEmpty(bands);
+		GameObject[] standing = Spawn("SpawnEnemy_Standing", "EnemyParameter_notMove", 2);
+		Assert.All(bands, b => Assert.True(b.activeInScene));
+		Assert.All(standing, s => Assert.False(s.transform.Find("LeaderArmBand").gameObject.activeInScene));
+	}
+
+	[Fact]
+	public void PathFollowersTurnedBackWalkHomeAtAQuarterOfTheirSpeed()
+	{
+		StartLevel(71, "wait 8");
+		foreach (string kind in new[] { "", "_helmet", "_tutorial" })
+		{
+			GameObject walker = Spawn("SpawnEnemy_Follow" + kind, "EnemyParameter_follow" + kind).Last();
+			Component script = walker.GetComponent("EnemyParameter_follow" + kind);
+			System.Func<float> slider = () => (float)script.GetType().GetField("hSliderValue").GetValue(script);
+			Run("wait 4.5");
+			walker.SendMessage("setGoback");
+			Run("wait 0.1");
+			float from = slider();
+			Run("wait 1");
+			Assert.Equal(0.4f / 4, from - slider(), 2);
+		}
+	}
+
+	[Fact]
+	public void ATutorialSoldierWakesFromHisStun()
+	{
+		StartLevel(71, "wait 8");
+		GameObject soldier = Spawn("SpawnEnemy_Follow_tutorial", "EnemyParameter_follow_tutorial")[0];
+		soldier.SendMessage("ApplyDamage", 20);
+		Run("wait 1");
+		Assert.True(soldier.animation.IsPlaying("stun"));
+		Run("wait 4.5");
+		Assert.False(soldier.animation.IsPlaying("stun"));
+	}
+
+	[Fact]
+	public void TwoKillingHitsInOneFrameCountTheSoldierOnce()
+	{
+		StartLevel(71, "wait 8");
+		string[][] kinds = { new[] { "Single_headBand", "headBand" }, new[] { "Follow_Team", "follow_team" }, new[] { "Standing", "notMove" }, new[] { "Follow_helmet", "follow_helmet" },
+			new[] { "Follow", "follow" }, new[] { "Follow_tutorial", "follow_tutorial" }, new[] { "Single_helmet", "helmet" }, new[] { "Single_shield", "shield" } };
+		foreach (string[] kind in kinds)
+		{
+			GameObject soldier = Spawn("SpawnEnemy_" + kind[0], "EnemyParameter_" + kind[1]).Last();
+			int before = Stage.enemies;
+			soldier.SendMessage("ApplyDamage", 100);
+			soldier.SendMessage("ApplyDamage", 100);
+			Assert.Equal(before + 1, Stage.enemies);
+		}
+	}
+
+	[Fact]
 	public void AWeakPushOnlyKnocksTheHelmetOff()
 	{
 		StartLevel(71, "wait 8");
@@ -52,6 +111,14 @@ public class EnemyTests : GameHarness
 		soldier.SendMessage("ApplyPush", 2);
 		Run("wait 0.1");
 		Assert.False(soldier);
+		// Small hits take the helmet off and then go on wearing the soldier down until he is stunned.
+		foreach (string kind in new[] { "helmet", "follow_helmet" })
+		{
+			soldier = Spawn(kind == "helmet" ? "SpawnEnemy_Single_helmet" : "SpawnEnemy_Follow_helmet", "EnemyParameter_" + kind).Last();
+			for (int i = 0; i < 20; i++) soldier.SendMessage("ApplyDamage", 4);
+			Assert.Null(soldier.transform.Find("Helmet"));
+			Assert.NotNull(soldier.transform.Find("Stars_tpl(Clone)"));
+		}
 	}
 
 	[Fact]

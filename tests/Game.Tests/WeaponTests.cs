@@ -46,6 +46,10 @@ public class WeaponTests : GameHarness
 		Assert.True(rock.GetComponent<Parabolic_Trajectory_rock>());
 		float rising = rock.transform.position.y;
 		Assert.True(rising > 0.5f);
+		// The arc drawn while aiming peaks where the rock does.
+		float top = rising;
+		for (int i = 0; i < 50 && rock; i++, Run("wait 0.02")) top = System.Math.Max(top, rock.transform.position.y);
+		Assert.InRange(Find<LineRenderer>("rock_throw").points.Max(p => p.y) - top, -0.05f, 0.05f);
 		Run("wait 3");
 		Assert.False(rock);
 	}
@@ -59,6 +63,9 @@ public class WeaponTests : GameHarness
 		Assert.Equal(WeaponType.Landmine, CharacterControl.currentType);
 		GameObject enemy = Nearest("Enemy", 4);
 		Lob(enemy.transform.position + new Vector3(0, 0, -1.5f), 45, false);
+		float top = 0;
+		for (int i = 0; i < 30; i++, Run("wait 0.02")) top = System.Math.Max(top, GameObject.FindWithTag("Mine").transform.position.y);
+		Assert.InRange(Find<LineRenderer>("landmine").points.Max(p => p.y) - top, -0.05f, 0.05f);
 		Assert.Equal(3, Player.mine_num);
 		Assert.Equal("3", Find<UIStateToggleBtn>("List_mine_num1").StateName);
 		Assert.True(GameObject.FindWithTag("Mine"));
@@ -139,7 +146,12 @@ public class WeaponTests : GameHarness
 		Assert.Null(GameObject.Find("wpInfo_return_btn"));
 		GameObject.Find("GamePlay").SendMessage("SpawnEnemy_Gift", new Vector2(1, 0.6f));
 		GameObject carrier = Nearest("Enemy_box");
+		GameObject box = carrier.GetComponent<EnemyParameter_gift>().mybox;
 		Shoot(carrier.transform.position, 0.5f);
+		for (int i = 0; i < 150 && carrier; i++) Run("wait 0.02");
+		Assert.False(carrier);
+		Assert.True(box);
+		Assert.Null(box.transform.parent);
 		Run("wait 2");
 		GameObject item = GameObject.Find("Item(Clone)");
 		Click(item);
