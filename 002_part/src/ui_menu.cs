@@ -119,10 +119,10 @@ public class ui_menu : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Runs every physics step: follows the device between the two landscape orientations only, and
+	/// Runs every frame: follows the device between the two landscape orientations only, and
 	/// Escape (the Android back key) quits.
 	/// </summary>
-	private void FixedUpdate ()
+	private void Update ()
 	{
 		if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 		{
@@ -253,10 +253,10 @@ public class ui_menu : MonoBehaviour
 		}
 	}
 	
-	private void Credit_out ()
+	private IEnumerator Credit_out ()
 	{
-		if(Time.time - playClickTime <=1) return;
-		playClickTime = Time.time ;
+		if(Time.time - playClickTime <=1) yield break;
+		float outTime = playClickTime = Time.time ;
 		
 		AnimatePosition.Do (
 	        CreditPanel.gameObject,
@@ -267,9 +267,10 @@ public class ui_menu : MonoBehaviour
 			1.5f
 	    );
 		
-		// The panel is deactivated right away, so the 1.5 s slide-out above is not seen running to
-		// the end.
-		CreditPanel.SetActiveRecursively(false);
+		// The panel is deactivated once the 1.5 s slide-out above has run, unless a button press
+		// since (such as Credit_in) has taken it over.
+		yield return new WaitForSeconds(1.5f);
+		if(playClickTime == outTime) CreditPanel.SetActiveRecursively(false);
 	}
 	
 	private void setENG (){

@@ -56,10 +56,13 @@ public class updateStage : MonoBehaviour {
 		// Writes the stored values out before the later loops run.
 		PreviewLabs.PlayerPrefs.Flush();
 		
+		// The stars of the run of cleared stages from the first are counted apart, so starNum
+		// keeps the total shown above.
+		int clearedStars = 0 ;
 		for(int z2=0;z2<20;z2++){
 			
 			if(practice_State[z2] > 0 && practice_State[z2] < 4){
-				starNum += practice_State[z2];			// count practice stars
+				clearedStars += practice_State[z2];			// count practice stars
 			}else{
 				break;
 			}

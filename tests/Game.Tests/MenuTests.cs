@@ -35,7 +35,7 @@ public class MenuTests : Harness
 		Assert.Equal(new Vector3(0, 0.3f, 0), Find<Transform>("CreditPanel").localPosition);
 		Assert.Equal(Time.time - 2.5f, Find<credit>("CreditScroll").tmpTime, 1);
 		Assert.Equal(0, Find<Transform>("CreditTip").localScale.x);
-		Run("press Credit_out", "press Credit_in");
+		Run("press Credit_out", "press Credit_in", "wait 1.6");
 		Assert.Null(GameObject.Find("CreditPanel"));
 	}
 
