@@ -69,7 +69,7 @@ public class Audio_control : MonoBehaviour
             Random.seed = Random.Range(1, 100);
             // The integer Range excludes its upper bound, so son is 0 to 3 and all four
             // enemy_vioice slots must be filled.
-            int son = (int)Random.Range(0, 4);
+            int son = Random.Range(0, 4);
             if ((son == 0))
             {
                 GetComponent(typeof(AudioSource)).audio.clip = enemy_vioice[0];
@@ -105,7 +105,7 @@ public class Audio_control : MonoBehaviour
         {
             Random.seed = Random.Range(1, 100);
             // son is 0 to 2, one per oh clip.
-            int son = (int)Random.Range(0, 3);
+            int son = Random.Range(0, 3);
             if ((son == 0))
             {
                 ((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(oh[0]);

@@ -100,13 +100,13 @@ public class CharacterControl : MonoBehaviour
 		string s1 = tmp;
 		if (s1 == "UnlimitGun") {
 			UnlimitGun = true;
-			gameObject.SendMessage("setGunNum", (object) 99);
+			gameObject.SendMessage("setGunNum", 99);
 		} else if (s1 == "UnlimitMine") {
 			UnlimitMine = true;
-			gameObject.SendMessage("setMineNum", (object) 99);
+			gameObject.SendMessage("setMineNum", 99);
 		} else if (s1 == "UnlimitFlag") {
 			UnlimitFlag = true;
-			gameObject.SendMessage("setBannerNum", (object) 99);
+			gameObject.SendMessage("setBannerNum", 99);
 		}
 	}
 	
@@ -163,7 +163,7 @@ public class CharacterControl : MonoBehaviour
 				StartCoroutine_Auto(rope_release((int) (distance / 100)));
 			} else {
 				lineRenderer.SetPosition(0, new Vector3(-0.05f, 0.13f, -0.02f));
-				lineRenderer.SetPosition(1, new Vector3((float)0, 0.13f, -0.015f));
+				lineRenderer.SetPosition(1, new Vector3(0, 0.13f, -0.015f));
 				lineRenderer.SetPosition(2, new Vector3(0.06f, 0.13f, -0.005f));
 			}
 		}
@@ -178,17 +178,17 @@ public class CharacterControl : MonoBehaviour
 		float s2 = stW;
 		switch (s2) {
 		case 480:
-			chainShow[0].transform.localScale = new Vector3((float)1, (float)1, (float)1);
+			chainShow[0].transform.localScale = new Vector3(1, 1, 1);
 			chainShow[0].transform.localPosition = new Vector3(1.181368f, 2.68511f, -0.5792078f);
 			chainShow[1].SendMessage("setFontSize", 1);
 			chainShow[1].transform.localPosition = new Vector3(1.04f, 2.592953f, -0.6860225f);
 			ui_currentWeapon.transform.localPosition = new Vector3(-8.411268f, 1.612522f, -0.8789321f);
 			ui_weaponList.transform.localPosition = new Vector3(-11.022f, 1.713013f, -1.019015f);
 			ui_pauseBtn.transform.localPosition = new Vector3(-5.7f, 1.614007f, -0.8847421f);
-			weapon_infoPic[3].transform.localScale = new Vector3((float)1, (float)1, (float)1);
-			weapon_infoPic[0].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.6809339f);
-			weapon_infoPic[1].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
-			weapon_infoPic[2].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
+			weapon_infoPic[3].transform.localScale = new Vector3(1, 1, 1);
+			weapon_infoPic[0].transform.localPosition = new Vector3(0, -0.5217615f, 0.6809339f);
+			weapon_infoPic[1].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
+			weapon_infoPic[2].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
 			// diff is forwarded to the UI as its end position. paraDis scales drag distance into
 			// mine and throw range: smaller screens use 25 so the same range needs less travel.
 			diff = 2.67f;
@@ -202,10 +202,10 @@ public class CharacterControl : MonoBehaviour
 			ui_pauseBtn.transform.localPosition = new Vector3(-5.60792f, 1.653386f, -0.9424767f);
 			ui_currentWeapon.transform.localPosition = new Vector3(-8.527997f, 1.637534f, -0.9104866f);
 			ui_weaponList.transform.localPosition = new Vector3(-11.022f, 1.713013f, -1.019015f);
-			weapon_infoPic[3].transform.localScale = new Vector3((float)1, (float)1, (float)1);
-			weapon_infoPic[0].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.6809339f);
-			weapon_infoPic[1].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
-			weapon_infoPic[2].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
+			weapon_infoPic[3].transform.localScale = new Vector3(1, 1, 1);
+			weapon_infoPic[0].transform.localPosition = new Vector3(0, -0.5217615f, 0.6809339f);
+			weapon_infoPic[1].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
+			weapon_infoPic[2].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
 			diff = 2.532145f;
 			paraDis = 50;
 			break;
@@ -217,10 +217,10 @@ public class CharacterControl : MonoBehaviour
 			ui_pauseBtn.transform.localPosition = new Vector3(-5.57491f, 1.65958f, -0.9509518f);
 			ui_currentWeapon.transform.localPosition = new Vector3(-8.560963f, 1.637534f, -0.9104866f);
 			ui_weaponList.transform.localPosition = new Vector3(-11.022f, 1.713013f, -1.019015f);
-			weapon_infoPic[3].transform.localScale = new Vector3((float)1, (float)1, (float)1);
-			weapon_infoPic[0].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.6809339f);
-			weapon_infoPic[1].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
-			weapon_infoPic[2].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
+			weapon_infoPic[3].transform.localScale = new Vector3(1, 1, 1);
+			weapon_infoPic[0].transform.localPosition = new Vector3(0, -0.5217615f, 0.6809339f);
+			weapon_infoPic[1].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
+			weapon_infoPic[2].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
 			diff = 2.49918f;
 			paraDis = 50;
 			break;
@@ -233,10 +233,10 @@ public class CharacterControl : MonoBehaviour
 			ui_currentWeapon.transform.localPosition = new Vector3(-8.626334f, 1.637534f, -0.9104866f);
 			ui_weaponList.transform.localPosition = new Vector3(-11.022f, 1.713013f, -1.019015f);
 			ui_pauseBtn.transform.localPosition = new Vector3(-5.542775f, 1.684151f, -0.9823986f);
-			weapon_infoPic[3].transform.localScale = new Vector3((float)1, (float)1, (float)1);
-			weapon_infoPic[0].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.6809339f);
-			weapon_infoPic[1].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
-			weapon_infoPic[2].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
+			weapon_infoPic[3].transform.localScale = new Vector3(1, 1, 1);
+			weapon_infoPic[0].transform.localPosition = new Vector3(0, -0.5217615f, 0.6809339f);
+			weapon_infoPic[1].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
+			weapon_infoPic[2].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
 			diff = 2.442f;
 			paraDis = 50;
 			break;
@@ -248,10 +248,10 @@ public class CharacterControl : MonoBehaviour
 			ui_pauseBtn.transform.localPosition = new Vector3(-5.60792f, 1.653386f, -0.9424767f);
 			ui_currentWeapon.transform.localPosition = new Vector3(-8.527997f, 1.637534f, -0.9104866f);
 			ui_weaponList.transform.localPosition = new Vector3(-11.022f, 1.713013f, -1.019015f);
-			weapon_infoPic[3].transform.localScale = new Vector3((float)1, (float)1, (float)1);
-			weapon_infoPic[0].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.6809339f);
-			weapon_infoPic[1].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
-			weapon_infoPic[2].transform.localPosition = new Vector3((float)0, -0.5217615f, 0.680934f);
+			weapon_infoPic[3].transform.localScale = new Vector3(1, 1, 1);
+			weapon_infoPic[0].transform.localPosition = new Vector3(0, -0.5217615f, 0.6809339f);
+			weapon_infoPic[1].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
+			weapon_infoPic[2].transform.localPosition = new Vector3(0, -0.5217615f, 0.680934f);
 			diff = 2.532145f;
 			paraDis = 50;
 			break;
@@ -337,7 +337,7 @@ public class CharacterControl : MonoBehaviour
 	/// the scene. Height is saved as 0.
 	/// </summary>
 	public virtual void checkMineInScene() {
-		GameObject[] mineInSceneArray = (null as GameObject[]);
+		GameObject[] mineInSceneArray = null;
 		mineInSceneArray = GameObject.FindGameObjectsWithTag("Mine");
 		int mines = 0;
 		GameObject[] ui;
@@ -444,7 +444,7 @@ public class CharacterControl : MonoBehaviour
 	/// kept selected.
 	/// </summary>
 	public virtual void checkWeapon_Mine() {
-		powerIcon.renderer.material.color = new Color((float)1, (float)1, (float)1, 0.58f);
+		powerIcon.renderer.material.color = new Color(1, 1, 1, 0.58f);
 		WeaponTypeTmp = "Mine";
 		WeaponNum.SendMessage("setWeaponNum", mine_num);
 		WeaponNum.SendMessage("setWeaponIcon", "mineOn");
@@ -480,7 +480,7 @@ public class CharacterControl : MonoBehaviour
 	}
 	
 	public virtual void checkWeapon_Banner() {
-		powerIcon.renderer.material.color = new Color((float)1, (float)1, (float)1, 0.58f);
+		powerIcon.renderer.material.color = new Color(1, 1, 1, 0.58f);
 		WeaponTypeTmp = "Flag";
 		WeaponNum.SendMessage("setWeaponNum", banner_num);
 		WeaponNum.SendMessage("setWeaponIcon", "flagOn");
@@ -512,7 +512,7 @@ public class CharacterControl : MonoBehaviour
 	}
 	
 	public virtual void checkWeapon_Gun() {
-		powerIcon.renderer.material.color = new Color((float)1, (float)1, (float)1, 0.58f);
+		powerIcon.renderer.material.color = new Color(1, 1, 1, 0.58f);
 		WeaponTypeTmp = "Gun";
 		WeaponNum.SendMessage("setWeaponNum", gun_num);
 		WeaponNum.SendMessage("setWeaponIcon", "gunOn");
@@ -707,7 +707,7 @@ public class CharacterControl : MonoBehaviour
 		lineRenderer.SetWidth(0.02f, 0.02f);
 		lineRenderer.SetVertexCount(3);
 		lineRenderer.SetPosition(0, new Vector3(-0.05f, 0.13f, -0.02f));
-		lineRenderer.SetPosition(1, new Vector3((float)0, 0.13f, -0.015f));
+		lineRenderer.SetPosition(1, new Vector3(0, 0.13f, -0.015f));
 		lineRenderer.SetPosition(2, new Vector3(0.06f, 0.13f, -0.005f));
 		// The hold, release and relax clips are cut from the single imported take. Relax plays at
 		// speed -1, so it runs the hold frames backwards.
@@ -723,10 +723,10 @@ public class CharacterControl : MonoBehaviour
 		// After a short delay, one small and one big rock are spawned away from the play area.
 		yield return new WaitForSeconds(0.2f);
 		{
-			GameObject bulletPrefab = (GameObject) UnityEngine.Object.Instantiate(bullet, new Vector3((float)7, (float)-5, (float)1), Quaternion.Euler(-90f, 0f, 0f));
-			bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2((float)20, (float)1));
-			GameObject bulletPrefab_big = (GameObject) UnityEngine.Object.Instantiate(bullet_big, new Vector3((float)0, (float)-5, (float)0), transform.rotation);
-			bulletPrefab_big.SendMessage("setDamgeAndSpeed", new Vector2((float)2, (float)1));
+			GameObject bulletPrefab = (GameObject) UnityEngine.Object.Instantiate(bullet, new Vector3(7, -5, 1), Quaternion.Euler(-90f, 0f, 0f));
+			bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2(20, 1));
+			GameObject bulletPrefab_big = (GameObject) UnityEngine.Object.Instantiate(bullet_big, new Vector3(0, -5, 0), transform.rotation);
+			bulletPrefab_big.SendMessage("setDamgeAndSpeed", new Vector2(2, 1));
 		}
 	}
 	
@@ -758,7 +758,7 @@ public class CharacterControl : MonoBehaviour
 			// Relax is stopped at 90% of its length because it loops.
 			yield return new WaitForSeconds(animation[tmp].clip.length * 0.9f);
 			animation.Stop(tmp);
-			powerIcon.renderer.material.color = new Color((float)1, (float)1, (float)1, 0.58f);
+			powerIcon.renderer.material.color = new Color(1, 1, 1, 0.58f);
 		} else {
 			Ani_isHold = true;
 			animation.Play(tmp);
@@ -768,9 +768,9 @@ public class CharacterControl : MonoBehaviour
 	}
 	
 	public virtual IEnumerator Hurt() {
-		player_mat.renderer.material.color = new Color((float)1, (float)0, (float)0);
+		player_mat.renderer.material.color = new Color(1, 0, 0);
 		yield return new WaitForSeconds(0.08f);
-		player_mat.renderer.material.color = new Color((float)1, (float)1, (float)1);
+		player_mat.renderer.material.color = new Color(1, 1, 1);
 	}
 	
 	/// <summary>
@@ -781,26 +781,26 @@ public class CharacterControl : MonoBehaviour
 		if (tmp && !(distance >= center_distance)) {
 			if (center_distance == 80) {
 				lineRenderer.SetPosition(0, new Vector3(-0.05f, 0.13f, -0.02f));
-				lineRenderer.SetPosition(1, new Vector3((float)0, 0.13f, -(distance / 250f)));
+				lineRenderer.SetPosition(1, new Vector3(0, 0.13f, -(distance / 250f)));
 				lineRenderer.SetPosition(2, new Vector3(0.06f, 0.14f, -0.003f));
-				catPaws.transform.localPosition = new Vector3((float)0, 0.02f, -(distance / 250f) + 0.02f);
+				catPaws.transform.localPosition = new Vector3(0, 0.02f, -(distance / 250f) + 0.02f);
 			} else {
 				lineRenderer.SetPosition(0, new Vector3(-0.05f, 0.13f, -0.02f));
-				lineRenderer.SetPosition(1, new Vector3((float)0, 0.13f, -(distance / 500f)));
+				lineRenderer.SetPosition(1, new Vector3(0, 0.13f, -(distance / 500f)));
 				lineRenderer.SetPosition(2, new Vector3(0.06f, 0.14f, -0.003f));
-				catPaws.transform.localPosition = new Vector3((float)0, 0.02f, -(distance / 500f) + 0.02f);
+				catPaws.transform.localPosition = new Vector3(0, 0.02f, -(distance / 500f) + 0.02f);
 			}
 		} else if (tmp && !(distance < center_distance)) {
 			if (center_distance == 80) {
 				lineRenderer.SetPosition(0, new Vector3(-0.05f, 0.13f, -0.02f));
-				lineRenderer.SetPosition(1, new Vector3((float)0, 0.13f, -0.236f));
+				lineRenderer.SetPosition(1, new Vector3(0, 0.13f, -0.236f));
 				lineRenderer.SetPosition(2, new Vector3(0.06f, 0.14f, -0.003f));
-				catPaws.transform.localPosition = new Vector3((float)0, 0.02f, -0.236f);
+				catPaws.transform.localPosition = new Vector3(0, 0.02f, -0.236f);
 			} else {
 				lineRenderer.SetPosition(0, new Vector3(-0.05f, 0.13f, -0.02f));
-				lineRenderer.SetPosition(1, new Vector3((float)0, 0.13f, -0.3f));
+				lineRenderer.SetPosition(1, new Vector3(0, 0.13f, -0.3f));
 				lineRenderer.SetPosition(2, new Vector3(0.06f, 0.14f, -0.003f));
-				catPaws.transform.localPosition = new Vector3((float)0, 0.02f, -0.3f);
+				catPaws.transform.localPosition = new Vector3(0, 0.02f, -0.3f);
 			}
 		}
 		if ((currentType == WeaponType.Landmine) && center_flag) {
@@ -833,11 +833,11 @@ public class CharacterControl : MonoBehaviour
 			catPaws.renderer.enabled = false;
 		}
 		if (tmp == 1) {
-			lineRenderer.SetPosition(1, new Vector3((float)0, 0.1f, 0.1f));
+			lineRenderer.SetPosition(1, new Vector3(0, 0.1f, 0.1f));
 			yield return new WaitForSeconds(0.08f);
 		}
 		lineRenderer.SetPosition(0, new Vector3(-0.05f, 0.13f, -0.02f));
-		lineRenderer.SetPosition(1, new Vector3((float)0, 0.13f, -0.015f));
+		lineRenderer.SetPosition(1, new Vector3(0, 0.13f, -0.015f));
 		lineRenderer.SetPosition(2, new Vector3(0.06f, 0.13f, -0.005f));
 	}
 	
@@ -849,26 +849,26 @@ public class CharacterControl : MonoBehaviour
 			damage = 2;
 			rockspeed = 1f;
 			pushPower = 15;
-			powerIcon.renderer.material.color = new Color(0.14f, 0.929f, (float)1, 0.58f);
-			iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.01f}, {"y",(float)0}, {"z",(float)0}, {"time",0.1f} });
+			powerIcon.renderer.material.color = new Color(0.14f, 0.929f, 1, 0.58f);
+			iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.01f}, {"y",0f}, {"z",0f}, {"time",0.1f} });
 		} else if (!(Time.time - holdTime < superShootTime * 2.5f) && !(Time.time - holdTime >= superShootTime * 3.5f)) {
 			damage = 3;
 			rockspeed = 1f;
 			pushPower = 16;
-			iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.03f}, {"y",(float)0}, {"z",(float)0}, {"time",0.1f} });
-			powerIcon.renderer.material.color = new Color(0.14f, 0.929f, (float)1, 0.58f);
+			iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.03f}, {"y",0f}, {"z",0f}, {"time",0.1f} });
+			powerIcon.renderer.material.color = new Color(0.14f, 0.929f, 1, 0.58f);
 		} else if (!(Time.time - holdTime < superShootTime * 3.5f) && !(Time.time - holdTime >= superShootTime * 5.5f)) {
 			damage = 4;
 			rockspeed = 1.4f;
 			pushPower = 17;
-			iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.03f}, {"y",(float)0}, {"z",(float)0}, {"time",0.1f} });
-			powerIcon.renderer.material.color = new Color((float)1, 0.733f, (float)0, 0.65f);
+			iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.03f}, {"y",0f}, {"z",0f}, {"time",0.1f} });
+			powerIcon.renderer.material.color = new Color(1, 0.733f, 0, 0.65f);
 		} else if (!(Time.time - holdTime < superShootTime * 5.5f) && !(Time.time - holdTime >= superShootTime * 7)) {
 			damage = 4;
 			rockspeed = 1.4f;
 			pushPower = 17;
-			iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.03f}, {"y",(float)0}, {"z",(float)0}, {"time",0.1f} });
-			powerIcon.renderer.material.color = new Color((float)1, 0.733f, (float)0, 0.65f);
+			iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.03f}, {"y",0f}, {"z",0f}, {"time",0.1f} });
+			powerIcon.renderer.material.color = new Color(1, 0.733f, 0, 0.65f);
 		} else if (!(Time.time - holdTime < superShootTime * 7)) {
 			// With NoSuperFire the top tier only shakes, so damage stays at whatever the previous
 			// tier set, normally 4.
@@ -876,15 +876,15 @@ public class CharacterControl : MonoBehaviour
 				damage = 6;
 				rockspeed = 1.8f;
 				pushPower = 20;
-				powerIcon.renderer.material.color = new Color((float)1, (float)0, (float)0, 0.65f);
-				iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.05f}, {"y",(float)0}, {"z",0.01f}, {"time",0.1f} });
+				powerIcon.renderer.material.color = new Color(1, 0, 0, 0.65f);
+				iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.05f}, {"y",0f}, {"z",0.01f}, {"time",0.1f} });
 			} else {
-				iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.05f}, {"y",(float)0}, {"z",0.01f}, {"time",0.1f} });
+				iTween.ShakePosition(gameObject, new Boo.Lang.Hash { {"x",0.05f}, {"y",0f}, {"z",0.01f}, {"time",0.1f} });
 			}
 		} else {
 			// Below one S the charge is zero.
 			damage = 0;
-			transform.position = new Vector3((float)0, (float)0, (float)0);
+			transform.position = new Vector3(0, 0, 0);
 		}
 	}
 	
@@ -978,7 +978,7 @@ public class CharacterControl : MonoBehaviour
 				btndown_flag = true;
 				// Distance in pixels from screen centre to the pointer, measured on the x/z plane
 				// so Vector3.Distance can be used.
-				distance = Vector3.Distance(new Vector3(stW / 2, (float)0, stH / 2), new Vector3(Input.mousePosition.x, 0, Input.mousePosition.y));
+				distance = Vector3.Distance(new Vector3(stW / 2, 0, stH / 2), new Vector3(Input.mousePosition.x, 0, Input.mousePosition.y));
 				upRopeLine(center_flag);
 				Plane playerPlane = new Plane(Vector3.up, transform.position);
 				if (Camera.main) {
@@ -1047,7 +1047,7 @@ public class CharacterControl : MonoBehaviour
 								if (!(Mathf.Abs(mouseDownObj.transform.position.z - moveTarget.z) > 0.2f)) {
 									starthold_flag = false;
 									StartCoroutine_Auto(aniPlay("shoot01_relax"));
-									powerIcon.renderer.material.color = new Color((float)1, (float)1, (float)1, 0.58f);
+									powerIcon.renderer.material.color = new Color(1, 1, 1, 0.58f);
 									bulletShell.SetActiveRecursively(false);
 								}
 							}
@@ -1062,7 +1062,7 @@ public class CharacterControl : MonoBehaviour
 			} else {
 				center_flag = false;
 				btndown_flag = false;
-				powerIcon.renderer.material.color = new Color((float)1, (float)1, (float)1, 0.58f);
+				powerIcon.renderer.material.color = new Color(1, 1, 1, 0.58f);
 				isDown = false;
 				// Releasing the pointer discards partial quadrant progress.
 				if ((Stage.current_Level == 91) || isLightSpark) {
@@ -1089,9 +1089,9 @@ public class CharacterControl : MonoBehaviour
 				// what it hits instead of bouncing.
 				if (damage >= 6) {
 					bulletPrefab.collider.isTrigger = true;
-					bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2((float)damage, rockspeed));
+					bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2(damage, rockspeed));
 				} else {
-					bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2((float)damage, rockspeed));
+					bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2(damage, rockspeed));
 				}
 				if (currentLevelMode == LevelMode.tutorials_03) {
 					gamePlay.SendMessage("setCurrentRockSize", "big");
@@ -1106,7 +1106,7 @@ public class CharacterControl : MonoBehaviour
 			} else if (starthold_flag == agr) {
 				GameObject bulletPrefab = (GameObject) UnityEngine.Object.Instantiate(bullet, firePoint.transform.position, firePoint.transform.rotation);
 				bulletPrefab.transform.parent = bullets.transform;
-				bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2((float)20, (float)1));
+				bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2(20, 1));
 				if (currentLevelMode == LevelMode.tutorials_03) {
 					gamePlay.SendMessage("setCurrentRockSize", "small");
 				}
@@ -1122,7 +1122,7 @@ public class CharacterControl : MonoBehaviour
 			}
 		} else if (!btndown_flag && ((startcount_flag == agr) && (currentType == WeaponType.Rock_throw))) {
 			if (!(Time.time - holdTime < superShootTime) && (starthold_flag == agr)) {
-				rock_throw.SendMessage("setRock", new Vector2((float)damage, rockspeed));
+				rock_throw.SendMessage("setRock", new Vector2(damage, rockspeed));
 				rock_throw.SendMessage("fireRock_big", firePoint);
 				gamePlay.SendMessage("setPower", pushPower);
 				rock_throw.renderer.enabled = false;
@@ -1158,7 +1158,7 @@ public class CharacterControl : MonoBehaviour
 			GameObject banner_Pre_fake = (GameObject) UnityEngine.Object.Instantiate(banner_fake, firePoint.transform.position, firePoint.transform.rotation);
 			// The real flag follows a separate fake copy. Each is told about the other so they
 			// stay linked.
-			GameObject banner_Pre = (GameObject) UnityEngine.Object.Instantiate(banner, firePoint.transform.position + new Vector3((float)0, (float)0, (float)0), firePoint.transform.rotation);
+			GameObject banner_Pre = (GameObject) UnityEngine.Object.Instantiate(banner, firePoint.transform.position + new Vector3(0, 0, 0), firePoint.transform.rotation);
 			banner_Pre.SendMessage("followTarget", banner_Pre_fake);
 			banner_Pre_fake.SendMessage("childTarget", banner_Pre);
 			StartCoroutine_Auto(aniPlay("shoot01_release"));
@@ -1192,7 +1192,7 @@ public class CharacterControl : MonoBehaviour
 					}
 				}
 				if ((Input.touchCount > 0) && !overtime) {
-					distance = Vector3.Distance(new Vector3(stW / 2, (float)0, stH / 2), new Vector3(Input.GetTouch(0).position.x, 0, Input.GetTouch(0).position.y));
+					distance = Vector3.Distance(new Vector3(stW / 2, 0, stH / 2), new Vector3(Input.GetTouch(0).position.x, 0, Input.GetTouch(0).position.y));
 					if (!(distance > center_distance)) {
 						overtime = true;
 						dizyTime -= 0.5f;
@@ -1203,7 +1203,7 @@ public class CharacterControl : MonoBehaviour
 					overtime = false;
 				}
 				if (Input.GetMouseButton(0) && !overtime) {
-					distance = Vector3.Distance(new Vector3(stW / 2, (float)0, stH / 2), new Vector3(Input.mousePosition.x, 0, Input.mousePosition.y));
+					distance = Vector3.Distance(new Vector3(stW / 2, 0, stH / 2), new Vector3(Input.mousePosition.x, 0, Input.mousePosition.y));
 					if (!(distance > center_distance)) {
 						overtime = true;
 						dizyTime -= 0.5f;
@@ -1244,7 +1244,7 @@ public class CharacterControl : MonoBehaviour
 		GameObject bulletPrefab = (GameObject) UnityEngine.Object.Instantiate(bullet, firePoint.transform.position, firePoint.transform.rotation);
 		bulletPrefab.transform.parent = bullets.transform;
 		bulletPrefab.collider.isTrigger = true;
-		bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2((float)100, (float)1));
+		bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2(100, 1));
 		if (currentLevelMode == LevelMode.tutorials_03) {
 			gamePlay.SendMessage("setCurrentRockSize", "gun");
 		}
@@ -1268,8 +1268,8 @@ public class CharacterControl : MonoBehaviour
 			catPaws.renderer.enabled = false;
 			bulletShell.SetActiveRecursively(false);
 			lineRenderer.material = rope_material[1];
-			lineRenderer.renderer.material.color = new Color(0.92f, 0f, (float)1, (float)1);
-			powerIcon.renderer.material.color = new Color((float)1, (float)1, (float)1, 0.58f);
+			lineRenderer.renderer.material.color = new Color(0.92f, 0f, 1, 1);
+			powerIcon.renderer.material.color = new Color(1, 1, 1, 0.58f);
 			// The stars effect is raised 0.8 above the player and parented so it moves with them.
 			// It is destroyed when the stun ends.
 			star_poisonTmp = (GameObject) UnityEngine.Object.Instantiate(star_poison, transform.position, transform.rotation);

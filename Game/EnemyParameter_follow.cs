@@ -147,7 +147,7 @@ public class EnemyParameter_follow : MonoBehaviour
 		enemyHp = enemyHpSet;
 		enemyExtraHp = enemyExtraHpSet;
 
-		tweenPath = (iTweenPath)gamePlay.GetComponent ("iTweenPath") as iTweenPath;
+		tweenPath = (iTweenPath)gamePlay.GetComponent ("iTweenPath");
 
 		// pathNum must be set through setPathNum before Start runs; values outside 0 to 4 leave
 		// path null.

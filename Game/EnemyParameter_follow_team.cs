@@ -504,7 +504,7 @@ void OnTriggerEnter (Collider other) {
 				// The new tag stops other members from picking up the same flower. backFlower
 				// restores the tag.
 				other.tag = "flower_take";
-				(other.gameObject as GameObject).SetActiveRecursively(false);
+				other.gameObject.SetActiveRecursively(false);
 				flowerTarget = other.gameObject;
 				
 				gamePlay.SendMessage("SubFlower");

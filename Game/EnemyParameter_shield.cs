@@ -231,7 +231,7 @@ public class EnemyParameter_shield : MonoBehaviour
             lookaround = false;
             enemyHp = enemyHpSet;
             enemyExtraHp = enemyExtraHpSet;
-            if ((bool)dizyPrefabTmp)
+            if (dizyPrefabTmp)
             {
                 UnityEngine.Object.Destroy(dizyPrefabTmp);
             }

@@ -121,7 +121,7 @@ public class EnemyParameter_weapon : MonoBehaviour
             lookaround = false;
             enemyHp = enemyHpSet;
             enemyExtraHp = enemyExtraHpSet;
-            if ((bool)dizyPrefabTmp)
+            if (dizyPrefabTmp)
             {
                 UnityEngine.Object.Destroy(dizyPrefabTmp);
             }

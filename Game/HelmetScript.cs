@@ -17,7 +17,7 @@ public class HelmetScript : MonoBehaviour
     /// </summary>
     public virtual IEnumerator HelmetFly(Vector3 pos)
     {
-        if ((bool)Helmet)
+        if (Helmet)
         {
             Helmet.transform.parent = null;
             // Lowering pos by 0.25 before the negative force throws the helmet upward as well as

@@ -38,7 +38,7 @@ public class HowToAni_1 : MonoBehaviour
     {
         hand.transform.localPosition = new Vector3(0.32f, -0.26f, 0.354f);
         GameObject moveTarget1 = hand;
-        Hashtable moveArgs1 = (Hashtable) new Hash();
+        Hashtable moveArgs1 = new Hash();
         moveArgs1.Add("x", 0.15f);
         moveArgs1.Add("y", -0.4f);
         moveArgs1.Add("z", 0.354f);
@@ -46,7 +46,7 @@ public class HowToAni_1 : MonoBehaviour
         moveArgs1.Add("islocal", true);
         iTween.MoveTo(moveTarget1, moveArgs1);
         GameObject moveTarget2 = hand;
-        Hashtable moveArgs2 = (Hashtable) new Hash();
+        Hashtable moveArgs2 = new Hash();
         moveArgs2.Add("x", 0.15f);
         moveArgs2.Add("y", -0.96f);
         moveArgs2.Add("z", 0.354f);
@@ -56,7 +56,7 @@ public class HowToAni_1 : MonoBehaviour
         moveArgs2.Add("islocal", true);
         iTween.MoveTo(moveTarget2, moveArgs2);
         GameObject moveTarget3 = hand;
-        Hashtable moveArgs3 = (Hashtable) new Hash();
+        Hashtable moveArgs3 = new Hash();
         moveArgs3.Add("x", 0.2f);
         moveArgs3.Add("y", -0.96f);
         moveArgs3.Add("z", 0.354f);

@@ -37,7 +37,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
     {
         hand.transform.localPosition = new Vector3(0.32f, -0.26f, 0.354f);
         GameObject moveTarget1 = hand;
-        Hashtable moveArgs1 = (Hashtable) new Hash();
+        Hashtable moveArgs1 = new Hash();
         moveArgs1.Add("x", 0.15f);
         moveArgs1.Add("y", -0.4f);
         moveArgs1.Add("z", 0.354f);
@@ -45,7 +45,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         moveArgs1.Add("islocal", true);
         iTween.MoveTo(moveTarget1, moveArgs1);
         GameObject moveTarget2 = hand;
-        Hashtable moveArgs2 = (Hashtable) new Hash();
+        Hashtable moveArgs2 = new Hash();
         moveArgs2.Add("x", 0.15f);
         moveArgs2.Add("y", -0.96f);
         moveArgs2.Add("z", 0.354f);
@@ -54,7 +54,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         moveArgs2.Add("islocal", true);
         iTween.MoveTo(moveTarget2, moveArgs2);
         GameObject moveTarget3 = hand;
-        Hashtable moveArgs3 = (Hashtable) new Hash();
+        Hashtable moveArgs3 = new Hash();
         moveArgs3.Add("x", 0.15f);
         moveArgs3.Add("y", -0.7f);
         moveArgs3.Add("z", 0.354f);
@@ -64,7 +64,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         moveArgs3.Add("islocal", true);
         iTween.MoveTo(moveTarget3, moveArgs3);
         GameObject moveTarget4 = hand;
-        Hashtable moveArgs4 = (Hashtable) new Hash();
+        Hashtable moveArgs4 = new Hash();
         moveArgs4.Add("x", 0.15f);
         moveArgs4.Add("y", -0.96f);
         moveArgs4.Add("z", 0.354f);
@@ -73,7 +73,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         moveArgs4.Add("islocal", true);
         iTween.MoveTo(moveTarget4, moveArgs4);
         GameObject moveTarget5 = hand;
-        Hashtable moveArgs5 = (Hashtable) new Hash();
+        Hashtable moveArgs5 = new Hash();
         moveArgs5.Add("x", 0.2f);
         moveArgs5.Add("y", -0.96f);
         moveArgs5.Add("z", 0.354f);

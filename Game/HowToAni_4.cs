@@ -47,7 +47,7 @@ public class HowToAni_4 : MonoBehaviour
         if (screenWidth == 480)
         {
             GameObject moveTarget = gameObject;
-            Hashtable moveArgs = (Hashtable) new Hash();
+            Hashtable moveArgs = new Hash();
             moveArgs.Add("x", -1.1f);
             moveArgs.Add("y", 0.27f);
             moveArgs.Add("z", 0.55f);
@@ -60,7 +60,7 @@ public class HowToAni_4 : MonoBehaviour
             if (screenWidth == 800)
             {
                 GameObject moveTarget = gameObject;
-                Hashtable moveArgs = (Hashtable) new Hash();
+                Hashtable moveArgs = new Hash();
                 moveArgs.Add("x", -1.23f);
                 moveArgs.Add("y", 0.27f);
                 moveArgs.Add("z", 0.55f);
@@ -73,7 +73,7 @@ public class HowToAni_4 : MonoBehaviour
                 if (screenWidth == 1024)
                 {
                     GameObject moveTarget = gameObject;
-                    Hashtable moveArgs = (Hashtable) new Hash();
+                    Hashtable moveArgs = new Hash();
                     moveArgs.Add("x", -1.23f);
                     moveArgs.Add("y", 0.27f);
                     moveArgs.Add("z", 0.55f);
@@ -87,7 +87,7 @@ public class HowToAni_4 : MonoBehaviour
                     if (screenWidth == 854 || screenWidth == 1280)
                     {
                         GameObject moveTarget = gameObject;
-                        Hashtable moveArgs = (Hashtable) new Hash();
+                        Hashtable moveArgs = new Hash();
                         moveArgs.Add("x", -1.31f);
                         moveArgs.Add("y", 0.27f);
                         moveArgs.Add("z", 0.55f);
@@ -98,7 +98,7 @@ public class HowToAni_4 : MonoBehaviour
                     else
                     {
                         GameObject moveTarget = gameObject;
-                        Hashtable moveArgs = (Hashtable) new Hash();
+                        Hashtable moveArgs = new Hash();
                         moveArgs.Add("x", -1.23f);
                         moveArgs.Add("y", 0.27f);
                         moveArgs.Add("z", 0.55f);

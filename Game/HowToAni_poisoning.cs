@@ -33,7 +33,7 @@ public class HowToAni_poisoning : MonoBehaviour
         // Start y and return y are the same, so each cycle ends where the next one begins.
         hand.transform.localPosition = new Vector3(0.09f, -0.05416587f, 0.7f);
         GameObject moveTarget1 = hand;
-        Hashtable moveArgs1 = (Hashtable) new Hash();
+        Hashtable moveArgs1 = new Hash();
         moveArgs1.Add("x", 0.09f);
         moveArgs1.Add("y", 0.0585f);
         moveArgs1.Add("z", 0.7f);
@@ -41,7 +41,7 @@ public class HowToAni_poisoning : MonoBehaviour
         moveArgs1.Add("islocal", true);
         iTween.MoveTo(moveTarget1, moveArgs1);
         GameObject moveTarget2 = hand;
-        Hashtable moveArgs2 = (Hashtable) new Hash();
+        Hashtable moveArgs2 = new Hash();
         moveArgs2.Add("x", 0.09f);
         moveArgs2.Add("y", -0.05416587f);
         moveArgs2.Add("z", 0.7f);

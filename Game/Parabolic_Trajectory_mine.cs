@@ -64,7 +64,7 @@ public class Parabolic_Trajectory_mine : MonoBehaviour
 		{
 			float num5 = num2 * (Time.time - starttime);
 			float num6 = num * (Time.time - starttime) + 0.5f * g * Mathf.Pow(Time.time - starttime, 2f);
-			if ((bool)currentPos && (bool)tmpPos)
+			if (currentPos && tmpPos)
 			{
 				// The arc is measured in the launcher-pose empty's local space: z forward, y up.
 				currentPos.transform.position = tmpPos.transform.position + tmpPos.transform.TransformDirection(0f, num6, num5);

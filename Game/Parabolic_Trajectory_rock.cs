@@ -71,7 +71,7 @@ public class Parabolic_Trajectory_rock : MonoBehaviour
 		{
 			float num5 = num2 * (Time.time - starttime);
 			float num6 = num * (Time.time - starttime) + 0.5f * g * Mathf.Pow(Time.time - starttime, 2f);
-			if ((bool)currentPos && (bool)tmpPos)
+			if (currentPos && tmpPos)
 			{
 				currentPos.transform.position = tmpPos.transform.position + tmpPos.transform.TransformDirection(0f, num6, num5);
 				transform.position = currentPos.transform.position;

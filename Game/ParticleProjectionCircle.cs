@@ -74,7 +74,7 @@ public class ParticleProjectionCircle : MonoBehaviour
 			{
 				// Angle for index i is i/(particleCount/2) half-turns, spreading the ring evenly:
 				// with 16 particles, i=4 gives PI/2 before rot is added.
-				rad = Mathf.PI*(float)(i/(particleCount*0.5f)) + rot;
+				rad = Mathf.PI*(i/(particleCount*0.5f)) + rot;
 				pos.x = range*Mathf.Cos( rad ) + center.x;
 				pos.y = center.y;
 				pos.z = range*Mathf.Sin( rad ) + center.z;

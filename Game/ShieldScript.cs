@@ -34,7 +34,7 @@ public class ShieldScript : MonoBehaviour
             localEulerAngles3.z = 270f;
             Shield.transform.localEulerAngles = localEulerAngles3;
         }
-        else if ((bool)Shield)
+        else if (Shield)
         {
             Shield.transform.parent = null;
         }
@@ -46,7 +46,7 @@ public class ShieldScript : MonoBehaviour
     /// </summary>
     public virtual IEnumerator delShield(Vector3 pos)
     {
-        if ((bool)Shield)
+        if (Shield)
         {
             Shield.transform.parent = null;
             // Lowering pos by 0.25 gives the negative force an upward part.

@@ -19,7 +19,7 @@ public class Shield_to_Enemy : MonoBehaviour
 
     public virtual void push(float power)
     {
-        if ((bool)Enemy)
+        if (Enemy)
         {
             Enemy.SendMessage("PushBack", power, SendMessageOptions.DontRequireReceiver);
         }
@@ -27,7 +27,7 @@ public class Shield_to_Enemy : MonoBehaviour
 
     public virtual void throwApplyDamage(float damage)
     {
-        if ((bool)Enemy)
+        if (Enemy)
         {
             Enemy.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
         }
@@ -38,7 +38,7 @@ public class Shield_to_Enemy : MonoBehaviour
     /// </summary>
     public virtual void throwApplyPush(float damage)
     {
-        if ((bool)Enemy)
+        if (Enemy)
         {
             Enemy.gameObject.SendMessage("setBombPosition", BombPosition, SendMessageOptions.DontRequireReceiver);
             Enemy.gameObject.SendMessage("ApplyPush", damage, SendMessageOptions.DontRequireReceiver);
@@ -47,7 +47,7 @@ public class Shield_to_Enemy : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision other)
     {
-        if (other.gameObject.tag == "Bomb" && (bool)Enemy)
+        if (other.gameObject.tag == "Bomb" && Enemy)
         {
             // A bomb hitting the shield downs the enemy as a count of 6.
             Enemy.GetComponent("EnemyParameter_shield").SendMessage("ApplyPush", 6, SendMessageOptions.DontRequireReceiver);

@@ -31,7 +31,7 @@ public partial class Stage : MonoBehaviour
                     StartCoroutine(addScore((totalCombosScore * combos)));
                     // The y of the Vector2 is the same product that was passed to addScore, so the
                     // combo display shows exactly the score that was added.
-                    ComboScript.SendMessage("setCombo" , new Vector2 ((float)combos , (totalCombosScore * combos))  );
+                    ComboScript.SendMessage("setCombo" , new Vector2 (combos, (totalCombosScore * combos))  );
                     ComboScript.SendMessage("AddComboScore",  tmpDeadPos);
                 }
                 // maxCombos is updated for every chain that closes, including a chain of one that

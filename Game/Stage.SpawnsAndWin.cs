@@ -15,61 +15,61 @@ public partial class Stage : MonoBehaviour
 	public virtual IEnumerator ResetStage2( System.String enemymode  )
 	{
 		this.is_ResetStage2 = true;
-		yield return new WaitForSeconds((float)0.5f);
+		yield return new WaitForSeconds(0.5f);
 		this.Spawn_num++;
 		String tmpmode = enemymode;
 		// The gift spawn always gets count 1 and speed 0.6, and it does not set a spawn position
 		// or read the per-slot arrays.
 		if (tmpmode == "SpawnEnemy_Gift")
 		{
-			this.SendMessage((string)((string)string.Empty + (string)tmpmode), (object)new Vector2((float)1, (float)0.6f));
+			this.SendMessage(tmpmode, new Vector2(1, 0.6f));
 		}
 		else
 		{
-			this.SendMessage("setEnemySpawnPos", (object)this.setEnemyPos[1]);
+			this.SendMessage("setEnemySpawnPos", this.setEnemyPos[1]);
 			// The enemy mode string is the receiving method name, so it must match a method on
 			// this GameObject exactly.
-			this.SendMessage((string)((string)string.Empty + (string)tmpmode), (object)new Vector2((float)this.enemyNum[1], (float)this.enemySpeed[1]));
+			this.SendMessage(tmpmode, new Vector2(this.enemyNum[1], this.enemySpeed[1]));
 		}
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		this.is_ResetStage2 = false;
 		this.go = true;
 	}
 	public virtual IEnumerator ResetStage3( System.String enemymode  )
 	{
 		this.is_ResetStage3 = true;
-		yield return new WaitForSeconds((float)0.5f);
+		yield return new WaitForSeconds(0.5f);
 		this.Spawn_num++;
 		String tmpmode = enemymode;
 		if (tmpmode == "SpawnEnemy_Gift")
 		{
-			this.SendMessage((string)((string)string.Empty + (string)tmpmode), (object)new Vector2((float)1, (float)0.6f));
+			this.SendMessage(tmpmode, new Vector2(1, 0.6f));
 		}
 		else
 		{
-			this.SendMessage("setEnemySpawnPos", (object)this.setEnemyPos[2]);
-			this.SendMessage((string)((string)string.Empty + (string)tmpmode), (object)new Vector2((float)this.enemyNum[2], (float)this.enemySpeed[2]));
+			this.SendMessage("setEnemySpawnPos", this.setEnemyPos[2]);
+			this.SendMessage(tmpmode, new Vector2(this.enemyNum[2], this.enemySpeed[2]));
 		}
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		this.is_ResetStage3 = false;
 		this.go = true;
 	}
 	public virtual IEnumerator ResetStage4( System.String enemymode  )
 	{
 		this.is_ResetStage4 = true;
-		yield return new WaitForSeconds((float)0.5f);
+		yield return new WaitForSeconds(0.5f);
 		this.Spawn_num++;
 		String tmpmode = enemymode;
 		if (tmpmode == "SpawnEnemy_Gift")
 		{
-			this.SendMessage((string)((string)string.Empty + (string)tmpmode), (object)new Vector2((float)1, (float)0.6f));
+			this.SendMessage(tmpmode, new Vector2(1, 0.6f));
 		}
 		else
 		{
-			this.SendMessage("setEnemySpawnPos", (object)this.setEnemyPos[3]);
-			this.SendMessage((string)((string)string.Empty + (string)tmpmode), (object)new Vector2((float)this.enemyNum[3], (float)this.enemySpeed[3]));
+			this.SendMessage("setEnemySpawnPos", this.setEnemyPos[3]);
+			this.SendMessage(tmpmode, new Vector2(this.enemyNum[3], this.enemySpeed[3]));
 		}
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		this.is_ResetStage4 = false;
 		this.go = true;
 	}
@@ -79,18 +79,18 @@ public partial class Stage : MonoBehaviour
 	public virtual IEnumerator ResetStage5( System.String enemymode  )
 	{
 		this.is_ResetStage5 = true;
-		yield return new WaitForSeconds((float)0.5f);
+		yield return new WaitForSeconds(0.5f);
 		String tmpmode = enemymode;
 		if (tmpmode == "SpawnEnemy_Gift")
 		{
-			this.SendMessage((string)((string)string.Empty + (string)tmpmode), (object)new Vector2((float)1, (float)0.6f));
+			this.SendMessage(tmpmode, new Vector2(1, 0.6f));
 		}
 		else
 		{
-			this.SendMessage("setEnemySpawnPos", (object)this.setEnemyPos[4]);
-			this.SendMessage((string)((string)string.Empty + (string)tmpmode), (object)new Vector2((float)this.enemyNum[4], (float)this.enemySpeed[4]));
+			this.SendMessage("setEnemySpawnPos", this.setEnemyPos[4]);
+			this.SendMessage(tmpmode, new Vector2(this.enemyNum[4], this.enemySpeed[4]));
 		}
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		this.is_ResetStage5 = false;
 		this.go = true;
 	}
@@ -129,7 +129,7 @@ public partial class Stage : MonoBehaviour
 	/// </summary>
 	public virtual void  playerDie (  )
 	{
-		Time.timeScale = (float)0;
+		Time.timeScale = 0;
 		this.gameover = true;
 		this.go = false;
 		this.SendMessage("killAll");
@@ -173,7 +173,7 @@ public partial class Stage : MonoBehaviour
 			this.winPanel_btns[4].active = false;
 			this.winPanel_btns[6].active = false;
 			this.winPanel_btns[10].active = false;
-			yield return new WaitForSeconds((float)0.5f);
+			yield return new WaitForSeconds(0.5f);
 			this.ui_levelcontrol.SendMessage("winPanel_in", (object)0);
 		}
 		else
@@ -208,17 +208,17 @@ public partial class Stage : MonoBehaviour
 				this.winPanel_btns[3].GetComponent<Renderer>().enabled=true;
 				this.winPanel_btns[7].active = true;
 				this.winPanel_btns[7].SendMessage("restart");
-				yield return new WaitForSeconds((float)0.5f);
+				yield return new WaitForSeconds(0.5f);
 				if (this.item_Box)
 				{
 					this.clearNotpickingItem();
 				}
 				this.SendMessage("killAll");
-				this.ui_levelcontrol.SendMessage("winPanel_in", (object)Stage.current_Level);
+				this.ui_levelcontrol.SendMessage("winPanel_in", Stage.current_Level);
 				// Restores normal speed after a possible playerDie freeze, so the waits below can
 				// finish.
-				Time.timeScale = (float)1;
-				yield return new WaitForSeconds((float)1.5f);
+				Time.timeScale = 1;
+				yield return new WaitForSeconds(1.5f);
 				int i = 1;
 				// Progress is saved before the star animation, so leaving early still keeps the
 				// result.
@@ -229,15 +229,15 @@ public partial class Stage : MonoBehaviour
 					{
 						yield break;
 					}
-					this.soundFX.SendMessage("play_oneshot", (object)("star" + i));
+					this.soundFX.SendMessage("play_oneshot", "star" + i);
 					this.winPanel_btns[i].SendMessage("restart");
-					GameObject tmpWave = (GameObject)Instantiate((UnityEngine.Object)this.winPanel_btns[5], this.winPanel_btns[i].transform.position, this.winPanel_btns[i].transform.rotation);
-					Destroy((UnityEngine.Object)tmpWave, (float)0.5f);
-					yield return new WaitForSeconds((float)0.5f);
+					GameObject tmpWave = (GameObject)Instantiate(this.winPanel_btns[5], this.winPanel_btns[i].transform.position, this.winPanel_btns[i].transform.rotation);
+					Destroy(tmpWave, 0.5f);
+					yield return new WaitForSeconds(0.5f);
 					i++;
 				}
-				GameObject TmpsmallFlack = (GameObject)Instantiate((UnityEngine.Object)this.smallFlack, this.winPanel_btns[8].transform.position, this.winPanel_btns[8].transform.rotation);
-				this.soundFX.SendMessage("play_oneshot", (object)"cheer");
+				GameObject TmpsmallFlack = (GameObject)Instantiate(this.smallFlack, this.winPanel_btns[8].transform.position, this.winPanel_btns[8].transform.rotation);
+				this.soundFX.SendMessage("play_oneshot", "cheer");
 				this.winPanel_btns[0].active = true;
 				this.winPanel_btns[4].active = true;
 				this.winPanel_btns[9].active = true;
@@ -261,10 +261,10 @@ public partial class Stage : MonoBehaviour
 				this.winPanel_btns[3].SendMessage("ScaleZero");
 				this.winPanel_btns[7].active = true;
 				this.winPanel_btns[7].SendMessage("restart");
-				yield return new WaitForSeconds((float)0.5f);
-				this.ui_levelcontrol.SendMessage("winPanel_in", (object)Stage.current_Level);
-				Time.timeScale = (float)1;
-				FlowerLifeControl FlowerLifeScript = (FlowerLifeControl)((Component)this).gameObject.GetComponent("FlowerLifeControl");
+				yield return new WaitForSeconds(0.5f);
+				this.ui_levelcontrol.SendMessage("winPanel_in", Stage.current_Level);
+				Time.timeScale = 1;
+				FlowerLifeControl FlowerLifeScript = (FlowerLifeControl)this.gameObject.GetComponent("FlowerLifeControl");
 				int tmpFlowers = FlowerLifeScript.getPlayerHp();
 				int score = default(int);
 				// Flower mapping: 5 gives 3 stars, 3 or 4 give 2, and 1 or 2 give 1. Any other
@@ -287,7 +287,7 @@ public partial class Stage : MonoBehaviour
 						}
 					}
 				}
-				yield return new WaitForSeconds((float)1.5f);
+				yield return new WaitForSeconds(1.5f);
 				int i = 1;
 				this.SaveData(score);
 				while (i <= score)
@@ -296,15 +296,15 @@ public partial class Stage : MonoBehaviour
 					{
 						yield break;
 					}
-					this.soundFX.SendMessage("play_oneshot", (object)("star" + i));
+					this.soundFX.SendMessage("play_oneshot", "star" + i);
 					this.winPanel_btns[i].SendMessage("restart");
-					GameObject tmpWave = (GameObject)Instantiate((UnityEngine.Object)this.winPanel_btns[5], this.winPanel_btns[i].transform.position, this.winPanel_btns[i].transform.rotation);
-					Destroy((UnityEngine.Object)tmpWave, (float)0.5f);
-					yield return new WaitForSeconds((float)0.5f);
+					GameObject tmpWave = (GameObject)Instantiate(this.winPanel_btns[5], this.winPanel_btns[i].transform.position, this.winPanel_btns[i].transform.rotation);
+					Destroy(tmpWave, 0.5f);
+					yield return new WaitForSeconds(0.5f);
 					i++;
 				}
-				GameObject TmpsmallFlack = (GameObject)Instantiate((UnityEngine.Object)this.smallFlack, this.winPanel_btns[8].transform.position, this.winPanel_btns[8].transform.rotation);
-				this.soundFX.SendMessage("play_oneshot", (object)"cheer");
+				GameObject TmpsmallFlack = (GameObject)Instantiate(this.smallFlack, this.winPanel_btns[8].transform.position, this.winPanel_btns[8].transform.rotation);
+				this.soundFX.SendMessage("play_oneshot", "cheer");
 				this.winPanel_btns[0].active = true;
 				this.winPanel_btns[4].active = true;
 				this.winPanel_btns[9].active = true;
@@ -372,7 +372,7 @@ public partial class Stage : MonoBehaviour
 	{
 		// The start is one second ahead, so one second less of the pause is added to the wave
 		// clock.
-		float pauseStartTime = (Time.time + (float)1);
+		float pauseStartTime = (Time.time + 1);
 		// Spawning waits until enemies drop to 60% of the cap or below. Example: a cap of 20 waits
 		// while more than 12 enemies remain.
 		while (this.checkEnemyInScene() > this.maxEnemyInScene * 0.6f)

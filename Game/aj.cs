@@ -157,8 +157,8 @@ public class aj : MonoBehaviour
                 // 13 and 22 with different sizes. Each of those steps has to set both values
                 // itself, or it inherits the last step's layout. Every chatPic2 and chatPic3
                 // layout uses the same z position, -0.3410075.
-                chatPic2.transform.localScale = new Vector3((float)0.8648676, (float)0.2628653, (float)1.361996);
-                chatPic2.transform.localPosition = new Vector3((float)0.1296552, -(float)0.589568, -(float)0.3410075);
+                chatPic2.transform.localScale = new Vector3(0.8648676f, 0.2628653f, 1.361996f);
+                chatPic2.transform.localPosition = new Vector3(0.1296552f, -0.589568f, -0.3410075f);
             }
             else if (RuntimeServices.EqualityOperator(n2, 9))
             {
@@ -184,8 +184,8 @@ public class aj : MonoBehaviour
                 chatPic2.SendMessage("mySetToggleState", "hold");
                 // Here the position is set before the scale. Both are local transform values, so
                 // the order does not change the result.
-                chatPic2.transform.localPosition = new Vector3((float)0.1172288, -(float)0.58, -(float)0.3410075);
-                chatPic2.transform.localScale = new Vector3((float)0.8504183, (float)0.2177071, (float)1.700836);
+                chatPic2.transform.localPosition = new Vector3(0.1172288f, -0.58f, -0.3410075f);
+                chatPic2.transform.localScale = new Vector3(0.8504183f, 0.2177071f, 1.700836f);
             }
             else if (RuntimeServices.EqualityOperator(n2, 20))
             {
@@ -203,8 +203,8 @@ public class aj : MonoBehaviour
                 // lower, at scale 0.70 instead of 0.85 on x.
                 chatPic2.active = true;
                 chatPic2.SendMessage("mySetToggleState", "hold");
-                chatPic2.transform.localPosition = new Vector3((float)0.1244874, -(float)0.63, -(float)0.3410075);
-                chatPic2.transform.localScale = new Vector3((float)0.7015173, (float)0.1795885, (float)1.403035);
+                chatPic2.transform.localPosition = new Vector3(0.1244874f, -0.63f, -0.3410075f);
+                chatPic2.transform.localScale = new Vector3(0.7015173f, 0.1795885f, 1.403035f);
             }
             else if (RuntimeServices.EqualityOperator(n2, 23))
             {
@@ -233,8 +233,8 @@ public class aj : MonoBehaviour
                 currentChat = string.Empty;
                 chatPic3.active = true;
                 chatPic3.SendMessage("mySetToggleState", "shield");
-                chatPic3.transform.localScale = new Vector3((float)0.8303585, (float)0.3267959, (float)1.485436);
-                chatPic3.transform.localPosition = new Vector3((float)0.1040454, -(float)0.5502373, -(float)0.3410075);
+                chatPic3.transform.localScale = new Vector3(0.8303585f, 0.3267959f, 1.485436f);
+                chatPic3.transform.localPosition = new Vector3(0.1040454f, -0.5502373f, -0.3410075f);
             }
             else if (RuntimeServices.EqualityOperator(n2, 28))
             {
@@ -250,8 +250,8 @@ public class aj : MonoBehaviour
                 currentChat = string.Empty;
                 chatPic3.active = true;
                 chatPic3.SendMessage("mySetToggleState", "2fingers");
-                chatPic3.transform.localScale = new Vector3((float)0.264, (float)0.3288, (float)1.32129);
-                chatPic3.transform.localPosition = new Vector3((float)0.09134817, -(float)0.541308, -(float)0.3410075);
+                chatPic3.transform.localScale = new Vector3(0.264f, 0.3288f, 1.32129f);
+                chatPic3.transform.localPosition = new Vector3(0.09134817f, -0.541308f, -0.3410075f);
             }
             else if (RuntimeServices.EqualityOperator(n2, 30))
             {

@@ -20,7 +20,7 @@ public class finalwave : MonoBehaviour
     public virtual IEnumerator Wave (  )
     {
         // A 3 s lead-in before the sound and slide begin.
-        yield return new WaitForSeconds ((float)3);
+        yield return new WaitForSeconds (3);
         ui.SendMessage("play_oneshot", "finalwave_op");
         float tmpa = 1;
         Color tmpc = renderer.material.color;

@@ -15,7 +15,7 @@ public class level_num10 : MonoBehaviour
     {
         yield return new WaitForSeconds(0.5f);
         // Example: level 147 uses (147 % 100) / 10, which is 4, so the hundreds are dropped.
-        renderer.material.mainTexture = level1[(((int)((levelNum % 100))) / 10)];
+        renderer.material.mainTexture = level1[((levelNum % 100) / 10)];
         if ((levelNum < 10))
         {
             renderer.enabled = false;
