@@ -97,14 +97,13 @@ public class CharacterControl : MonoBehaviour
 	/// setter's cap and UI refresh apply.
 	/// </summary>
 	public virtual void SetUnlimitWeapon(string tmp) {
-		string s1 = tmp;
-		if (s1 == "UnlimitGun") {
+		if (tmp == "UnlimitGun") {
 			UnlimitGun = true;
 			gameObject.SendMessage("setGunNum", 99);
-		} else if (s1 == "UnlimitMine") {
+		} else if (tmp == "UnlimitMine") {
 			UnlimitMine = true;
 			gameObject.SendMessage("setMineNum", 99);
-		} else if (s1 == "UnlimitFlag") {
+		} else if (tmp == "UnlimitFlag") {
 			UnlimitFlag = true;
 			gameObject.SendMessage("setBannerNum", 99);
 		}
@@ -175,8 +174,7 @@ public class CharacterControl : MonoBehaviour
 	public virtual void uiAdjust() {
 		stW = Screen.width;
 		stH = Screen.height;
-		float s2 = stW;
-		switch (s2) {
+		switch (stW) {
 		case 480:
 			chainShow[0].transform.localScale = new Vector3(1, 1, 1);
 			chainShow[0].transform.localPosition = new Vector3(1.181368f, 2.68511f, -0.5792078f);
@@ -396,8 +394,7 @@ public class CharacterControl : MonoBehaviour
 	}
 	
 	public virtual void setLevelMode(int tmplevel) {
-		int s3 = tmplevel;
-		switch (s3) {
+		switch (tmplevel) {
 		case 101:
 			currentLevelMode = LevelMode.tutorials_01;
 			break;
@@ -949,9 +946,7 @@ public class CharacterControl : MonoBehaviour
 	public virtual void Update() {
 		Ray ray = default(Ray);
 		Vector3 moveTarget = default(Vector3);
-		bool agr = true;
-		WeaponType s4 = currentType;
-		switch (s4) {
+		switch (currentType) {
 		case WeaponType.Rock:
 			landmine.SetActiveRecursively(false);
 			break;
@@ -1079,10 +1074,10 @@ public class CharacterControl : MonoBehaviour
 		}
 		// Release handling runs once per press. startcount_flag is set when a press starts inside
 		// the centre radius and is cleared by every branch below.
-		if (!btndown_flag && ((startcount_flag == agr) && (currentType == WeaponType.Rock))) {
+		if (!btndown_flag && (startcount_flag && (currentType == WeaponType.Rock))) {
 			// A hold of at least superShootTime fires the big rock with the charged damage. A
 			// shorter hold fires the small rock at a fixed damage of 20 and speed 1.
-			if (!(Time.time - holdTime < superShootTime) && (starthold_flag == agr)) {
+			if (!(Time.time - holdTime < superShootTime) && starthold_flag) {
 				GameObject bulletPrefab = (GameObject) UnityEngine.Object.Instantiate(bullet_big, firePoint.transform.position, firePoint.transform.rotation);
 				bulletPrefab.transform.parent = bullets.transform;
 				// Full charge (damage 6 or more) makes the rock a trigger, so it passes through
@@ -1103,7 +1098,7 @@ public class CharacterControl : MonoBehaviour
 				starthold_flag = false;
 				// damage is reset so the next shot's sound and trigger checks start from zero.
 				damage = 0;
-			} else if (starthold_flag == agr) {
+			} else if (starthold_flag) {
 				GameObject bulletPrefab = (GameObject) UnityEngine.Object.Instantiate(bullet, firePoint.transform.position, firePoint.transform.rotation);
 				bulletPrefab.transform.parent = bullets.transform;
 				bulletPrefab.SendMessage("setDamgeAndSpeed", new Vector2(20, 1));
@@ -1120,8 +1115,8 @@ public class CharacterControl : MonoBehaviour
 				startcount_flag = false;
 				starthold_flag = false;
 			}
-		} else if (!btndown_flag && ((startcount_flag == agr) && (currentType == WeaponType.Rock_throw))) {
-			if (!(Time.time - holdTime < superShootTime) && (starthold_flag == agr)) {
+		} else if (!btndown_flag && (startcount_flag && (currentType == WeaponType.Rock_throw))) {
+			if (!(Time.time - holdTime < superShootTime) && starthold_flag) {
 				rock_throw.SendMessage("setRock", new Vector2(damage, rockspeed));
 				rock_throw.SendMessage("fireRock_big", firePoint);
 				gamePlay.SendMessage("setPower", pushPower);
@@ -1130,7 +1125,7 @@ public class CharacterControl : MonoBehaviour
 				StartCoroutine_Auto(rope_release(1));
 				startcount_flag = false;
 				starthold_flag = false;
-			} else if (starthold_flag == agr) {
+			} else if (starthold_flag) {
 				rock_throw.SendMessage("fireRock_small", firePoint);
 				rock_throw.renderer.enabled = false;
 				StartCoroutine_Auto(aniPlay("shoot01_release"));
@@ -1143,7 +1138,7 @@ public class CharacterControl : MonoBehaviour
 				starthold_flag = false;
 				rock_throw.renderer.enabled = false;
 			}
-		} else if (!btndown_flag && ((startcount_flag == agr) && (currentType == WeaponType.Landmine))) {
+		} else if (!btndown_flag && (startcount_flag && (currentType == WeaponType.Landmine))) {
 			// A negative count consumes one mine. setMineNum2 skips the change while mines are
 			// unlimited.
 			setMineNum2(-1);
@@ -1153,7 +1148,7 @@ public class CharacterControl : MonoBehaviour
 			StartCoroutine_Auto(rope_release(1));
 			startcount_flag = false;
 			starthold_flag = false;
-		} else if (!btndown_flag && ((startcount_flag == agr) && (currentType == WeaponType.Banner))) {
+		} else if (!btndown_flag && (startcount_flag && (currentType == WeaponType.Banner))) {
 			setBannerNum2(-1);
 			GameObject banner_Pre_fake = (GameObject) UnityEngine.Object.Instantiate(banner_fake, firePoint.transform.position, firePoint.transform.rotation);
 			// The real flag follows a separate fake copy. Each is told about the other so they

@@ -893,29 +893,28 @@ public class EnemyGenerator : MonoBehaviour {
 			clone = (GameObject)Object.Instantiate(enemyShieldPrefab, spawnPoint[spawn_position].transform.localPosition, spawnPoint[spawn_position].transform.localRotation);
 
 						
-			int i = spawnEnemyNum;
-			 if(i == 1){					
+			 if(spawnEnemyNum == 1){					
 					clone.transform.Translate(0, 0, 0);
 		
-			}else if(i == 2){					
+			}else if(spawnEnemyNum == 2){					
 					clone.transform.Translate(-0.7f, 0, -0.5f);
 	
-			}else if(i == 3){					
+			}else if(spawnEnemyNum == 3){					
 					clone.transform.Translate(0.7f, 0, -0.5f);
 			
-			}else if(i == 4){					
+			}else if(spawnEnemyNum == 4){					
 					clone.transform.Translate(-1.1f, 0, -1);
 		
-			}else if(i == 5){					
+			}else if(spawnEnemyNum == 5){					
 					clone.transform.Translate(-0.4f, 0, -1);
 				
-			}else if(i == 6){					
+			}else if(spawnEnemyNum == 6){					
 					clone.transform.Translate(0.4f, 0, -1);
 		
-			}else if(i == 7){					
+			}else if(spawnEnemyNum == 7){					
 					clone.transform.Translate(1.1f, 0, -1);
 				
-			}else if(i == 8){					
+			}else if(spawnEnemyNum == 8){					
 					clone.transform.Translate(0, 0, -1.5f);
 				
 			}
@@ -1085,29 +1084,28 @@ public class EnemyGenerator : MonoBehaviour {
 			clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[spawn_position].transform.localPosition, spawnPoint[spawn_position].transform.localRotation);
 
 						
-			int i = spawnEnemyNum;
-			 if(i == 1){					
+			 if(spawnEnemyNum == 1){					
 					clone.transform.Translate(0, 0, 0);
 		
-			}else if(i == 2){					
+			}else if(spawnEnemyNum == 2){					
 					clone.transform.Translate(-0.7f, 0, -0.5f);
 	
-			}else if(i == 3){					
+			}else if(spawnEnemyNum == 3){					
 					clone.transform.Translate(0.7f, 0, -0.5f);
 			
-			}else if(i == 4){					
+			}else if(spawnEnemyNum == 4){					
 					clone.transform.Translate(-1.1f, 0, -1);
 			
-			}else if(i == 5){					
+			}else if(spawnEnemyNum == 5){					
 					clone.transform.Translate(-0.4f, 0, -1);
 				
-			}else if(i == 6){					
+			}else if(spawnEnemyNum == 6){					
 					clone.transform.Translate(0.4f, 0, -1);
 			
-			}else if(i == 7){					
+			}else if(spawnEnemyNum == 7){					
 					clone.transform.Translate(1.1f, 0, -1);
 			
-			}else if(i == 8){					
+			}else if(spawnEnemyNum == 8){					
 					clone.transform.Translate(0, 0, -1.5f);
 				
 			}
@@ -1141,29 +1139,28 @@ public class EnemyGenerator : MonoBehaviour {
 			clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[spawnIndex].transform.localPosition, spawnPoint[spawnIndex].transform.localRotation);
 
 						
-			int i = spawnEnemyNum;
-			 if(i == 1){					
+			 if(spawnEnemyNum == 1){					
 					clone.transform.Translate(0, 0, 0);
 		
-			}else if(i == 2){					
+			}else if(spawnEnemyNum == 2){					
 					clone.transform.Translate(-0.7f, 0, -0.5f);
 	
-			}else if(i == 3){					
+			}else if(spawnEnemyNum == 3){					
 					clone.transform.Translate(0.7f, 0, -0.5f);
 			
-			}else if(i == 4){					
+			}else if(spawnEnemyNum == 4){					
 					clone.transform.Translate(-1.1f, 0, -1);
 			
-			}else if(i == 5){					
+			}else if(spawnEnemyNum == 5){					
 					clone.transform.Translate(-0.4f, 0, -1);
 				
-			}else if(i == 6){					
+			}else if(spawnEnemyNum == 6){					
 					clone.transform.Translate(0.4f, 0, -1);
 			
-			}else if(i == 7){					
+			}else if(spawnEnemyNum == 7){					
 					clone.transform.Translate(1.1f, 0, -1);
 			
-			}else if(i == 8){					
+			}else if(spawnEnemyNum == 8){					
 					clone.transform.Translate(0, 0, -1.5f);
 				
 			}
@@ -1205,29 +1202,28 @@ public class EnemyGenerator : MonoBehaviour {
 			clone = (GameObject)Object.Instantiate(enemyHelmetPrefab, spawnPoint[spawn_position].transform.localPosition, spawnPoint[spawn_position].transform.localRotation);
 
 						
-			int i = spawnEnemyNum;
-			 if(i == 1){					
+			 if(spawnEnemyNum == 1){					
 					clone.transform.Translate(0, 0, 0);
 		
-			}else if(i == 2){					
+			}else if(spawnEnemyNum == 2){					
 					clone.transform.Translate(-0.7f, 0, -0.5f);
 	
-			}else if(i == 3){					
+			}else if(spawnEnemyNum == 3){					
 					clone.transform.Translate(0.7f, 0, -0.5f);
 			
-			}else if(i == 4){					
+			}else if(spawnEnemyNum == 4){					
 					clone.transform.Translate(-1.1f, 0, -1);
 			
-			}else if(i == 5){					
+			}else if(spawnEnemyNum == 5){					
 					clone.transform.Translate(-0.4f, 0, -1);
 				
-			}else if(i == 6){					
+			}else if(spawnEnemyNum == 6){					
 					clone.transform.Translate(0.4f, 0, -1);
 			
-			}else if(i == 7){					
+			}else if(spawnEnemyNum == 7){					
 					clone.transform.Translate(1.1f, 0, -1);
 			
-			}else if(i == 8){					
+			}else if(spawnEnemyNum == 8){					
 					clone.transform.Translate(0, 0, -1.5f);
 				
 			}
@@ -1262,29 +1258,28 @@ public class EnemyGenerator : MonoBehaviour {
 			clone = (GameObject)Object.Instantiate(enemyHelmetPrefab, spawnPoint[spawnIndex].transform.localPosition, spawnPoint[spawnIndex].transform.localRotation);
 
 						
-			int i = spawnEnemyNum;
-			 if(i == 1){					
+			 if(spawnEnemyNum == 1){					
 					clone.transform.Translate(0, 0, 0);
 		
-			}else if(i == 2){					
+			}else if(spawnEnemyNum == 2){					
 					clone.transform.Translate(-0.7f, 0, -0.5f);
 	
-			}else if(i == 3){					
+			}else if(spawnEnemyNum == 3){					
 					clone.transform.Translate(0.7f, 0, -0.5f);
 			
-			}else if(i == 4){					
+			}else if(spawnEnemyNum == 4){					
 					clone.transform.Translate(-1.1f, 0, -1);
 			
-			}else if(i == 5){					
+			}else if(spawnEnemyNum == 5){					
 					clone.transform.Translate(-0.4f, 0, -1);
 				
-			}else if(i == 6){					
+			}else if(spawnEnemyNum == 6){					
 					clone.transform.Translate(0.4f, 0, -1);
 			
-			}else if(i == 7){					
+			}else if(spawnEnemyNum == 7){					
 					clone.transform.Translate(1.1f, 0, -1);
 			
-			}else if(i == 8){					
+			}else if(spawnEnemyNum == 8){					
 					clone.transform.Translate(0, 0, -1.5f);
 				
 			}
@@ -1320,29 +1315,28 @@ public class EnemyGenerator : MonoBehaviour {
 			clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[6].transform.localPosition, spawnPoint[6].transform.localRotation);
 
 						
-			int i = spawnEnemyNum;
-			 if(i == 1){					
+			 if(spawnEnemyNum == 1){					
 					clone.transform.Translate(0, 0, 0);
 		
-			}else if(i == 2){					
+			}else if(spawnEnemyNum == 2){					
 					clone.transform.Translate(-0.7f, 0, -0.5f);
 	
-			}else if(i == 3){					
+			}else if(spawnEnemyNum == 3){					
 					clone.transform.Translate(0.7f, 0, -0.5f);
 			
-			}else if(i == 4){					
+			}else if(spawnEnemyNum == 4){					
 					clone.transform.Translate(-1.1f, 0, -1);
 			
-			}else if(i == 5){					
+			}else if(spawnEnemyNum == 5){					
 					clone.transform.Translate(-0.4f, 0, -1);
 				
-			}else if(i == 6){					
+			}else if(spawnEnemyNum == 6){					
 					clone.transform.Translate(0.4f, 0, -1);
 			
-			}else if(i == 7){					
+			}else if(spawnEnemyNum == 7){					
 					clone.transform.Translate(1.1f, 0, -1);
 			
-			}else if(i == 8){					
+			}else if(spawnEnemyNum == 8){					
 					clone.transform.Translate(0, 0, -1.5f);
 				
 			}

@@ -37,15 +37,13 @@ public class HowToAni_1 : MonoBehaviour
     public virtual void playAni()
     {
         hand.transform.localPosition = new Vector3(0.32f, -0.26f, 0.354f);
-        GameObject moveTarget1 = hand;
         Hashtable moveArgs1 = new Hash();
         moveArgs1.Add("x", 0.15f);
         moveArgs1.Add("y", -0.4f);
         moveArgs1.Add("z", 0.354f);
         moveArgs1.Add("time", 0.5f);
         moveArgs1.Add("islocal", true);
-        iTween.MoveTo(moveTarget1, moveArgs1);
-        GameObject moveTarget2 = hand;
+        iTween.MoveTo(hand, moveArgs1);
         Hashtable moveArgs2 = new Hash();
         moveArgs2.Add("x", 0.15f);
         moveArgs2.Add("y", -0.96f);
@@ -54,8 +52,7 @@ public class HowToAni_1 : MonoBehaviour
         // Each delay equals the end of the move before it: 0 + 0.5 = 0.5, then 0.5 + 1.5 = 2.
         moveArgs2.Add("delay", 0.5f);
         moveArgs2.Add("islocal", true);
-        iTween.MoveTo(moveTarget2, moveArgs2);
-        GameObject moveTarget3 = hand;
+        iTween.MoveTo(hand, moveArgs2);
         Hashtable moveArgs3 = new Hash();
         moveArgs3.Add("x", 0.2f);
         moveArgs3.Add("y", -0.96f);
@@ -63,7 +60,7 @@ public class HowToAni_1 : MonoBehaviour
         moveArgs3.Add("time", 0.3f);
         moveArgs3.Add("delay", 2f);
         moveArgs3.Add("islocal", true);
-        iTween.MoveTo(moveTarget3, moveArgs3);
+        iTween.MoveTo(hand, moveArgs3);
     }
 
     public virtual IEnumerator changeTex()

@@ -36,15 +36,13 @@ public class HowToAni_1_tuto3 : MonoBehaviour
     public virtual void playAni()
     {
         hand.transform.localPosition = new Vector3(0.32f, -0.26f, 0.354f);
-        GameObject moveTarget1 = hand;
         Hashtable moveArgs1 = new Hash();
         moveArgs1.Add("x", 0.15f);
         moveArgs1.Add("y", -0.4f);
         moveArgs1.Add("z", 0.354f);
         moveArgs1.Add("time", 0.5f);
         moveArgs1.Add("islocal", true);
-        iTween.MoveTo(moveTarget1, moveArgs1);
-        GameObject moveTarget2 = hand;
+        iTween.MoveTo(hand, moveArgs1);
         Hashtable moveArgs2 = new Hash();
         moveArgs2.Add("x", 0.15f);
         moveArgs2.Add("y", -0.96f);
@@ -52,8 +50,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         moveArgs2.Add("time", 1.5f);
         moveArgs2.Add("delay", 0.5f);
         moveArgs2.Add("islocal", true);
-        iTween.MoveTo(moveTarget2, moveArgs2);
-        GameObject moveTarget3 = hand;
+        iTween.MoveTo(hand, moveArgs2);
         Hashtable moveArgs3 = new Hash();
         moveArgs3.Add("x", 0.15f);
         moveArgs3.Add("y", -0.7f);
@@ -62,8 +59,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         // The delays chain 0.5, 2, 2.5, 3.25, 4, leaving a 0.5 s pause after the second move.
         moveArgs3.Add("delay", 2.5f);
         moveArgs3.Add("islocal", true);
-        iTween.MoveTo(moveTarget3, moveArgs3);
-        GameObject moveTarget4 = hand;
+        iTween.MoveTo(hand, moveArgs3);
         Hashtable moveArgs4 = new Hash();
         moveArgs4.Add("x", 0.15f);
         moveArgs4.Add("y", -0.96f);
@@ -71,8 +67,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         moveArgs4.Add("time", 0.75f);
         moveArgs4.Add("delay", 3.25f);
         moveArgs4.Add("islocal", true);
-        iTween.MoveTo(moveTarget4, moveArgs4);
-        GameObject moveTarget5 = hand;
+        iTween.MoveTo(hand, moveArgs4);
         Hashtable moveArgs5 = new Hash();
         moveArgs5.Add("x", 0.2f);
         moveArgs5.Add("y", -0.96f);
@@ -81,7 +76,7 @@ public class HowToAni_1_tuto3 : MonoBehaviour
         // Starts at 4 s, after the fourth move ends at 3.25 + 0.75.
         moveArgs5.Add("delay", 4);
         moveArgs5.Add("islocal", true);
-        iTween.MoveTo(moveTarget5, moveArgs5);
+        iTween.MoveTo(hand, moveArgs5);
     }
 
     public virtual IEnumerator changeTex()

@@ -43,15 +43,13 @@ public class HowToAni_2 : MonoBehaviour
     public virtual void playAni()
     {
         hand.transform.localPosition = new Vector3(0.223f, -0.34f, 0.327f);
-        GameObject moveTarget1 = hand;
         Hashtable moveArgs1 = new Hash();
         moveArgs1.Add("x", 0.15f);
         moveArgs1.Add("y", -0.423f);
         moveArgs1.Add("z", 0.327f);
         moveArgs1.Add("time", 0.5f);
         moveArgs1.Add("islocal", true);
-        iTween.MoveTo(moveTarget1, moveArgs1);
-        GameObject moveTarget2 = hand;
+        iTween.MoveTo(hand, moveArgs1);
         Hashtable moveArgs2 = new Hash();
         moveArgs2.Add("x", 0.15f);
         moveArgs2.Add("y", -0.98f);
@@ -59,8 +57,7 @@ public class HowToAni_2 : MonoBehaviour
         moveArgs2.Add("time", 1.5f);
         moveArgs2.Add("delay", 0.5f);
         moveArgs2.Add("islocal", true);
-        iTween.MoveTo(moveTarget2, moveArgs2);
-        GameObject moveTarget3 = hand;
+        iTween.MoveTo(hand, moveArgs2);
         Hashtable moveArgs3 = new Hash();
         moveArgs3.Add("x", 0.2f);
         moveArgs3.Add("y", -0.98f);
@@ -69,7 +66,7 @@ public class HowToAni_2 : MonoBehaviour
         // With WaitTime 3 the final move starts at 3 s, once the second move has ended at 2 s.
         moveArgs3.Add("delay", WaitTime);
         moveArgs3.Add("islocal", true);
-        iTween.MoveTo(moveTarget3, moveArgs3);
+        iTween.MoveTo(hand, moveArgs3);
     }
 
     public virtual IEnumerator changeTex()

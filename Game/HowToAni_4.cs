@@ -46,65 +46,60 @@ public class HowToAni_4 : MonoBehaviour
         // Only exact widths are matched. Widths 800, 1024 and any unlisted width all go to -1.23.
         if (screenWidth == 480)
         {
-            GameObject moveTarget = gameObject;
             Hashtable moveArgs = new Hash();
             moveArgs.Add("x", -1.1f);
             moveArgs.Add("y", 0.27f);
             moveArgs.Add("z", 0.55f);
             moveArgs.Add("time", 1.5f);
             moveArgs.Add("islocal", true);
-            iTween.MoveTo(moveTarget, moveArgs);
+            iTween.MoveTo(gameObject, moveArgs);
         }
         else
         {
             if (screenWidth == 800)
             {
-                GameObject moveTarget = gameObject;
                 Hashtable moveArgs = new Hash();
                 moveArgs.Add("x", -1.23f);
                 moveArgs.Add("y", 0.27f);
                 moveArgs.Add("z", 0.55f);
                 moveArgs.Add("time", 1.5f);
                 moveArgs.Add("islocal", true);
-                iTween.MoveTo(moveTarget, moveArgs);
+                iTween.MoveTo(gameObject, moveArgs);
             }
             else
             {
                 if (screenWidth == 1024)
                 {
-                    GameObject moveTarget = gameObject;
                     Hashtable moveArgs = new Hash();
                     moveArgs.Add("x", -1.23f);
                     moveArgs.Add("y", 0.27f);
                     moveArgs.Add("z", 0.55f);
                     moveArgs.Add("time", 1.5f);
                     moveArgs.Add("islocal", true);
-                    iTween.MoveTo(moveTarget, moveArgs);
+                    iTween.MoveTo(gameObject, moveArgs);
                 }
                 else
                 {
                     // Widths 854 and 1280 use the farthest x, -1.31.
                     if (screenWidth == 854 || screenWidth == 1280)
                     {
-                        GameObject moveTarget = gameObject;
                         Hashtable moveArgs = new Hash();
                         moveArgs.Add("x", -1.31f);
                         moveArgs.Add("y", 0.27f);
                         moveArgs.Add("z", 0.55f);
                         moveArgs.Add("time", 1.5f);
                         moveArgs.Add("islocal", true);
-                        iTween.MoveTo(moveTarget, moveArgs);
+                        iTween.MoveTo(gameObject, moveArgs);
                     }
                     else
                     {
-                        GameObject moveTarget = gameObject;
                         Hashtable moveArgs = new Hash();
                         moveArgs.Add("x", -1.23f);
                         moveArgs.Add("y", 0.27f);
                         moveArgs.Add("z", 0.55f);
                         moveArgs.Add("time", 1.5f);
                         moveArgs.Add("islocal", true);
-                        iTween.MoveTo(moveTarget, moveArgs);
+                        iTween.MoveTo(gameObject, moveArgs);
                     }
                 }
             }

@@ -32,15 +32,13 @@ public class HowToAni_poisoning : MonoBehaviour
     {
         // Start y and return y are the same, so each cycle ends where the next one begins.
         hand.transform.localPosition = new Vector3(0.09f, -0.05416587f, 0.7f);
-        GameObject moveTarget1 = hand;
         Hashtable moveArgs1 = new Hash();
         moveArgs1.Add("x", 0.09f);
         moveArgs1.Add("y", 0.0585f);
         moveArgs1.Add("z", 0.7f);
         moveArgs1.Add("time", 0.2f);
         moveArgs1.Add("islocal", true);
-        iTween.MoveTo(moveTarget1, moveArgs1);
-        GameObject moveTarget2 = hand;
+        iTween.MoveTo(hand, moveArgs1);
         Hashtable moveArgs2 = new Hash();
         moveArgs2.Add("x", 0.09f);
         moveArgs2.Add("y", -0.05416587f);
@@ -49,7 +47,7 @@ public class HowToAni_poisoning : MonoBehaviour
         // The delay equals the first move's time, so the return starts when the rise ends.
         moveArgs2.Add("delay", 0.2f);
         moveArgs2.Add("islocal", true);
-        iTween.MoveTo(moveTarget2, moveArgs2);
+        iTween.MoveTo(hand, moveArgs2);
     }
 
     public virtual IEnumerator changeTex()

@@ -64,8 +64,7 @@ public partial class Stage : MonoBehaviour
                 // then fades the field and shows the message chosen by tuto_chat. Clearing surego
                 // makes each message fire once, since the whole block needs surego.
                 if (current_Level == 101) {
-                    var round = stage_round;
-                    if (round == 2) {
+                    if (stage_round == 2) {
                         // Round 2 reacts to exactly one hit.
                         if (hitNum == 1) {
                             tuto_chat = 6;
@@ -76,7 +75,7 @@ public partial class Stage : MonoBehaviour
                             surego = false;
                         }   
                     }
-                    else if (round == 3) {
+                    else if (stage_round == 3) {
                         // Message 162 is shown when an Enemy-tagged object is active and not
                         // playing its "stun" animation. enemyTmp needs a legacy Animation
                         // component for .animation to be usable.
@@ -109,7 +108,7 @@ public partial class Stage : MonoBehaviour
                             surego = false;
                         }
                     }
-                    else if (round == 4) {
+                    else if (stage_round == 4) {
                         // A FlowerLifeControl must be on this GameObject. GetComponent(string)
                         // returns null when it is absent, and the next line would then throw.
                         var kk = (FlowerLifeControl) gameObject.GetComponent("FlowerLifeControl");
@@ -137,7 +136,7 @@ public partial class Stage : MonoBehaviour
                             surego = false;
                         }
                     }
-                    else if (round == 5) {
+                    else if (stage_round == 5) {
                         var kk = (FlowerLifeControl) gameObject.GetComponent("FlowerLifeControl");
                         int flowerUnTakeNum = kk.getFlowerNum();
                         // Round 5 finishes with exactly 3 counted and no Enemy-tagged object left.
@@ -168,8 +167,7 @@ public partial class Stage : MonoBehaviour
                     // This covers rounds 2 to 4 only. Round 5 always falls to the else branch
                     // because stage_round <= 4 fails.
                     if (shotNum > 0 && !(Time.time - oneShotTime < .7f) && stage_round <= 4) {
-                        var round = stage_round;
-                        if (round == 2) {
+                        if (stage_round == 2) {
                             // One enemy counted with a "big" rock shows message 4. Any other state
                             // after the wait shows 20.
                             if (enemies == 1 && CurrentRockSize == "big") {
@@ -185,7 +183,7 @@ public partial class Stage : MonoBehaviour
                                 surego = false;
                             }
                         }
-                        else if (round == 3) {
+                        else if (stage_round == 3) {
                             // Two counted, a "big" rock and exactly one hit show 9. Anything else
                             // shows 20.
                             if (enemies == 2 && CurrentRockSize == "big" && hitNum == 1) {
@@ -201,7 +199,7 @@ public partial class Stage : MonoBehaviour
                                 surego = false;
                             }
                         }
-                        else if (round == 4) {
+                        else if (stage_round == 4) {
                             // Six counted, a "big" rock and exactly one shot show 24. Anything
                             // else shows 22.
                             if (enemies == 6 && CurrentRockSize == "big" && shotNum == 1) {
@@ -219,8 +217,7 @@ public partial class Stage : MonoBehaviour
                         }
                     }
                     else {  
-                        var round = stage_round;
-                        if (round == 5) {
+                        if (stage_round == 5) {
                             // Round 5 opens the win panel once enemies reaches 1.
                             if (enemies >= 1) {
                                 StartCoroutine(winPanel_in("Btn"));
@@ -229,8 +226,7 @@ public partial class Stage : MonoBehaviour
                     }
                 }
                 else if (current_Level == 103) {
-                    var round = stage_round;
-                    if (round == 2) {
+                    if (stage_round == 2) {
                         // In round 2 of level 103, any count of 1 or more shows message 3.
                         if (enemies >= 1) {
                             tuto_chat = 3;
@@ -250,7 +246,7 @@ public partial class Stage : MonoBehaviour
                             StartCoroutine(ResetStage2("SpawnEnemy_Gift_tutorial"));
                         }
                     }
-                    else if (round == 5) {
+                    else if (stage_round == 5) {
                         if (enemies >= 3) {
                             hand_line.SetActiveRecursively(false);
                             tuto_chat = 9;
@@ -262,7 +258,7 @@ public partial class Stage : MonoBehaviour
                             Spawn_num = 2;
                         }
                     }
-                    else if (round == 7) {
+                    else if (stage_round == 7) {
                         // Round 7 finishes when Spawn_num reads 3, at least one enemy is counted,
                         // and no Enemy-tagged object is left.
                         if (Spawn_num == 3 && enemies >= 1 && !(GameObject.FindWithTag("Enemy"))) {

@@ -32,11 +32,9 @@ public partial class Stage : MonoBehaviour
 			}
 			ScorePanel[2].SendMessage("setText", RuntimeServices.op_Addition(string.Empty, PreviewLabs.PlayerPrefs.GetInt("ExtraMode_BestScore")));
 		}
-		int num = default(int);
-		num = stage_round;
 		// Builds four lines: round, enemies, max chains, max combos. Each is prefixed with the
 		// string form of Color.white, so the panel's setText must accept that prefix.
-		object obj = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Color.white, string.Empty), num), "\n"), Color.white), string.Empty), enemies), "\n"), Color.white), string.Empty), maxChains), "\n"), Color.white), string.Empty), maxCombos);
+		object obj = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Color.white, string.Empty), stage_round), "\n"), Color.white), string.Empty), enemies), "\n"), Color.white), string.Empty), maxChains), "\n"), Color.white), string.Empty), maxCombos);
 		ScorePanel[0].SendMessage("setText", RuntimeServices.op_Addition(string.Empty, obj));
 		ScorePanel[1].SendMessage("setText", RuntimeServices.op_Addition(string.Empty, currentScore));
 		// Flush runs after the best score is written, so the new best is included in the save.

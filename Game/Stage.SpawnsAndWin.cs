@@ -17,19 +17,18 @@ public partial class Stage : MonoBehaviour
 		this.is_ResetStage2 = true;
 		yield return new WaitForSeconds(0.5f);
 		this.Spawn_num++;
-		String tmpmode = enemymode;
 		// The gift spawn always gets count 1 and speed 0.6, and it does not set a spawn position
 		// or read the per-slot arrays.
-		if (tmpmode == "SpawnEnemy_Gift")
+		if (enemymode == "SpawnEnemy_Gift")
 		{
-			this.SendMessage(tmpmode, new Vector2(1, 0.6f));
+			this.SendMessage(enemymode, new Vector2(1, 0.6f));
 		}
 		else
 		{
 			this.SendMessage("setEnemySpawnPos", this.setEnemyPos[1]);
 			// The enemy mode string is the receiving method name, so it must match a method on
 			// this GameObject exactly.
-			this.SendMessage(tmpmode, new Vector2(this.enemyNum[1], this.enemySpeed[1]));
+			this.SendMessage(enemymode, new Vector2(this.enemyNum[1], this.enemySpeed[1]));
 		}
 		yield return new WaitForSeconds(1);
 		this.is_ResetStage2 = false;
@@ -40,15 +39,14 @@ public partial class Stage : MonoBehaviour
 		this.is_ResetStage3 = true;
 		yield return new WaitForSeconds(0.5f);
 		this.Spawn_num++;
-		String tmpmode = enemymode;
-		if (tmpmode == "SpawnEnemy_Gift")
+		if (enemymode == "SpawnEnemy_Gift")
 		{
-			this.SendMessage(tmpmode, new Vector2(1, 0.6f));
+			this.SendMessage(enemymode, new Vector2(1, 0.6f));
 		}
 		else
 		{
 			this.SendMessage("setEnemySpawnPos", this.setEnemyPos[2]);
-			this.SendMessage(tmpmode, new Vector2(this.enemyNum[2], this.enemySpeed[2]));
+			this.SendMessage(enemymode, new Vector2(this.enemyNum[2], this.enemySpeed[2]));
 		}
 		yield return new WaitForSeconds(1);
 		this.is_ResetStage3 = false;
@@ -59,15 +57,14 @@ public partial class Stage : MonoBehaviour
 		this.is_ResetStage4 = true;
 		yield return new WaitForSeconds(0.5f);
 		this.Spawn_num++;
-		String tmpmode = enemymode;
-		if (tmpmode == "SpawnEnemy_Gift")
+		if (enemymode == "SpawnEnemy_Gift")
 		{
-			this.SendMessage(tmpmode, new Vector2(1, 0.6f));
+			this.SendMessage(enemymode, new Vector2(1, 0.6f));
 		}
 		else
 		{
 			this.SendMessage("setEnemySpawnPos", this.setEnemyPos[3]);
-			this.SendMessage(tmpmode, new Vector2(this.enemyNum[3], this.enemySpeed[3]));
+			this.SendMessage(enemymode, new Vector2(this.enemyNum[3], this.enemySpeed[3]));
 		}
 		yield return new WaitForSeconds(1);
 		this.is_ResetStage4 = false;
@@ -80,15 +77,14 @@ public partial class Stage : MonoBehaviour
 	{
 		this.is_ResetStage5 = true;
 		yield return new WaitForSeconds(0.5f);
-		String tmpmode = enemymode;
-		if (tmpmode == "SpawnEnemy_Gift")
+		if (enemymode == "SpawnEnemy_Gift")
 		{
-			this.SendMessage(tmpmode, new Vector2(1, 0.6f));
+			this.SendMessage(enemymode, new Vector2(1, 0.6f));
 		}
 		else
 		{
 			this.SendMessage("setEnemySpawnPos", this.setEnemyPos[4]);
-			this.SendMessage(tmpmode, new Vector2(this.enemyNum[4], this.enemySpeed[4]));
+			this.SendMessage(enemymode, new Vector2(this.enemyNum[4], this.enemySpeed[4]));
 		}
 		yield return new WaitForSeconds(1);
 		this.is_ResetStage5 = false;
@@ -393,8 +389,7 @@ public partial class Stage : MonoBehaviour
 		array = GameObject.FindGameObjectsWithTag("Enemy");
 		Stage.EnemyInScene = 0;
 		int g = 0;
-		int v = array.Length;
-		while (g < v)
+		while (g < array.Length)
 		{
 			Stage.EnemyInScene++;
 			g++;

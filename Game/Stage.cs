@@ -569,9 +569,7 @@ public partial class Stage : MonoBehaviour {
 		if ( !GameObject.Find("MainCamera_Prefab") || gameStageOff) return;
 			
 		if (current_Level > 100) {
-			int tmpNum = current_Level ;
-			
-			if (tmpNum == 101) {
+			if (current_Level == 101) {
 				// 101 Done !!
 				stage_round = 1 ;
 				tuto_chat = 0;
@@ -579,7 +577,7 @@ public partial class Stage : MonoBehaviour {
 				ui_levelcontrol.SendMessage("tutorialsInfo_in",tuto_chat);
 			
 				surego = true;
-			} else if (tmpNum == 102) {
+			} else if (current_Level == 102) {
 				// 102 Done !!
 				stage_round = 1 ;
 				tuto_chat = 0;
@@ -587,7 +585,7 @@ public partial class Stage : MonoBehaviour {
 				ui_levelcontrol.SendMessage("tutorialsInfo_in",tuto_chat);
 			
 				surego = true;
-			} else if (tmpNum == 103) {
+			} else if (current_Level == 103) {
 				// 103 Done !!
 				stage_round = 1 ;
 				tuto_chat = 0;
@@ -1042,15 +1040,14 @@ public partial class Stage : MonoBehaviour {
 		
 		Spawn_num += 1;
 		
-		string tmpmode = enemymode;
 		
 		// The gift spawn uses its own fixed count and speed, not slot 0 of the enemy tables, and
 		// skips the spawn position.
-		if (tmpmode == "SpawnEnemy_Gift") {
-			SendMessage (tmpmode,new Vector2 (1,0.6f));
+		if (enemymode == "SpawnEnemy_Gift") {
+			SendMessage (enemymode,new Vector2 (1,0.6f));
 		} else {
 			SendMessage ("setEnemySpawnPos",setEnemyPos[0]);
-			SendMessage (tmpmode,new Vector2(enemyNum[0],enemySpeed[0]));
+			SendMessage (enemymode,new Vector2(enemyNum[0],enemySpeed[0]));
 		}
 		
 		yield return new WaitForSeconds(1);

@@ -32,8 +32,7 @@ public class getItem : MonoBehaviour
     public virtual void getGiftType()
     {
         Stage st = (Stage)gamePlay.GetComponent("Stage");
-        string str = st.checkGiftType();
-        string giftType = str;
+        string giftType = st.checkGiftType();
         if (giftType == "mine")
         {
             currentItemType = ItemType.Landmine;
@@ -177,8 +176,7 @@ public class getItem : MonoBehaviour
                         // before destruction gives nothing twice.
                         got = true;
                         scale_start = false;
-                        var itemType = currentItemType;
-                        if (itemType == ItemType.Landmine)
+                        if (currentItemType == ItemType.Landmine)
                             if (Stage.current_Level == 103)
                             {
                                 GameObject mine = GameObject.Find("mineTarget");
@@ -190,9 +188,9 @@ public class getItem : MonoBehaviour
                             {
                                 player.SendMessage("setMineNum", 4);
                             }
-                        else if (itemType == ItemType.Banner)
+                        else if (currentItemType == ItemType.Banner)
                             player.SendMessage("setBannerNum", 5);
-                        else if (itemType == ItemType.Gun)
+                        else if (currentItemType == ItemType.Gun)
                             player.SendMessage("setGunNum", 50);
                         iTween.ScaleTo(gameObject, new Vector3(0, 0, 0), 0.5f);
                         Destroy(gameObject, 0.6f);
@@ -226,8 +224,7 @@ public class getItem : MonoBehaviour
             ui.SendMessage("play_oneshot", "pick");
             got = true;
             scale_start = false;
-            var itemType = currentItemType;
-            if (itemType == ItemType.Landmine)
+            if (currentItemType == ItemType.Landmine)
                 if (Stage.current_Level == 103)
                 {
                     GameObject mine = GameObject.Find("mineTarget");
@@ -239,9 +236,9 @@ public class getItem : MonoBehaviour
                 {
                     player.SendMessage("setMineNum", 4);
                 }
-            else if (itemType == ItemType.Banner)
+            else if (currentItemType == ItemType.Banner)
                 player.SendMessage("setBannerNum", 5);
-            else if (itemType == ItemType.Gun)
+            else if (currentItemType == ItemType.Gun)
                 player.SendMessage("setGunNum", 50);
             iTween.ScaleTo(gameObject, new Vector3(0, 0, 0), 0.2f);
             Destroy(gameObject, 0.25f);

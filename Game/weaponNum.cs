@@ -124,8 +124,7 @@ public class weaponNum : MonoBehaviour
 		
 		// Each "On" branch saves aga as that weapon's count, so setWeaponNum or
 		// setWeaponNum_manual has to run first.
-		string selected = tmp;
-		if (selected == "mineOn") {
+		if (tmp == "mineOn") {
 			mine_num = aga;
 			// A count of zero hides the digits and greys the weapon out instead of selecting it.
 			if (aga > 0) {
@@ -148,7 +147,7 @@ public class weaponNum : MonoBehaviour
 				icon.SendMessage("mySetToggleState", "mineOff");
 			}
 		}
-		else if (selected == "flagOn") {
+		else if (tmp == "flagOn") {
 			flag_num = aga;
 			if (aga > 0) {
 				List_flag_num1.active = true;
@@ -169,7 +168,7 @@ public class weaponNum : MonoBehaviour
 				icon.SendMessage("mySetToggleState", "flagOff");
 			}
 		}
-		else if (selected == "gunOn") {
+		else if (tmp == "gunOn") {
 			gun_num = aga;
 			if (aga > 0) {
 				List_gun_num1.active = true;
@@ -190,7 +189,7 @@ public class weaponNum : MonoBehaviour
 				icon.SendMessage("mySetToggleState", "gunOff");
 			}
 		}
-		else if (selected == "mineOnNum") {
+		else if (tmp == "mineOnNum") {
 			mine_num = aga;
 			if (aga > 0) {
 				List_mine_num1.active = true;
@@ -208,7 +207,7 @@ public class weaponNum : MonoBehaviour
 				icon.SendMessage("mySetToggleState", "mineOff");
 			}
 		}
-		else if (selected == "flagOnNum") {
+		else if (tmp == "flagOnNum") {
 			flag_num = aga;
 			if (aga > 0) {
 				List_flag_num1.active = true;
@@ -226,7 +225,7 @@ public class weaponNum : MonoBehaviour
 				icon.SendMessage("mySetToggleState", "flagOff");
 			}
 		}
-		else if (selected == "gunOnNum") {
+		else if (tmp == "gunOnNum") {
 			gun_num = aga;
 			if (aga > 0) {
 				List_gun_num1.active = true;
