@@ -448,7 +448,7 @@ public static partial class Scenes
 		// tutorials
 		lv.tutorials_panel = Obj("tutorials_panel", hud).At(0.5f, 2, -1.42f);
 		GameObject chat = Text("chat_ENG", lv.tutorials_panel);
-		aj en = Add<aj>(chat);
+		setChat_eng en = Add<setChat_eng>(chat);
 		GameObject chatChi = Text("chat_CHI", lv.tutorials_panel);
 		setChat_chi zh = Add<setChat_chi>(chatChi);
 		string[] pics = { "drag", "stun", "leader", "combo", "hold", "shield", "2fingers", "carrier", "mine", "switch" };

@@ -2,7 +2,7 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable()]
-public class aj : MonoBehaviour
+public class setChat_eng : MonoBehaviour
 {
     public string currentChat;
     public int Level;
