@@ -338,11 +338,9 @@ public class CharacterControl : MonoBehaviour
 		GameObject[] mineInSceneArray = null;
 		mineInSceneArray = GameObject.FindGameObjectsWithTag("Mine");
 		int mines = 0;
-		GameObject[] ui;
-		ui = mineInSceneArray;
-		for (int i = 0; i < ui.Length; i++) {
+		for (int i = 0; i < mineInSceneArray.Length; i++) {
 			GameObject msi;
-			msi = ui[i];
+			msi = mineInSceneArray[i];
 			mspos[mines] = msi.transform.position;
 			PreviewLabs.PlayerPrefs.SetFloat("mspos[" + mines + "]" + "_x", msi.transform.position.x);
 			PreviewLabs.PlayerPrefs.SetFloat("mspos[" + mines + "]" + "_y", 0f);

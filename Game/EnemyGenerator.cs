@@ -279,8 +279,8 @@ public class EnemyGenerator : MonoBehaviour {
 				clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[j].transform.localPosition, spawnPoint[j].transform.localRotation);
 				
 				// The clone's own armband child is turned off, not another enemy's.
-				GameObject g = clone.transform.Find("LeaderArmBand").gameObject;
-				g.SetActiveRecursively(false);
+				GameObject armBand = clone.transform.Find("LeaderArmBand").gameObject;
+				armBand.SetActiveRecursively(false);
 				
 				// Enemies 1 and 2 are moved to fixed world positions, replacing the spawn point.
 				// Any later enemy stays at the spawn point's local position.
@@ -325,8 +325,8 @@ public class EnemyGenerator : MonoBehaviour {
 			if(shotArray[j] == 0){
 				clone = (GameObject)Object.Instantiate(enemyShieldPrefab, spawnPoint[j].transform.localPosition, spawnPoint[j].transform.localRotation);
 				
-				GameObject g = clone.transform.Find("LeaderArmBand").gameObject;
-				g.SetActiveRecursively(false);
+				GameObject armBand = clone.transform.Find("LeaderArmBand").gameObject;
+				armBand.SetActiveRecursively(false);
 				
 				if(i == 1){
 					
@@ -367,8 +367,8 @@ public class EnemyGenerator : MonoBehaviour {
 			if(shotArray[j] == 0){
 				clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[j].transform.localPosition, spawnPoint[j].transform.localRotation);
 				
-				GameObject g = clone.transform.Find("LeaderArmBand").gameObject;
-				g.SetActiveRecursively(false);
+				GameObject armBand = clone.transform.Find("LeaderArmBand").gameObject;
+				armBand.SetActiveRecursively(false);
 				
 				if(i == 1){
 					
@@ -417,8 +417,8 @@ public class EnemyGenerator : MonoBehaviour {
 			if(shotArray[j] == 0){
 				clone = (GameObject)Object.Instantiate(enemyPrefab, spawnPoint[j].transform.localPosition, spawnPoint[j].transform.localRotation);
 				
-				GameObject g = clone.transform.Find("LeaderArmBand").gameObject;
-				g.SetActiveRecursively(false);
+				GameObject armBand = clone.transform.Find("LeaderArmBand").gameObject;
+				armBand.SetActiveRecursively(false);
 				
 				if(i == 1){
 					

@@ -350,8 +350,8 @@ public class EnemyParameter_follow : MonoBehaviour
 	public void OnCollisionStay(Collision other){
 		if(!dead&& other.gameObject.tag == "Bomb")
 		{
-			var spray = other.gameObject.GetComponent ("EnemyCount") as EnemyCount;
-			var count = spray.getbombCount();		//attacked by how many bombs
+			var enemyCount = other.gameObject.GetComponent ("EnemyCount") as EnemyCount;
+			var count = enemyCount.getbombCount();		//attacked by how many bombs
 
 			
 			if(count >= 1) {//maximun setting~                
@@ -418,10 +418,10 @@ public class EnemyParameter_follow : MonoBehaviour
             else if (other.tag == "center")
             {
                 getCenter = true;
-                var spray = gamePlay.GetComponent ("FlowerLifeControl") as FlowerLifeControl;
-                var count = spray.checkZero();
+                var flowerLifeControl = gamePlay.GetComponent ("FlowerLifeControl") as FlowerLifeControl;
+                var check = flowerLifeControl.checkZero();
                 // Turns back at the center only when the flower controller says checkZero is true.
-                if (count == go) {//only check ok it can go~~
+                if (check == go) {//only check ok it can go~~
                     goback = true;
                 }
             }

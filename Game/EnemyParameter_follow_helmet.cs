@@ -649,8 +649,8 @@ public class EnemyParameter_follow_helmet : MonoBehaviour
 				FlowerLifeControl tmpFlower = (FlowerLifeControl)gamePlay.GetComponent("FlowerLifeControl");
 				
 				// Reaching the centre turns the enemy back only when no flowers are left.
-				bool tmp = tmpFlower.checkZero();
-				if(tmp == go)
+				bool check = tmpFlower.checkZero();
+				if(check == go)
 					goback = true;
 				
 			}

@@ -269,10 +269,10 @@ public class EnemyParameter_follow_tutorial : MonoBehaviour {
 			// The leader tells its group once per stun; stunned_flag keeps this from being sent
 			// every frame.
 			if(!stunned_flag && enemy_treenum == 1){
-				GameObject[] aa = GameObject.FindGameObjectsWithTag("Enemy");
-				foreach(var ui in aa)
-					if(ui.layer == gameObject.layer)
-						ui.SendMessage("setTreeStun", enemy_treenum, SendMessageOptions.DontRequireReceiver);
+				GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
+				foreach(var go in gos)
+					if(go.layer == gameObject.layer)
+						go.SendMessage("setTreeStun", enemy_treenum, SendMessageOptions.DontRequireReceiver);
 				
 				stunned_flag = true;
 			}
@@ -286,10 +286,10 @@ public class EnemyParameter_follow_tutorial : MonoBehaviour {
 			
 			// The group retreat message goes out only on the first retreat frame.
 			if(!goback_flag){
-				GameObject[] aa = GameObject.FindGameObjectsWithTag("Enemy");
-				foreach(var uaa in aa)
-					if(uaa.layer == gameObject.layer)
-						uaa.SendMessage("setTreeGoback", enemy_treenum, SendMessageOptions.DontRequireReceiver);
+				GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
+				foreach(var go in gos)
+					if(go.layer == gameObject.layer)
+						go.SendMessage("setTreeGoback", enemy_treenum, SendMessageOptions.DontRequireReceiver);
 				
 				goback_flag = true;
 			}
@@ -380,9 +380,9 @@ public class EnemyParameter_follow_tutorial : MonoBehaviour {
 				
 				var countCS = (EnemyCount)other.gameObject.GetComponent("EnemyCount");
 				// Bombs with a count below 1 do nothing to the enemy.
-				var num = countCS.getbombCount();
+				var bombCount = countCS.getbombCount();
 				
-				if(num >= 1){
+				if(bombCount >= 1){
 					backFlower();
 					if(dead_check){
 						// Retagging the bomb stops this contact from killing the enemy again on
@@ -390,7 +390,7 @@ public class EnemyParameter_follow_tutorial : MonoBehaviour {
 						other.gameObject.tag = "none";
 						BombPosition = other.contacts[0].normal;
 						gamePlay.SendMessage("setbombPos", BombPosition*-1, SendMessageOptions.DontRequireReceiver);
-						gamePlay.SendMessage("setCountNum", num, SendMessageOptions.DontRequireReceiver);
+						gamePlay.SendMessage("setCountNum", bombCount, SendMessageOptions.DontRequireReceiver);
 						gamePlay.SendMessage("EnemyDownBody", gameObject, SendMessageOptions.DontRequireReceiver);
 						
 						gamePlay.SendMessage("EnemyDown", gameObject);

@@ -193,8 +193,8 @@ public class EnemyParameter_gift : MonoBehaviour {
 		if(!dead){
 			if(other.gameObject.tag == "Bomb"){
 				var countCS = (EnemyCount)other.gameObject.GetComponent("EnemyCount");
-				var num = countCS.getbombCount();
-				if(num >= 1){
+				var bombCount = countCS.getbombCount();
+				if(bombCount >= 1){
 					mybox.transform.parent = null;
 					sendGift();
 					// Retagging the bomb stops this contact from killing the enemy again on later
@@ -202,7 +202,7 @@ public class EnemyParameter_gift : MonoBehaviour {
 					other.gameObject.tag = "none";
 					BombPosition = other.contacts[0].normal;
 					gamePlay.SendMessage("setbombPos", BombPosition*-1, SendMessageOptions.DontRequireReceiver);
-					gamePlay.SendMessage("setCountNum", num, SendMessageOptions.DontRequireReceiver);
+					gamePlay.SendMessage("setCountNum", bombCount, SendMessageOptions.DontRequireReceiver);
 					
 					gamePlay.SendMessage("EnemyDownBody", gameObject, SendMessageOptions.DontRequireReceiver);
 					gamePlay.SendMessage("EnemyDown", gameObject);

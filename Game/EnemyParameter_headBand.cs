@@ -223,10 +223,10 @@ public class EnemyParameter_headBand : MonoBehaviour
 			// Only the leader, number 1, alerts its group, and stunned_flag keeps that to once per
 			// stun; members match by sharing the leader's layer.
 			if(!stunned_flag && enemy_treenum==1){
-				GameObject[] g = GameObject.FindGameObjectsWithTag("Enemy");
-				foreach(GameObject  treestun in g){
-					if(treestun.layer==gameObject.layer)
-					treestun.SendMessage("setTreeStun",enemy_treenum,SendMessageOptions.DontRequireReceiver);
+				GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
+				foreach(GameObject  go in gos){
+					if(go.layer==gameObject.layer)
+					go.SendMessage("setTreeStun",enemy_treenum,SendMessageOptions.DontRequireReceiver);
 				}
 				stunned_flag=true;
 			}
@@ -243,10 +243,10 @@ public class EnemyParameter_headBand : MonoBehaviour
 			// goback_flag makes the retreat order go out to the group only once.
 			if(!goback_flag)
 			{
-				GameObject[] g = GameObject.FindGameObjectsWithTag("Enemy");
-				foreach(GameObject  tree in g){
-					if(tree.layer==gameObject.layer)
-					tree.SendMessage("setTreeGoback",enemy_treenum,SendMessageOptions.DontRequireReceiver);
+				GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
+				foreach(GameObject  go in gos){
+					if(go.layer==gameObject.layer)
+					go.SendMessage("setTreeGoback",enemy_treenum,SendMessageOptions.DontRequireReceiver);
 				}
 				goback_flag=true;
 			}
@@ -352,9 +352,9 @@ public class EnemyParameter_headBand : MonoBehaviour
             if (other.gameObject.tag == "Bomb" || other.gameObject.tag == "GumMan")     // Only bomb or gum can kill it
             {
                 EnemyCount tmp = (EnemyCount)other.gameObject.GetComponent("EnemyCount");
-                int tmp2 = tmp.getbombCount();
+                int bombCount = tmp.getbombCount();
                 // Bombs or gum kill only if their EnemyCount reports at least 1.
-                if (tmp2 >= 1)
+                if (bombCount >= 1)
                 {
                     backFlower();
                     if (dead_check)
@@ -366,7 +366,7 @@ public class EnemyParameter_headBand : MonoBehaviour
                         BombPosition = other.contacts[0].normal;
                         // The contact normal is reversed to give the direction the hit came from.
                         gamePlay.SendMessage("setbombPos", BombPosition * (-1), SendMessageOptions.DontRequireReceiver);        // Get attaked direction from here
-                        gamePlay.SendMessage("setCountNum", tmp2, SendMessageOptions.DontRequireReceiver);
+                        gamePlay.SendMessage("setCountNum", bombCount, SendMessageOptions.DontRequireReceiver);
                         gamePlay.SendMessage("EnemyDownBody", gameObject, SendMessageOptions.DontRequireReceiver);
                         gamePlay.SendMessage("EnemyDown", gameObject);
                         dead = true;
@@ -425,10 +425,10 @@ public class EnemyParameter_headBand : MonoBehaviour
             else if (other.tag == "center")
             {
                 getCenter = true;
-                FlowerLifeControl tmpFloww = (FlowerLifeControl)gamePlay.GetComponent("FlowerLifeControl");
-                bool tmpFloww2 = tmpFloww.checkZero();
+                FlowerLifeControl flowerLifeControl = (FlowerLifeControl)gamePlay.GetComponent("FlowerLifeControl");
+                bool check = flowerLifeControl.checkZero();
                 // Reaching the center sends the enemy back only when checkZero returns true.
-                if (tmpFloww2 == go)
+                if (check == go)
                     goback = true;
 
             }

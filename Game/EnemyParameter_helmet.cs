@@ -235,9 +235,9 @@ public class EnemyParameter_helmet : MonoBehaviour {
 			// Only the leader broadcasts, once per stun, to enemies on the same physics layer,
 			// which serves as the group id.
 			if (!stunned_flag && enemy_treenum == 1) {
-				GameObject[] go = GameObject.FindGameObjectsWithTag("Enemy");
-				for (int i = 0, imax = go.Length; i < imax; i++) {
-					if (go[i].layer == gameObject.layer) go[i].SendMessage("setTreeStun", enemy_treenum, SendMessageOptions.DontRequireReceiver);
+				GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
+				for (int i = 0, imax = gos.Length; i < imax; i++) {
+					if (gos[i].layer == gameObject.layer) gos[i].SendMessage("setTreeStun", enemy_treenum, SendMessageOptions.DontRequireReceiver);
 				}
 
 				stunned_flag = true;
@@ -253,9 +253,9 @@ public class EnemyParameter_helmet : MonoBehaviour {
 			// The broadcast happens on the first retreating frame only; goback_flag stays set
 			// afterwards.
 			if (!goback_flag) { //Call Tree goBack
-				GameObject[] go = GameObject.FindGameObjectsWithTag("Enemy");
-				for (int i = 0, imax = go.Length; i < imax; i++) {
-					if (go[i].layer == gameObject.layer) go[i].SendMessage("setTreeGoback", enemy_treenum, SendMessageOptions.DontRequireReceiver);
+				GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
+				for (int i = 0, imax = gos.Length; i < imax; i++) {
+					if (gos[i].layer == gameObject.layer) gos[i].SendMessage("setTreeGoback", enemy_treenum, SendMessageOptions.DontRequireReceiver);
 				}
 
 				goback_flag = true;

@@ -243,14 +243,13 @@ public class EnemyParameter_shield : MonoBehaviour
             // Only the leader broadcasts the stun, once per stun, to enemies on its own layer.
             if (!stunned_flag && enemy_treenum == 1)
             {
-                GameObject[] array = GameObject.FindGameObjectsWithTag("Enemy");
+                GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
                 int i = 0;
-                GameObject[] array2 = array;
-                for (int length = array2.Length; i < length; i++)
+                for (int length = gos.Length; i < length; i++)
                 {
-                    if (array2[i].layer == gameObject.layer)
+                    if (gos[i].layer == gameObject.layer)
                     {
-                        array2[i].SendMessage("setTreeStun", enemy_treenum, SendMessageOptions.DontRequireReceiver);
+                        gos[i].SendMessage("setTreeStun", enemy_treenum, SendMessageOptions.DontRequireReceiver);
                     }
                 }
                 stunned_flag = true;
@@ -268,14 +267,13 @@ public class EnemyParameter_shield : MonoBehaviour
             // The retreat order is broadcast once, to enemies on the same layer.
             if (!goback_flag)
             {
-                GameObject[] array3 = GameObject.FindGameObjectsWithTag("Enemy");
+                GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy");
                 int j = 0;
-                GameObject[] array4 = array3;
-                for (int length2 = array4.Length; j < length2; j++)
+                for (int length2 = gos.Length; j < length2; j++)
                 {
-                    if (array4[j].layer == gameObject.layer)
+                    if (gos[j].layer == gameObject.layer)
                     {
-                        array4[j].SendMessage("setTreeGoback", enemy_treenum, SendMessageOptions.DontRequireReceiver);
+                        gos[j].SendMessage("setTreeGoback", enemy_treenum, SendMessageOptions.DontRequireReceiver);
                     }
                 }
                 goback_flag = true;
@@ -395,8 +393,8 @@ public class EnemyParameter_shield : MonoBehaviour
         {
             // The bomb or gum man must have hit at least one enemy before it downs this one.
             EnemyCount enemyCount = (EnemyCount)other.gameObject.GetComponent("EnemyCount");
-            int num = enemyCount.getbombCount();
-            if (num >= 1)
+            int bombCount = enemyCount.getbombCount();
+            if (bombCount >= 1)
             {
                 backFlower();
                 if (dead_check)
@@ -411,7 +409,7 @@ public class EnemyParameter_shield : MonoBehaviour
                     SendMessage("delShield", BombPosition * 0.1f, SendMessageOptions.DontRequireReceiver);
                     // The contact normal is reversed so the body is launched away from the bomb.
                     gamePlay.SendMessage("setbombPos", BombPosition * -1f, SendMessageOptions.DontRequireReceiver);
-                    gamePlay.SendMessage("setCountNum", num, SendMessageOptions.DontRequireReceiver);
+                    gamePlay.SendMessage("setCountNum", bombCount, SendMessageOptions.DontRequireReceiver);
                     gamePlay.SendMessage("EnemyDownBody", gameObject, SendMessageOptions.DontRequireReceiver);
                     gamePlay.SendMessage("EnemyDown", gameObject);
                     dead = true;
@@ -441,7 +439,7 @@ public class EnemyParameter_shield : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool flag = true;
+        bool go = true;
         if (dead)
         {
             return;
@@ -471,10 +469,10 @@ public class EnemyParameter_shield : MonoBehaviour
         {
             getCenter = true;
             FlowerLifeControl flowerLifeControl = (FlowerLifeControl)gamePlay.GetComponent("FlowerLifeControl");
-            bool flag2 = flowerLifeControl.checkZero();
+            bool check = flowerLifeControl.checkZero();
             // Reaching the center turns the enemy back only when the flower count has reached
             // zero.
-            if (flag2 == flag)
+            if (check == go)
             {
                 goback = true;
             }

@@ -245,14 +245,14 @@ public class EnemyParameter_weapon : MonoBehaviour
         if (!dead && other.gameObject.tag == "Bomb")
         {
             EnemyCount enemyCount = (EnemyCount)other.gameObject.GetComponent("EnemyCount");
-            int num = enemyCount.getbombCount();
-            if (num >= 1)
+            int bombCount = enemyCount.getbombCount();
+            if (bombCount >= 1)
             {
                 // Retagging the bomb stops it downing other enemies through further contact.
                 other.gameObject.tag = "none";
                 BombPosition = other.contacts[0].normal;
                 gamePlay.SendMessage("setbombPos", BombPosition * -1f, SendMessageOptions.DontRequireReceiver);
-                gamePlay.SendMessage("setCountNum", num, SendMessageOptions.DontRequireReceiver);
+                gamePlay.SendMessage("setCountNum", bombCount, SendMessageOptions.DontRequireReceiver);
                 gamePlay.SendMessage("EnemyDownBody", gameObject, SendMessageOptions.DontRequireReceiver);
                 gamePlay.SendMessage("EnemyDown", gameObject);
                 dead = true;

@@ -66,22 +66,22 @@ public class Parabolic_Trajectory_drawline : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = v * Mathf.Sin(theta / 180f * pi);
-		float num2 = v * Mathf.Cos(theta / 180f * pi);
+		float vy = v * Mathf.Sin(theta / 180f * pi);
+		float vz = v * Mathf.Cos(theta / 180f * pi);
 		// Time to apex, t = -vy/g with g negative; at v 10 and 45 degrees, vy is about 7.07 and t
 		// is about 0.72 s.
-		float num3 = (0f - num) / g;
-		float num4 = num3 * 2f;
+		float apexTime = (0f - vy) / g;
+		float flightTime = apexTime * 2f;
 		// Apex height, vy*t + g*t^2/2, about 2.55 at v 10 and 45 degrees.
-		float num5 = num * num3 + 0.5f * g * Mathf.Pow(num3, 2f);
-		float num6 = num2 * num4;
-		Vector3 b = new Vector3(0f, num5, num6 / 2f);
-		Vector3 target = transform.position + transform.TransformDirection(b);
-		Vector3 b2 = new Vector3(0f, 0f, Mathf.Abs(num6));
-		Vector3 target2 = transform.position + transform.TransformDirection(b2);
+		float apexHeight = vy * apexTime + 0.5f * g * Mathf.Pow(apexTime, 2f);
+		float range = vz * flightTime;
+		Vector3 apexOffset = new Vector3(0f, apexHeight, range / 2f);
+		Vector3 target = transform.position + transform.TransformDirection(apexOffset);
+		Vector3 landingOffset = new Vector3(0f, 0f, Mathf.Abs(range));
+		Vector3 landingPoint = transform.position + transform.TransformDirection(landingOffset);
 		// A quadratic Bezier peaks at half its control point's rise, so the rise above the
 		// launcher is doubled to make the curve reach the true apex.
-		bezier.Plot(transform.position, new Vector3(target.x, target.y * 2f - transform.position.y, target.z), target2);
+		bezier.Plot(transform.position, new Vector3(target.x, target.y * 2f - transform.position.y, target.z), landingPoint);
 	}
 
 	public virtual void Main()

@@ -80,20 +80,20 @@ public class Parabolic_Trajectory_drawline_rock : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = v * Mathf.Sin(theta / 180f * pi);
-		float num2 = v * Mathf.Cos(theta / 180f * pi);
+		float vy = v * Mathf.Sin(theta / 180f * pi);
+		float vz = v * Mathf.Cos(theta / 180f * pi);
 		// Same flight-time and apex maths as the mine launcher, but at a 65 degree default angle.
-		float num3 = (0f - num) / g;
-		float num4 = num3 * 2f;
-		float num5 = num * num3 + 0.5f * g * Mathf.Pow(num3, 2f);
-		float num6 = num2 * num4;
-		Vector3 b = new Vector3(0f, num5, num6 / 2f);
-		Vector3 target = transform.position + transform.TransformDirection(b);
-		Vector3 b2 = new Vector3(0f, 0f, Mathf.Abs(num6));
-		Vector3 target2 = transform.position + transform.TransformDirection(b2);
+		float apexTime = (0f - vy) / g;
+		float flightTime = apexTime * 2f;
+		float apexHeight = vy * apexTime + 0.5f * g * Mathf.Pow(apexTime, 2f);
+		float range = vz * flightTime;
+		Vector3 apexOffset = new Vector3(0f, apexHeight, range / 2f);
+		Vector3 target = transform.position + transform.TransformDirection(apexOffset);
+		Vector3 landingOffset = new Vector3(0f, 0f, Mathf.Abs(range));
+		Vector3 landingPoint = transform.position + transform.TransformDirection(landingOffset);
 		// Doubling the apex rise above the launcher compensates for a quadratic Bezier reaching
 		// only half its control point's rise.
-		bezier.Plot(transform.position, new Vector3(target.x, target.y * 2f - transform.position.y, target.z), target2);
+		bezier.Plot(transform.position, new Vector3(target.x, target.y * 2f - transform.position.y, target.z), landingPoint);
 	}
 
 	public virtual void Main()

@@ -54,20 +54,20 @@ public class Parabolic_Trajectory_mine : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = v * Mathf.Sin(theta / 180f * pi);
-		float num2 = v * Mathf.Cos(theta / 180f * pi);
-		float num3 = (0f - num) / g;
-		float num4 = num3 * 2f;
+		float vy = v * Mathf.Sin(theta / 180f * pi);
+		float vz = v * Mathf.Cos(theta / 180f * pi);
+		float apexTime = (0f - vy) / g;
+		float flightTime = apexTime * 2f;
 		// The 5% margin keeps the mine on its arc slightly past its computed landing time, so it
 		// reaches the floor.
-		if (Time.time - starttime < num4 * 1.05f)
+		if (Time.time - starttime < flightTime * 1.05f)
 		{
-			float num5 = num2 * (Time.time - starttime);
-			float num6 = num * (Time.time - starttime) + 0.5f * g * Mathf.Pow(Time.time - starttime, 2f);
+			float z = vz * (Time.time - starttime);
+			float y = vy * (Time.time - starttime) + 0.5f * g * Mathf.Pow(Time.time - starttime, 2f);
 			if (currentPos && tmpPos)
 			{
 				// The arc is measured in the launcher-pose empty's local space: z forward, y up.
-				currentPos.transform.position = tmpPos.transform.position + tmpPos.transform.TransformDirection(0f, num6, num5);
+				currentPos.transform.position = tmpPos.transform.position + tmpPos.transform.TransformDirection(0f, y, z);
 				transform.position = currentPos.transform.position;
 			}
 		}
@@ -97,11 +97,10 @@ public class Parabolic_Trajectory_mine : MonoBehaviour
 			Destroy(currentPos);
 			Destroy(tmpPos);
 			tmpBlowEffect = (UnityEngine.GameObject)Instantiate(BlowEffect, transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
-			float num = 0.05f;
 			Vector3 position = tmpBlowEffect.transform.position;
 			// The blast effect sits at a fixed height of 0.05 just above the floor, whatever the
 			// mine's height.
-			position.y = num;
+			position.y = 0.05f;
 			tmpBlowEffect.transform.position = position;
 			Destroy(gameObject);
 		}

@@ -51,13 +51,13 @@ public class Parabolic_Trajectory_rock : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = v * Mathf.Sin(theta / 180f * pi);
-		float num2 = v * Mathf.Cos(theta / 180f * pi);
-		float num3 = (0f - num) / g;
-		float num4 = num3 * 2f;
+		float vy = v * Mathf.Sin(theta / 180f * pi);
+		float vz = v * Mathf.Cos(theta / 180f * pi);
+		float apexTime = (0f - vy) / g;
+		float flightTime = apexTime * 2f;
 		// Once the arc time is over, or after a shield hit, scripted motion stops and physics
 		// takes over.
-		if (!(Time.time - starttime < num4 * 1.05f) || hitShield)
+		if (!(Time.time - starttime < flightTime * 1.05f) || hitShield)
 		{
 			if (!hitShield)
 			{
@@ -69,11 +69,11 @@ public class Parabolic_Trajectory_rock : MonoBehaviour
 		}
 		else
 		{
-			float num5 = num2 * (Time.time - starttime);
-			float num6 = num * (Time.time - starttime) + 0.5f * g * Mathf.Pow(Time.time - starttime, 2f);
+			float z = vz * (Time.time - starttime);
+			float y = vy * (Time.time - starttime) + 0.5f * g * Mathf.Pow(Time.time - starttime, 2f);
 			if (currentPos && tmpPos)
 			{
-				currentPos.transform.position = tmpPos.transform.position + tmpPos.transform.TransformDirection(0f, num6, num5);
+				currentPos.transform.position = tmpPos.transform.position + tmpPos.transform.TransformDirection(0f, y, z);
 				transform.position = currentPos.transform.position;
 			}
 		}

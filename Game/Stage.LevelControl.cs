@@ -111,8 +111,8 @@ public partial class Stage : MonoBehaviour
                     else if (stage_round == 4) {
                         // A FlowerLifeControl must be on this GameObject. GetComponent(string)
                         // returns null when it is absent, and the next line would then throw.
-                        var kk = (FlowerLifeControl) gameObject.GetComponent("FlowerLifeControl");
-                        int flowerUnTakeNum = kk.getFlowerNum();
+                        var flowerLifeControl = (FlowerLifeControl) gameObject.GetComponent("FlowerLifeControl");
+                        int flowerUnTakeNum = flowerLifeControl.getFlowerNum();
                         // This check comes before the flower check, so a leader hit with nothing
                         // counted shows 14 even when flowers have dropped. oneShotTime_flag must
                         // be clear when this round starts for the branch to run.
@@ -137,8 +137,8 @@ public partial class Stage : MonoBehaviour
                         }
                     }
                     else if (stage_round == 5) {
-                        var kk = (FlowerLifeControl) gameObject.GetComponent("FlowerLifeControl");
-                        int flowerUnTakeNum = kk.getFlowerNum();
+                        var flowerLifeControl = (FlowerLifeControl) gameObject.GetComponent("FlowerLifeControl");
+                        int flowerUnTakeNum = flowerLifeControl.getFlowerNum();
                         // Round 5 finishes with exactly 3 counted and no Enemy-tagged object left.
                         // oneShotTime_flag keeps winPanel_in to a single start.
                         if (enemies == 3 && !(GameObject.FindWithTag("Enemy")) && !oneShotTime_flag) {

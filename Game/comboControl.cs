@@ -38,8 +38,7 @@ public class comboControl : MonoBehaviour
         temp = part.transform.localPosition.y + 0.3f;
         Vector3 tmpPos = part.transform.localPosition;
         tmpPos.y = temp;
-        Vector3 part1;
-        part.transform.localPosition = part1 = tmpPos;
+        part.transform.localPosition = tmpPos;
         part.SendMessage("comboShow", new Vector2(comboNum, comboScore));
         Destroy(part, 1);
     }
@@ -54,8 +53,7 @@ public class comboControl : MonoBehaviour
         temp = part.transform.localPosition.y + 0.3f;
         Vector3 tmpPos = part.transform.localPosition;
         tmpPos.y = temp;
-        Vector3 part1;
-        part.transform.localPosition = part1 = tmpPos;
+        part.transform.localPosition = tmpPos;
         part.SendMessage("comboShowScore", new Vector2(comboNum, comboScore));
         Destroy(part, 1);
     }

@@ -18,16 +18,14 @@ public class level_num1 : MonoBehaviour
         if ((levelNum < 10))
         {
             Vector3 temp = transform.localPosition;
-            float tempX = 0.0250000f;
-            temp.x = tempX;
+            temp.x = 0.0250000f;
             transform.localPosition = temp;
         }
         else
         {
-            Vector3 temp1 = transform.localPosition;
-            float tempX = -7.7f;
-            temp1.x = tempX;
-            transform.localPosition = temp1;
+            Vector3 temp = transform.localPosition;
+            temp.x = -7.7f;
+            transform.localPosition = temp;
         }
         renderer.enabled = true;
         // Example: level 47 uses level1[7]. A negative level would give a negative index.

@@ -24,8 +24,7 @@ public class level_num10 : MonoBehaviour
         {
             // The tens digit takes the centre slot the ones digit leaves.
             Vector3 temp = transform.localPosition;
-            float tempX = 0.0250000f;
-            temp.x = tempX;
+            temp.x = 0.0250000f;
             transform.localPosition = temp;
             renderer.enabled = true;
         }
