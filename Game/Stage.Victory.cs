@@ -7,10 +7,10 @@ public partial class Stage : MonoBehaviour{
 	/// Plays the win sequence. "noBtn" shows only the panel, levels above 100 give three stars, and
 	/// other levels award stars from remaining health.
 	/// </summary>
-	IEnumerator vectory(string vectoryType){
+	IEnumerator victory(string victoryType){
 		
 		closeAll();
-		if(vectoryType == "noBtn"){
+		if(victoryType == "noBtn"){
 			go = false;
 			winPanel_btns[0].active = false; //home
 			winPanel_btns[1].active = false; //next
@@ -23,7 +23,7 @@ public partial class Stage : MonoBehaviour{
 			ui_levelcontrol.SendMessage("winPanel_in", (object)0);
 		}
 		
-		//else if last level vectory
+		//else if last level victory
 		else if(current_Level > 100){
 			if(!GameObject.Find("MainCamera_Prefab") || gameStageOff){
 				yield break;
