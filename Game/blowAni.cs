@@ -15,7 +15,7 @@ public class blowAni : MonoBehaviour {
 	public GameObject[] empty;
 	public GameObject[] sparkle;
 	public GameObject ball;
-	private GameObject ui;
+	private GameObject soundFX;
 	private GameObject Night;
 
 	// Use this for initialization
@@ -31,9 +31,9 @@ public class blowAni : MonoBehaviour {
 		DoMute = tmp;
 	}
 	void Start () {
-		ui = GameObject.FindWithTag("SoundFX");
+		soundFX = GameObject.FindWithTag("SoundFX");
 		if(!DoMute)
-			ui.SendMessage("play_oneshot","blowEffect");
+			soundFX.SendMessage("play_oneshot","blowEffect");
 		// Brightens the night overlay only when it exists and is active; the receiver is optional.
 		if(Night && Night.active){
 			Night.SendMessage("ToBright",SendMessageOptions.DontRequireReceiver);

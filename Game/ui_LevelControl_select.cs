@@ -114,9 +114,9 @@ public class ui_LevelControl_select : MonoBehaviour
 	    print(www.text);
 
 		//-- admob url --
-		StringReader reader_ = new StringReader(www.text);
-		RateLink = reader_.ReadLine();
-		reader_.Close();
+		StringReader reader = new StringReader(www.text);
+		RateLink = reader.ReadLine();
+		reader.Close();
     }
 
     void Start () 
